@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class PhysicsHingeSemiAuto : PhysicsHingeManual
+{
+  public PhysicsHingeSemiAuto()
+  {
+  }
+
+  public override void Init(int primaryType, int physicsType, int direction, Vector3 relativeForce, int primaryConnectionDirection = 0, int secondaryConnectionDirection = 0)
+  {
+    primaryConnectionDirection = 4;
+    secondaryConnectionDirection = 1;
+    base.Init(primaryType, physicsType, direction, relativeForce, primaryConnectionDirection, secondaryConnectionDirection);
+    this.m_stateIdle.m_lpfnEntry = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_idle_entry);
+    this.m_stateIdle.m_lpfnExec = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_idle_exec);
+    this.m_stateIdle.m_lpfnExit = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_idle_exit);
+    this.m_stateActivate.m_lpfnEntry = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_activate_entry);
+    this.m_stateActivate.m_lpfnExec = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_activate_exec);
+    this.m_stateActivate.m_lpfnExit = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_activate_exit);
+    this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_deactivate_entry);
+    this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_deactivate_exec);
+    this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_deactivate_exit);
+    this.m_stateMachine.m_prevState = (State) null;
+    this.m_stateMachine.m_currentState = (State) this.m_stateIdle;
+    this.m_stateMachine.entry(((Component) this).gameObject);
+    this.m_targetRotation = 0.0f;
+  }
+
+  public override void trigger(int operationID)
+  {
+    this.m_operationID = operationID;
+    this.m_stateMachine.changeState((State) this.m_stateActivate, ((Component) this).gameObject);
+  }
+}

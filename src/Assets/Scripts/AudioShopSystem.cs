@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class AudioShopSystem : MonoBehaviour {
+
+	public AudioSource m_audioSource;
+	
+	public AudioClip m_audioClipNormal;
+	public AudioClip m_audioClipBuyWithCoin;
+	public AudioClip m_audioClipBuyWithMoney;
+
+	// Use this for initialization
+	void Start () {
+		m_audioSource = GetComponent<AudioSource>();
+		if (m_audioSource == null) {
+			return;
+		}
+		
+		m_audioSource.clip = m_audioClipNormal;
+		setPitch (1.0f);
+		setVolume (1.0f);
+	}
+
+	public void setPitch(float pitchf) {
+		m_audioSource.pitch = pitchf;
+	}
+
+	public void setVolume(float volumef) {
+		m_audioSource.volume = volumef;
+	}
+
+	public void playNormal() {
+		float pitchf= Random.Range(0.5f,1.5f);
+		setPitch(pitchf);
+		m_audioSource.clip=m_audioClipNormal;
+		if (GameEngine.m_bAudioEffect) {
+			m_audioSource.Play();
+		}
+	}
+
+	public void playBuyWithCoin() {
+		float pitchf= Random.Range(0.5f,1.5f);
+		setPitch(pitchf);
+		m_audioSource.clip=m_audioClipBuyWithCoin;
+		if (GameEngine.m_bAudioEffect) {
+			m_audioSource.Play();
+		}
+	}
+
+	public void playBuyWithMoney() {
+		float pitchf= Random.Range(0.5f,1.5f);
+		setPitch(pitchf);
+		m_audioSource.clip=m_audioClipBuyWithMoney;
+		if (GameEngine.m_bAudioEffect) {
+			m_audioSource.Play();
+		}
+	}
+
+}

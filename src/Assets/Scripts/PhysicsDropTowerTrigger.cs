@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class PhysicsDropTowerTrigger : MonoBehaviour {
+	
+	void OnTriggerEnter(Collider collideObject)
+	{
+		PhysicsDropTower _physicsDropTower = ((Transform)transform.root).GetComponent<PhysicsDropTower>();
+		if(((Transform)collideObject.transform.root) == ((Transform)_physicsDropTower.transform.root))
+		{
+			if(((Transform)collideObject.transform.parent).name == "ride_1")
+			{
+				_physicsDropTower.m_stateMachine.changeState(_physicsDropTower.m_stateActivate, _physicsDropTower.gameObject);
+			}
+		}
+	}
+	
+	void OnTriggerStay(Collider collideObject)
+	{
+		PhysicsDropTower _physicsDropTower = ((Transform)transform.root).GetComponent<PhysicsDropTower>();
+		if(((Transform)collideObject.transform.root) == ((Transform)_physicsDropTower.transform.root))
+		{
+			if(((Transform)collideObject.transform.parent).name == "ride_1")
+			{
+				_physicsDropTower.m_stateMachine.changeState(_physicsDropTower.m_stateActivate, _physicsDropTower.gameObject);
+			}
+		}
+	}
+	
+	void OnTriggerExit(Collider collideObject)
+	{
+	}
+}

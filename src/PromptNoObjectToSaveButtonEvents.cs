@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PromptNoObjectToSaveButtonEvents : MonoBehaviour
+{
+    public void OnClickYes()
+    {
+        GameEngine.m_customCreationSystem.m_stateMachine.changeState(GameEngine.m_customCreationSystem.m_stateSave, null);
+        GameEngine.m_audioSystem.playButtonClose();
+        Destroy(this.transform.root.gameObject);
+        GameEngine.m_customCreationSystem.m_GUI.showCloseButton();
+    }
+}

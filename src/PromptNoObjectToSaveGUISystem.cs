@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PromptNoObjectToSaveGUISystem : PromptGUISystem
+{
+    public PromptNoObjectToSaveGUISystem(Camera camera)
+    {
+        base.Init("PromptNoObjectToSaveGUI", camera);
+    }
+
+    public override void showGUI()
+    {
+        base.showGUI();
+        this.updateText();
+    }
+    public void updateText()
+    {
+        Transform m_transform = this.m_prefabGUI.transform;
+        Text text = m_transform.GetComponentInChildren<Text>();
+
+        if (text == null) return;
+
+        text.text = GameEngine.m_languageSystem.getNoObjectToSaveText();
+
+        GameEngine.m_languageSystem.setLanguageFont(text);
+    }
+}

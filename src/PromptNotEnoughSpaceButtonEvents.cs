@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PromptNotEnoughSpaceButtonEvents : MonoBehaviour
+{
+    public void OnClickYes()
+    {
+        GameEngine.m_customCreationSystem.m_stateMachine.changeState(GameEngine.m_customCreationSystem.m_stateLoad, null);
+        GameEngine.m_audioSystem.playButtonClose();
+        Destroy(this.transform.root.gameObject);
+        GameEngine.m_customCreationSystem.m_GUI.showCloseButton();
+
+    }
+}
