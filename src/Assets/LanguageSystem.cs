@@ -1,12 +1,18 @@
 using UnityEngine;
 
-public class LanguageSystem
+public partial class LanguageSystem
 {
 	public const int LANGUAGE_ENGLISH = 100;
 	public const int LANGUAGE_CHINESE_SIMPLIFIED = 1000;
 	public const int LANGUAGE_CHINESE_TRADITIONAL = 1100;
 	public const int LANGUAGE_JAPANESE = 2000;
 	public const int LANGUAGE_MALAY = 3000;
+	
+	// font sets that texts can be shown in, whatever the current language
+	public enum m_enum_language
+	{
+		LATIN = LANGUAGE_ENGLISH,
+	}
 	
 	public static Font m_fontEnglish;
 	public static Font m_fontChineseSimplified;
@@ -150,6 +156,11 @@ public class LanguageSystem
 		}
 		
 		return text;
+	}
+	
+	public UnityEngine.UI.Text setLanguageFont(m_enum_language language, UnityEngine.UI.Text text)
+	{
+		return setLanguageFont((int)language, text);
 	}
 	
 	public string getHighlightedText(string text)

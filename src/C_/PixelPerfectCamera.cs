@@ -81,7 +81,7 @@ public class PixelPerfectCamera:MonoBehaviour {
 		return worldPos;
 	}
 	
-	public static Vector3 cursorToWorldPosition(float orthographicSize, Vector2 cursor, float z){
+	public static Vector3 cursorToWorldPosition(float orthographicSize, Vector2 cursor, float z = 0f){
 		float px = cursor.x - Screen.width * 0.5f;
 		float py = cursor.y - Screen.height * 0.5f;
 		float cameraCorrection = orthographicSize / defaultCameraSize;

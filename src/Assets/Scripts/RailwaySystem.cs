@@ -33,6 +33,21 @@ public class RailwaySystem
         }
     }
 
+    public static void buildSupportBase()
+    {
+        if (m_currentSupportBaseObjects == null)
+            m_currentSupportBaseObjects = new List<GameObject>();
+
+        if (m_currentLevelRailwayObjects == null)
+            return;
+
+        for (int i = 0; i < m_currentLevelRailwayObjects.Count; i++)
+        {
+            GameObject supportBase = (GameObject)Object.Instantiate(m_prefabSupportBase, m_currentLevelRailwayObjects[i].transform.position, Quaternion.identity);
+            m_currentSupportBaseObjects.Add(supportBase);
+        }
+    }
+
     public static void addRailwayObject(PhysicsRailway railway)
     {
         if (m_currentLevelRailwayObjects == null)

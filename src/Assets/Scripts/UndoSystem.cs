@@ -16,6 +16,7 @@ public class UndoSystem
 	public const int OPERATION_DESTROY_ALL										= 1000;
 	
 	public const int MAX_STEPS													= 16;
+	public enum UndoStep { PlaceComponent = OPERATION_PLACE_COMPONENT, RotateComponent = OPERATION_ROTATE_COMPONENT, RemoveComponent = OPERATION_REMOVE_COMPONENT, RemoveController = OPERATION_REMOVE_CONTROLLER, RemoveComponentStart = OPERATION_BATCH_BEGIN, RemoveComponentEnd = OPERATION_BATCH_END };
 	
 	public struct UndoState
 	{

@@ -352,6 +352,314 @@ public partial class WorldLevelSystem {
 		this.m_worldLevels[this.m_currentWorld].runSimulation();
 	}
 
+	public bool isUnlocked()
+	{
+		return this.m_unlockedWorlds[this.m_currentWorld];
+	}
+
+	public bool isAllObjectsCollected()
+	{
+		return this.m_worldLevels[this.m_currentWorld].m_currentObjects.Count == 0;
+	}
+
+	public int getSelectionIndexByObject(GameObject island)
+	{
+		for (int i = 0; i < this.m_islandObjects.Count; i++)
+		{
+			if (this.m_islandObjects[i] == island)
+			{
+				return i;
+			}
+		}
+		return -1;
+	}
+
+	public int getWorldIslandType(int levelIndex)
+	{
+		// map editor islands are sold in the store under their island type
+		return (int)GameEngine.PRIMARY_TYPES.LEVEL_ISLAND_START + levelIndex;
+	}
+
+	public void reloadWorld(int world)
+	{
+		unloadWorld();
+		setWorld(world);
+		loadWorld();
+		updateWorldLevelGUIDisplay();
+	}
+
+	public void prevWorld()
+	{
+		if (this.m_currentWorld > (int)GameEngine.WORLD_TYPES.WORLD_MAP_EDITOR_LEVEL)
+		{
+			reloadWorld(this.m_currentWorld - 1);
+		}
+	}
+
+	public void nextWorld()
+	{
+		if (this.m_currentWorld < this.m_worldLevels.Count - 1)
+		{
+			reloadWorld(this.m_currentWorld + 1);
+		}
+	}
+
+	public void updateWorldLevelGUIDisplay()
+	{
+		LevelSelectionGUISystem gui = GameEngine.m_levelSelectionGUISystem;
+
+		gui.showWorldTitle();
+		gui.setWorldTitleText(GameEngine.m_languageSystem.getWorldNameText(this.m_currentWorld));
+
+		if (this.m_currentWorld > (int)GameEngine.WORLD_TYPES.WORLD_MAP_EDITOR_LEVEL)
+		{
+			gui.showPrevWorldButton();
+		}
+		else
+		{
+			gui.hidePrevWorldButton();
+		}
+
+		if (this.m_currentWorld < this.m_worldLevels.Count - 1)
+		{
+			gui.showNextWorldButton();
+		}
+		else
+		{
+			gui.hideNextWorldButton();
+		}
+
+		// a locked world is opened with a ticket bought with coins
+		if (isUnlocked())
+		{
+			gui.hideBuyTicketButton();
+		}
+		else
+		{
+			gui.showBuyTicketButton();
+			gui.setTicketPriceText(this.m_worldTicketPrices[this.m_currentWorld].ToString("N0"));
+		}
+
+		if (this.m_currentWorld == (int)GameEngine.WORLD_TYPES.WORLD_MAP_EDITOR_LEVEL)
+		{
+			gui.hideMapEditorShortcutButton();
+		}
+		else
+		{
+			gui.showMapEditorShortcutButton();
+			gui.setMapEditorShortcutText(GameEngine.m_languageSystem.getMapEditorShortcutText());
+		}
+	}
+
+	public void buyTicket(PlayerSystem player)
+	{
+		if (isUnlocked())
+		{
+			return;
+		}
+
+		int price = this.m_worldTicketPrices[this.m_currentWorld];
+		if (player.m_money >= price)
+		{
+			player.consumeMoney(price);
+			this.m_unlockedWorlds[this.m_currentWorld] = true;
+			GameEngine.saveLocalData_LevelDataOnly();
+
+			reloadWorld(this.m_currentWorld);
+		}
+	}
+
+	public void buyMapEditorIslandWithRealMoney(int world, int level)
+	{
+		int itemType = getWorldIslandType(level);
+		GameEngine.m_storeIAP.buyUnlockedProduct(itemType);
+
+		if (GameEngine.m_storeIAP.checkItemPurchased(itemType))
+		{
+			this.m_mapEditorLevelsUnlocked[level] = true;
+			GameEngine.saveLocalData_LevelDataOnly();
+
+			reloadWorld(world);
+		}
+	}
+
+	public string getMissionName()
+	{
+		string worldName = GameEngine.m_languageSystem.getWorldNameText(this.m_currentWorld);
+		return worldName + " - " + (this.m_currentLevel + 1).ToString();
+	}
+
+	public string getMissionDescription()
+	{
+		LevelSystem world = this.m_worldLevels[this.m_currentWorld];
+		int language = GameEngine.m_languageSystem.m_currentLanguage;
+
+		int peopleCount = 0;
+		int objectCount = 0;
+		for (int i = 0; i < world.m_bioPrimaryTypes[this.m_currentLevel].Count; i++)
+		{
+			int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(world.m_bioPrimaryTypes[this.m_currentLevel][i]);
+			if (physicsType == DesignerSystem.PHYSICS_TYPE_BIO)
+			{
+				peopleCount++;
+			}
+			else if (physicsType == DesignerSystem.PHYSICS_TYPE_COLLECTIBLE_OBJECT)
+			{
+				objectCount++;
+			}
+		}
+
+		string description = string.Empty;
+		if (peopleCount > 0)
+		{
+			string count = GameEngine.m_languageSystem.getHighlightedText(peopleCount.ToString());
+			if (language == LanguageSystem.LANGUAGE_CHINESE_SIMPLIFIED)
+			{
+				description += "把" + count + "个人救到救援点！";
+			}
+			else if (language == LanguageSystem.LANGUAGE_CHINESE_TRADITIONAL)
+			{
+				description += "把" + count + "個人救到救援點！";
+			}
+			else if (language == LanguageSystem.LANGUAGE_JAPANESE)
+			{
+				description += count + "人を救助ポイントまで運んでください！";
+			}
+			else if (language == LanguageSystem.LANGUAGE_MALAY)
+			{
+				description += "Selamatkan " + count + " orang ke titik penyelamat!";
+			}
+			else
+			{
+				description += "Bring " + count + " people to the rescue point!";
+			}
+		}
+
+		if (objectCount > 0)
+		{
+			if (peopleCount > 0)
+			{
+				description += "\n";
+			}
+
+			string count = GameEngine.m_languageSystem.getHighlightedText(objectCount.ToString());
+			if (language == LanguageSystem.LANGUAGE_CHINESE_SIMPLIFIED)
+			{
+				description += "收集" + count + "个物件！";
+			}
+			else if (language == LanguageSystem.LANGUAGE_CHINESE_TRADITIONAL)
+			{
+				description += "收集" + count + "個物件！";
+			}
+			else if (language == LanguageSystem.LANGUAGE_JAPANESE)
+			{
+				description += count + "個の物を集めてください！";
+			}
+			else if (language == LanguageSystem.LANGUAGE_MALAY)
+			{
+				description += "Kumpul " + count + " objek!";
+			}
+			else
+			{
+				description += "Collect " + count + " objects!";
+			}
+		}
+
+		return description;
+	}
+
+	public void updateLevelCompleted()
+	{
+		LevelSystem world = this.m_worldLevels[this.m_currentWorld];
+		world.m_bMissionsCompleted[this.m_currentLevel] = true;
+		world.m_bAllWorldLevelsCompleted = world.checkAllLevelsCompleted();
+	}
+
+	public void nextLevel()
+	{
+		int levelCount = this.m_worldLevels[this.m_currentWorld].m_bMissionsCompleted.Count;
+		if (this.m_currentLevel + 1 < levelCount)
+		{
+			setLevel(this.m_currentLevel + 1);
+			this.m_stateMachine.changeState(this.m_stateLoadLevel, null);
+			GameEngine.m_stateMachine.changeState(GameEngine.m_stateLevelInstruction, null);
+		}
+		else
+		{
+			// last level of the world: back to the islands
+			this.m_stateMachine.changeState(this.m_stateIdle, null);
+			GameEngine.m_stateMachine.changeState(GameEngine.m_statePreLevelSelection, null);
+		}
+	}
+
+	public void claimReward()
+	{
+		this.m_worldLevels[this.m_currentWorld].m_bRewardClaimed = true;
+	}
+
+	public void generateChests(int world, int level)
+	{
+		LevelSystem levelSystem = this.m_worldLevels[world];
+
+		// chests are hidden near the people and rescue points of the level
+		List<Vector3> anchors = new List<Vector3>();
+		anchors.AddRange(levelSystem.m_bioPositions[level]);
+		if (levelSystem.m_rescuePositions.Count > level)
+		{
+			anchors.AddRange(levelSystem.m_rescuePositions[level]);
+		}
+
+		if (anchors.Count == 0)
+		{
+			return;
+		}
+
+		int chestCount = UnityEngine.Random.Range(1, 4);
+		for (int i = 0; i < chestCount; i++)
+		{
+			Vector3 anchor = anchors[UnityEngine.Random.Range(0, anchors.Count)];
+			Vector3 position = new Vector3(anchor.x + UnityEngine.Random.Range(-4.0f, 4.0f), anchor.y + 3.0f, GameEngine.m_bioPositionZ);
+			int value = UnityEngine.Random.Range(20, 51);
+			createChestAt(position, value);
+		}
+	}
+
+	public void createChestAt(Vector3 position, int value)
+	{
+		GameObject chestPrefab = GameEngine.getObjectPrefabByType(DesignerSystem.OBJECT_CHEST);
+
+		if (chestPrefab == null)
+		{
+			return;
+		}
+
+		GameObject chest = GameObject.Instantiate(chestPrefab) as GameObject;
+		chest.transform.position = position;
+
+		PhysicsChest physicsChest = chest.GetComponent<PhysicsChest>();
+		physicsChest.Init(DesignerSystem.OBJECT_CHEST, DesignerSystem.PHYSICS_TYPE_CHEST, 0, Vector3.zero, 15, 0);
+		physicsChest.setGridIndex(0, 0);
+		physicsChest.setValue(value);
+		GameEngine.addColliderToObject(chest, DesignerSystem.OBJECT_CHEST);
+
+		this.m_platformObjects.Add(chest);
+	}
+
+	public void destroyChest(GameObject chest)
+	{
+		this.m_platformObjects.Remove(chest);
+		UnityEngine.Object.Destroy(chest);
+	}
+
+	public void destroyAllChests()
+	{
+		for (int i = 0; i < this.m_platformObjects.Count; i++)
+		{
+			UnityEngine.Object.Destroy(this.m_platformObjects[i]);
+		}
+		this.m_platformObjects.Clear();
+	}
+
 	public void preloadWorlds()
 	{
 		LevelSystem world0 = new LevelSystem();

@@ -14,12 +14,12 @@ public class StateMachine
 	public State m_currentState;
 	public State m_nextState;
 
-	public void entry(Object buffer)
+	public void entry(Object buffer = null)
 	{
 		m_currentState.m_lpfnEntry(buffer);
 	}
 
-	public void exec(Object buffer)
+	public void exec(Object buffer = null)
 	{
 		m_currentState.m_lpfnExec(buffer);
 	}
@@ -29,7 +29,7 @@ public class StateMachine
 		m_currentState.m_lpfnExit(buffer);
 	}
 
-	public void changeState(State newState, Object buffer)
+	public void changeState(State newState, Object buffer = null)
 	{
 		m_prevState = m_currentState;
 		m_currentState = newState;

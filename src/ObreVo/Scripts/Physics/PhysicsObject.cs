@@ -3,6 +3,8 @@ using UnityEngine;
 
 public class PhysicsObject : MonoBehaviour
 {
+    public enum PHYSICSOBJECT_CONNECTORSIDE { NONE = 0, RIGHT = 2, RIGHT_BOTTOM = 6, LEFT = 8 }
+
     public int m_direction;
     public Rigidbody m_rigidBody;
     public int m_primaryConnectionDirection;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Drawing;
 using System;
 
 public class PhysicsRescuePointStateMachine

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GlobalDefs;
 using UnityEngine.UI;
 
 public class ShopButtonEvents : MonoBehaviour

@@ -1,8 +1,6 @@
 #region
 
 using System.Collections.Generic;
-using Ixvetor;
-using CoreGame;
 using UnityEngine;
 
 #endregion

@@ -1,9 +1,11 @@
 using UnityEngine;
 using System.Collections.Generic;
-using System.Drawing;
 
 public class ControllerSystem
 {
+    public enum OperationID { OP_1 = 0, OP_2 = 1 };
+    public const int TAP = 0;
+    public const int UNTAP = 1;
     public struct ControllerPair
     {
         public string m_btnName;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class TutorialStateMachine
+public partial class TutorialStateMachine
 {
     public static void state_idle_entry(UnityEngine.Object buffer)
     {

@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using PlayFab;
-using PlayFab.ClientModels;
-using MellaLio;
-using MellaLio.Sprite;
 
 public partial class TutorialStateMachine
 {
