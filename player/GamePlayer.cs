@@ -1,5 +1,5 @@
 // The host's part of Unity, and no more: builds the two scenes' root objects (the preloading scene, whose
-// PreloadingScreenToMain loads "GameScene", and GameScene with its cameras and the GameEngine object),
+// PreloadingScreenToMain loads "GameScene", and GameScene with its cameras and the GameEngine object with GameEngine and MonetizationAds),
 // runs the frame loop and carries out the player's commands, one a line.
 using System;
 using System.Collections.Generic;
@@ -23,6 +23,27 @@ public class GamePlayer
         EngineLoop.loadScene("PreloadingScene");
     }
 
+    static Dictionary<FieldInfo, object> s_initialStatics;
+
+    // the game's static fields as a new process has them when GameScene starts: the first start of this
+    // process keeps their values (the game's static initializers are values: numbers, vectors, strings),
+    // each later start puts them back (but the camera's, which its Awake has just set)
+    static void resetStatics(Assembly assembly, Type except)
+    {
+        bool first = s_initialStatics == null;
+        if (first) s_initialStatics = new Dictionary<FieldInfo, object>();
+        foreach (Type type in assembly.GetTypes())
+        {
+            if (type.ContainsGenericParameters || type == except) continue;
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsLiteral || f.IsInitOnly) continue;
+                if (first) s_initialStatics[f] = f.GetValue(null);
+                else f.SetValue(null, s_initialStatics[f]);
+            }
+        }
+    }
+
     static void buildPreloadingScene()
     {
         new GameObject("PreloadingScreenToMain").AddComponent<PreloadingScreenToMain>();
@@ -38,7 +59,14 @@ public class GamePlayer
         GameObject secondaryCamera = new GameObject("Secondary Camera");
         secondaryCamera.AddComponent<Camera>();
         secondaryCamera.transform.position = new Vector3(0f, 0f, -10f);
-        new GameObject("GameEngine").AddComponent<GameEngine>();
+        resetStatics(typeof(GameEngine).Assembly, typeof(PixelPerfectCamera));
+        new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
+        GameObject water = new GameObject("WaterCollider");
+        water.AddComponent<BoxCollider>().isTrigger = true;
+        water.AddComponent<WaterCollider>();
+        GameObject gameEngine = new GameObject("GameEngine");
+        gameEngine.AddComponent<GameEngine>();
+        gameEngine.AddComponent<MonetizationAds>();
     }
 
     public void frames(int n)
@@ -98,13 +126,18 @@ public class GamePlayer
     // what a Button's onClick does in Unity: the public method of the ButtonEvents component
     string click(string target, string arg)
     {
+        // "Object:Class.Method" names the object whose button it is (a GUI holds several of one class)
+        int colon = target.IndexOf(':');
+        GameObject holder = colon > 0 ? GameObject.Find(target.Substring(0, colon)) : null;
+        target = target.Substring(colon + 1);
         int dot = target.LastIndexOf('.');
         string className = target.Substring(0, dot);
         string methodName = target.Substring(dot + 1);
         Type type = typeof(GameEngine).Assembly.GetType(className);
         if (type == null) return "no class " + className + "\n";
         Component component = null;
-        foreach (GameObject go in EngineLoop.sceneObjects())
+        if (holder != null) component = holder.GetComponent(type) ?? holder.AddComponent(type);
+        else foreach (GameObject go in EngineLoop.sceneObjects())
         {
             if (!go.activeInHierarchy) continue;
             component = Array.Find(go.GetComponents<Component>(), c => type.IsInstanceOfType(c));
@@ -160,6 +193,9 @@ public class GamePlayer
             sb.Append("world: ").Append(GameEngine.m_worldLevelSystem.m_currentWorld).Append(" level: ").Append(GameEngine.m_worldLevelSystem.m_currentLevel).Append("\n");
         }
         if (GameEngine.m_playerSystem != null) sb.Append("money: ").Append(GameEngine.m_playerSystem.m_money).Append("\n");
+        // an item demo, while one plays
+        if (GameEngine.m_demoSystem != null && GameEngine.m_demoSystem.m_stateMachine.m_currentState != GameEngine.m_demoSystem.m_stateIdle)
+            sb.Append("demo: ").Append(stateName(typeof(DemoSystem), GameEngine.m_demoSystem, GameEngine.m_demoSystem.m_stateMachine.m_currentState)).Append("\n");
         return sb.ToString();
     }
 

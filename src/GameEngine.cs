@@ -33,8 +33,8 @@ public class GameEngine : MonoBehaviour
 		MOVABLE_PLATFORM_0M5 = 12100,
 		MOVABLE_PLATFORM_1M = 12101,
 
-		// the target of world 0's levels (no prefab)
-		ROCKET = 40000,
+		// the target of world 0's levels, the demo levels: a bio object (DemoStateMachine grabs m_currentObjects[0]), a person
+		ROCKET = 8000,
 
 		// the islands of the level selection (DesignerSystem.OBJECT_WORLD_LEVEL_TERRAIN_*)
 		LEVEL_ISLAND_START = 50000,
@@ -256,9 +256,14 @@ public class GameEngine : MonoBehaviour
 
 		m_storeIAP = new StoreIAP();
 
+		// Google Play sign-in (achievements and the leaderboard)
+		GooglePlayServicesSystem.Init();
+		GooglePlayServicesSystem.login();
+
 		m_CameraMain.gameObject.AddComponent<Recorder>();
 		m_recorder = m_CameraMain.gameObject.AddComponent<GifRecorder>();
 		m_screenshot_renderer = m_CameraMain.gameObject.AddComponent<ScreenShotRenderer>();
+		m_screenshot_renderer.setScreenCaptureDimension(0, 0, Screen.width, Screen.height);
 
 		m_preloadingProgressSystem = new PreloadingProgressSystem();
 		m_preloadingProgressSystem.Init();
@@ -327,11 +332,15 @@ public class GameEngine : MonoBehaviour
 
 		if (m_stateMachine.m_currentState == m_stateDesignMode) {
 			m_itemSelectionSystem.Update();
+			m_controllerSystem.Update();
 		}
 		if (m_stateMachine.m_currentState == m_stateRunSimulation) {
 			AchievementSystem.Update();
 		}
 
+		if (m_tutorialSystem.m_stateMachine.m_currentState != m_tutorialSystem.m_stateIdle) {
+			m_tutorialSystem.Update();
+		}
 		m_demoSystem.Update();
 		m_rewardSystem.Update();
 		m_narratorSystem.Update();
@@ -506,6 +515,12 @@ public class GameEngine : MonoBehaviour
 		ControllerSystem.loadResources();
 		m_controllerSystem = new ControllerSystem();
 		ControllerSystem.setupControllerButtonPosition();
+
+		// the controller GUI's buttons hold their events from the start, as the prefab does
+		for (int i = 0; i < 8; i++) {
+			m_controllerSystem.m_controllerControlPanel.transform.FindChild("ControllerBtn" + i).GetComponent<ControllerButtonEvent>();
+		}
+		m_controllerSystem.m_controllerInputPanelGUI.transform.FindChild("BtnInputB").GetComponent<ControllerButtonInputEvent>().m_operationID = 1;
 	}
 
 	public static void createWorldLevelSystem()
@@ -668,6 +683,25 @@ public class GameEngine : MonoBehaviour
 			islandCollider.AddComponent<BoxCollider>();
 			islandCollider.transform.localScale = new Vector3(8f, 6f, 8f);
 		}
+
+		// the map editor's people, rescue point and platforms are touched (moved, rotated, removed) through their collider
+		for (int t = DesignerSystem.OBJECT_HUMAN_0; t <= DesignerSystem.OBJECT_HUMAN_6; t++) {
+			m_objectPrefabs[t].AddComponent<BoxCollider>();
+		}
+		m_objectPrefabs[DesignerSystem.OBJECT_RESCUE_POINT].AddComponent<BoxCollider>();
+		m_objectPrefabs[DesignerSystem.OBJECT_PLATFORM_RAILWAY_STRAIGHT].AddComponent<BoxCollider>();
+		m_objectPrefabs[DesignerSystem.OBJECT_PLATFORM_RAILWAY_BEND].AddComponent<BoxCollider>();
+		for (int t = DesignerSystem.OBJECT_PLATFORM_FERRIS_WHEEL; t <= DesignerSystem.OBJECT_PLATFORM_TRAIN; t++) {
+			m_objectPrefabs[t].AddComponent<BoxCollider>();
+		}
+
+		// people are rescued through the rescue point's trigger, chests opened through their own
+		for (int t = DesignerSystem.OBJECT_HUMAN_0; t <= DesignerSystem.OBJECT_HUMAN_6; t++) {
+			m_objectPrefabs[t].tag = "CollectibleCollider";
+		}
+		m_objectPrefabs[DesignerSystem.OBJECT_RESCUE_POINT].AddComponent<RescueCollider>();
+		m_objectPrefabs[DesignerSystem.OBJECT_CHEST].AddComponent<BoxCollider>().isTrigger = true;
+		m_objectPrefabs[DesignerSystem.OBJECT_CHEST].AddComponent<PhysicsChestCollider>();
 
 		// the chains the rope objects fire
 		m_subPrefabs[DesignerSystem.OBJECT_ROPE_PARACHUTE] = Resources.Load<GameObject>("Prefabs/Object_5500_Chains");

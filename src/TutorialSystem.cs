@@ -159,7 +159,7 @@ public class TutorialSystem
 
         //-------------------State---------------------
         m_stateIdle = new State();
-        m_stateIdle.m_lpfnEntry = TutorialStateMachine.state_idle_entry;
+        m_stateIdle.m_lpfnEntry = TutorialStateMachine.state_idle_after_skip_entry;
         m_stateIdle.m_lpfnExec = TutorialStateMachine.state_idle_exec;
         m_stateIdle.m_lpfnExit = TutorialStateMachine.state_idle_exit;
 
@@ -320,12 +320,13 @@ public class TutorialSystem
     }
 
     // ---------------
-    // Start the tutorial of a level, if it has one.
+    // Start the tutorial of a level, if it has one, the first time the level is played: not once its
+    // mission is completed or its tutorial skipped.
     public void startTutorialAt(int world, int level)
     {
         State firstStep = null;
 
-        if (world == 2)
+        if (world == 2 && !GameEngine.m_worldLevelSystem.m_worldLevels[world].m_bMissionsCompleted[level] && !isTutorialSkipped(world, level))
         {
             if (level == 0)
             {
@@ -360,6 +361,23 @@ public class TutorialSystem
         showSkipPrompt();
 
         m_stateMachine.changeState(firstStep, null);
+    }
+
+    // ---------------
+    // A skipped tutorial is kept skipped after a restart.
+    public static string getTutorialSkippedKey(int world, int level)
+    {
+        return "tutorial_" + world + "_" + level + "_skipped";
+    }
+
+    public bool isTutorialSkipped(int world, int level)
+    {
+        return PlayerPrefs.GetInt(getTutorialSkippedKey(world, level), 0) == 1;
+    }
+
+    public void saveTutorialSkipped(int world, int level)
+    {
+        PlayerPrefs.SetInt(getTutorialSkippedKey(world, level), 1);
     }
 
     // ---------------
@@ -593,6 +611,23 @@ public class TutorialSystem
             float offset = 0.2f * Mathf.Sin(m_animation_controller_timer);
             m_promptControllerGuide.m_prefabGUI.transform.position = m_prompt_controller_position + Vector3.up * offset;
         }
+    }
+}
+
+// The tutorial ends. PromptTutorialSkipButtonEvents sets GameEngine.m_bSkipTutorial before it ends a
+// running step: then the level's tutorial is saved as skipped.
+public partial class TutorialStateMachine
+{
+    public static void state_idle_after_skip_entry(UnityEngine.Object buffer)
+    {
+        TutorialSystem tutorialSystem = GameEngine.m_tutorialSystem;
+
+        if (GameEngine.m_bSkipTutorial && tutorialSystem.m_stateMachine.m_prevState != null && tutorialSystem.m_stateMachine.m_prevState != tutorialSystem.m_stateIdle)
+        {
+            tutorialSystem.saveTutorialSkipped(tutorialSystem.m_tutorialWorld, tutorialSystem.m_tutorialLevel);
+        }
+
+        state_idle_entry(buffer);
     }
 }
 

@@ -1,5 +1,5 @@
 // Stand-in for the part of the Unity engine that runs a scene: the list of scene objects, the calls of
-// Awake/OnEnable/Start/Update/FixedUpdate/LateUpdate, coroutines, Invoke, delayed Destroy, the physics
+// Awake/OnEnable/Start/Update/FixedUpdate/LateUpdate/OnPostRender/OnGUI, coroutines, Invoke, delayed Destroy, the physics
 // step and scene loading. The host (player/ or a test) builds a scene's root objects with a builder
 // registered by the scene's name and calls frame() once a frame.
 using System;
@@ -110,6 +110,10 @@ namespace UnityEngine
             runCoroutines();
 
             foreach (MonoBehaviour mb in liveBehaviours()) if (mb.m_started) callMethod(mb, "LateUpdate", null);
+
+            // rendering: OnPostRender of the behaviours on an enabled camera's object, then OnGUI
+            foreach (MonoBehaviour mb in liveBehaviours()) if (mb.m_started && Array.Exists(mb.gameObject.GetComponents<Camera>(), cam => cam.enabled)) callMethod(mb, "OnPostRender", null);
+            foreach (MonoBehaviour mb in liveBehaviours()) if (mb.m_started) callMethod(mb, "OnGUI", null);
 
             foreach (KeyValuePair<float, Object> d in m_delayedDestroys.ToArray())
             {

@@ -14,8 +14,11 @@ namespace UnityEngine
 
     public class Object
     {
-        public string name;
+        string m_name;
         public HideFlags hideFlags;
+
+        // a component's name is its object's name
+        public virtual string name { get { return m_name; } set { m_name = value; } }
         internal bool m_destroyed;
 
         public Object() { name = string.Empty; }
@@ -162,7 +165,6 @@ namespace UnityEngine
             if (type == typeof(RectTransform)) return useRectTransform();
             Component c = (Component)Activator.CreateInstance(type, true);
             c.m_gameObject = this;
-            c.name = name;
             m_components.Add(c);
             foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
@@ -280,7 +282,6 @@ namespace UnityEngine
             if (m_transform is RectTransform) return (RectTransform)m_transform;
             RectTransform r = new RectTransform();
             r.m_gameObject = this;
-            r.name = name;
             r.m_localPosition = m_transform.m_localPosition;
             r.m_localRotation = m_transform.m_localRotation;
             r.m_localScale = m_transform.m_localScale;
@@ -347,6 +348,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return m_gameObject; } }
         public Transform transform { get { return m_gameObject.transform; } }
+        public override string name { get { return m_gameObject != null ? m_gameObject.name : base.name; } set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; } }
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }

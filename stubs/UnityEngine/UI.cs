@@ -64,6 +64,7 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current;
+        void OnEnable() { current = this; }
         public GameObject currentSelectedGameObject;
         public GameObject m_pointerOverObject;
         public bool IsPointerOverGameObject() { return m_pointerOverObject != null; }

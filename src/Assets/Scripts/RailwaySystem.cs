@@ -35,11 +35,11 @@ public class RailwaySystem
 
     public static void buildSupportBase()
     {
-        if (m_currentSupportBaseObjects == null)
-            m_currentSupportBaseObjects = new List<GameObject>();
-
         if (m_currentLevelRailwayObjects == null)
             return;
+
+        if (m_currentSupportBaseObjects == null)
+            m_currentSupportBaseObjects = new List<GameObject>();
 
         for (int i = 0; i < m_currentLevelRailwayObjects.Count; i++)
         {
