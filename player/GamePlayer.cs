@@ -1,5 +1,5 @@
 // The host's part of Unity, and no more: builds the two scenes' root objects (the preloading scene, whose
-// PreloadingScreenToMain loads "GameScene", and GameScene with its cameras and the GameEngine object with GameEngine and MonetizationAds),
+// PreloadingScreenToMain loads "GameScene", and GameScene with its cameras, the EventSystem, the sea's WaterCollider and the GameEngine object with GameEngine and MonetizationAds),
 // runs the frame loop and carries out the player's commands, one a line.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,8 @@ using UnityEngine.UI;
 
 public class GamePlayer
 {
-    public const float FRAME_TIME = 1f / 60f;
+    // 50 frames a second: each frame holds one physics step, as the game's touch handling in FixedUpdate needs
+    public const float FRAME_TIME = 0.02f;
 
     // a new start of the program: no objects, saved data read again from the data folder
     public GamePlayer()
