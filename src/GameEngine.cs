@@ -330,12 +330,20 @@ public class GameEngine : MonoBehaviour
 			return;
 		}
 
+		m_worldLevelSystem.m_stateMachine.exec(null);
+
 		if (m_stateMachine.m_currentState == m_stateDesignMode) {
 			m_itemSelectionSystem.Update();
 			m_controllerSystem.Update();
 		}
 		if (m_stateMachine.m_currentState == m_stateRunSimulation) {
 			AchievementSystem.Update();
+
+			// the camera follows the tracked part
+			if (m_bCameraTracking && m_cameraTrackingTarget != null) {
+				Vector3 target = m_cameraTrackingTarget.transform.position;
+				m_CameraMain.transform.position = new Vector3(target.x, target.y, m_CameraMain.transform.position.z);
+			}
 		}
 
 		if (m_tutorialSystem.m_stateMachine.m_currentState != m_tutorialSystem.m_stateIdle) {
@@ -350,11 +358,10 @@ public class GameEngine : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		if (!m_bFixedUpdate || m_worldLevelSystem == null || m_environmentSystem == null) {
+		if (!m_bFixedUpdate || m_environmentSystem == null) {
 			return;
 		}
 
-		m_worldLevelSystem.m_stateMachine.exec(null);
 		m_environmentSystem.Update();
 	}
 
@@ -711,6 +718,9 @@ public class GameEngine : MonoBehaviour
 
 		m_cameraTrackHighlight = (GameObject)Instantiate(Resources.Load<GameObject>("CameraTrackHighlight"));
 		m_cameraTrackHighlight.SetActive(false);
+
+		// an achievement's notification goes away by its own timer
+		Resources.Load<GameObject>("AchievementNotification").AddComponent<AchievementNotificationTimer>();
 	}
 
 	static void addTypeRange(List<int> types, int bgn, int end)

@@ -20,11 +20,7 @@ public class DesignTests
             "s\titems\t0,5300,5200,5201,5400,5600,5700,5710,5500,5550,5750\n");
         s.restart();
         s.run("frames 400");
-        // a tap is read by the level selection in a fixed step, which a frame may not have: tap again
-        for (int i = 0; i < 3 && GameEngine.m_stateMachine.m_currentState == GameEngine.m_stateLevelSelection; i++)
-        {
-            s.run("touch " + at(GameEngine.m_worldLevelSystem.m_islandObjects[4].transform.position), "frames 2");
-        }
+        s.run("touch " + at(GameEngine.m_worldLevelSystem.m_islandObjects[4].transform.position), "frames 2");
         Assert.Contains("m_stateLevelInstruction", s.run("state"));
         s.run("click MissionInstructionButtonEvents.OnClickPlay", "frames 400");
         Assert.Contains("game: m_stateDesignMode", s.run("state"));
@@ -265,11 +261,15 @@ public class DesignTests
         Assert.Equal(1, GameEngine.m_cameraTrackingGridX);
         Assert.True(GameEngine.m_cameraTrackHighlight.activeSelf);
 
-        s.run(RUN, "frames 2");
+        s.run(RUN, "frames 30");
         Assert.Same(designer.findComponentAt(1, 2).gameObject, GameEngine.m_cameraTrackingTarget);
         Assert.True(GameEngine.m_bCameraTracking);
+        Assert.Equal(GameEngine.m_cameraTrackingTarget.transform.position.y, GameEngine.m_CameraMain.transform.position.y, 3);
         s.run("click ControllerTrack:ControllerButtonEvent.OnClickTrack", "frames 1");
         Assert.False(GameEngine.m_bCameraTracking);
+        float cameraY = GameEngine.m_CameraMain.transform.position.y;
+        s.run("frames 10");
+        Assert.Equal(cameraY, GameEngine.m_CameraMain.transform.position.y);
 
         float size = GameEngine.m_CameraMain.orthographicSize;
         s.run("click MenuButtonEvent.OnClickZoomOut", "frames 1");

@@ -2,6 +2,7 @@
 // result, unlocked items, the world's reward, chests, the lucky draw and the chest radar.
 using System.Globalization;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests
@@ -219,7 +220,9 @@ public class LevelTests
         int prize = GameEngine.m_chestLuckyDrawSystem.m_selectedItemType;
         Assert.True(GameEngine.m_playerSystem.checkItemExists(prize));
         Assert.Same(GameEngine.m_chestLuckyDrawSystem.m_stateShowPrize, GameEngine.m_chestLuckyDrawSystem.m_stateMachine.m_currentState);
-        Assert.Contains("text Title: " + GameEngine.m_languageSystem.getObjectNameByType(prize), s.run("screen"));
+        // the prize is drawn at random: a body has no name, as it has no description
+        Text title = GameObject.Find("ChestLuckyDrawGUI").transform.Find("Title").GetComponentInChildren<Text>();
+        Assert.Equal(GameEngine.m_languageSystem.getObjectNameByType(prize), title.text);
 
         s.run("click ChestLuckyDrawButtonEvents.OnClickReturn", "frames 5");
         Assert.Contains("game: m_stateDesignMode", stateOf(s));

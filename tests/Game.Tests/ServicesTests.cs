@@ -35,6 +35,8 @@ public class ServicesTests
         GameEngine.m_playerSystem.addMoney(100);
         Assert.True(AchievementSystem.isUnlocked(AchievementSystem.ACHIEVEMENT_LITTLE_TOWNIE));
         Assert.Contains("Little Townie</color> unlocked. / Earned 100 coins.", s.run("screen"));
+        s.run("frames 200");
+        Assert.DoesNotContain("unlocked.", s.run("screen"));
 
         s.restart();
         s.run("frames 5", "click GameInitLanguageButtonEvents.OnClickButtonPlay", "frames 400");

@@ -13,16 +13,10 @@ public class ShopTests
     // a first start, the first level of Country Road entered and its tutorial skipped: design mode
     public static Session startInDesignMode()
     {
-        // statics outlive a Session: as at a new start of the program (the shop and the quit prompt turn it off)
-        GameEngine.m_bFixedUpdate = true;
         Session s = new Session();
         s.run("frames 5", "click GameInitLanguageButtonEvents.OnClickEnglish", "click GameInitLanguageButtonEvents.OnClickButtonPlay", "frames 400");
         Vector3 p = GameEngine.m_CameraMain.WorldToScreenPoint(GameEngine.m_worldLevelSystem.m_islandObjects[0].transform.FindChild("WorldLevelCollider").position);
-        // the islands read the finger in FixedUpdate, which not every frame has: tapped again if it was missed
-        for (int i = 0; i < 3 && !s.run("state").Contains("game: m_stateLevelInstruction"); i++)
-        {
-            s.run("touch " + p.x.ToString(CultureInfo.InvariantCulture) + " " + p.y.ToString(CultureInfo.InvariantCulture), "frames 1");
-        }
+        s.run("touch " + p.x.ToString(CultureInfo.InvariantCulture) + " " + p.y.ToString(CultureInfo.InvariantCulture), "frames 1");
         Assert.Contains("game: m_stateLevelInstruction", s.run("state"));
         s.run("click MissionInstructionButtonEvents.OnClickPlay", "frames 400", "click PromptTutorialSkipButtonEvents.OnClickYes", "frames 5");
         Assert.Contains("game: m_stateDesignMode", s.run("state"));
@@ -192,9 +186,10 @@ public class ShopTests
         s.run("click SettingButtonEvent.OnClickQuit", "frames 5", "click PromptQuitButtonEvents.OnClickYes", "frames 10");
         Assert.Contains("game: m_stateLevelSelection", s.run("state"));
         Assert.DoesNotContain("[PromptQuitGUI]", s.run("screen"));
-        // the settings' quit stops FixedUpdate (m_bFixedUpdate) and nothing starts it again
-        Assert.False(GameEngine.m_bFixedUpdate);
-        GameEngine.m_bFixedUpdate = true;
+        // the islands answer again
+        Vector3 island = GameEngine.m_CameraMain.WorldToScreenPoint(GameEngine.m_worldLevelSystem.m_islandObjects[0].transform.FindChild("WorldLevelCollider").position);
+        s.run("touch " + island.x.ToString(CultureInfo.InvariantCulture) + " " + island.y.ToString(CultureInfo.InvariantCulture), "frames 1");
+        Assert.Contains("game: m_stateLevelInstruction", s.run("state"));
     }
 
     [Fact]
