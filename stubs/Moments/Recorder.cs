@@ -96,7 +96,6 @@ namespace Moments
         public int m_Height = 200;
         public int m_FramePerSecond = 15;
         public int m_Repeat = 0;
-        public int m_Quality = 15;
         public float m_BufferSize = 3f;
 
         public RecorderState State { get; set; }
@@ -154,11 +153,6 @@ namespace Moments
             State = RecorderState.Paused;
         }
 
-        public void Save()
-        {
-            Save(GenerateFileName());
-        }
-
         public void Save(string filename)
         {
             if (State == RecorderState.PreProcessing)
@@ -189,11 +183,6 @@ namespace Moments
 
             foreach (GifFrame frame in m_Frames) frame.Dispose();
             m_Frames.Clear();
-        }
-
-        string GenerateFileName()
-        {
-            return "GifCapture-" + DateTime.Now.ToString("yyyyMMddHHmmssffff");
         }
 
         IEnumerator PreProcess(string filename)

@@ -44,35 +44,24 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
         public int tapCount;
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Escape = 27, Space = 32, Menu = 319 }
-
     public static class Input
     {
         static readonly List<Touch> s_touches = new List<Touch>();
-        static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>();
         static bool s_mouseHeld;
         static bool s_mouseDown;
         static bool s_mouseUp;
 
         public static Vector3 mousePosition;
-        public static bool multiTouchEnabled = true;
         public static int touchCount { get { return s_touches.Count; } }
         public static Touch[] touches { get { return s_touches.ToArray(); } }
-        public static Touch GetTouch(int index) { return s_touches[index]; }
 
         public static bool GetMouseButton(int button) { return button == 0 && s_mouseHeld; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && s_mouseDown; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && s_mouseUp; }
-        public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return s_keysDown.Contains(key); }
 
         // the host puts a finger on the screen for this frame: phase Began, Moved or Ended
         public static void setTouch(Vector2 position, TouchPhase phase)
@@ -90,11 +79,8 @@ namespace UnityEngine
             s_mouseHeld = phase != TouchPhase.Ended;
         }
 
-        public static void pressKey(KeyCode key) { s_keysDown.Add(key); }
-
         internal static void endFrame()
         {
-            s_keysDown.Clear();
             s_mouseDown = false;
             if (s_touches.Count > 0 && (s_touches[0].phase == TouchPhase.Ended || s_touches[0].phase == TouchPhase.Canceled))
             {
@@ -112,47 +98,18 @@ namespace UnityEngine
             else s_mouseUp = false;
         }
 
-        internal static void reset() { s_touches.Clear(); s_keysDown.Clear(); s_mouseHeld = s_mouseDown = s_mouseUp = false; }
+        internal static void reset() { s_touches.Clear(); s_mouseHeld = s_mouseDown = s_mouseUp = false; }
     }
-
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
 
     public static class Screen
     {
         public static int width = 1280;
         public static int height = 720;
-        public static float dpi = 160f;
-        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-        public static int sleepTimeout;
-        public static bool fullScreen = true;
-        public static bool autorotateToPortrait;
-        public static bool autorotateToPortraitUpsideDown;
-        public static bool autorotateToLandscapeLeft = true;
-        public static bool autorotateToLandscapeRight = true;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
-    }
-
-    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-
-    public enum SystemLanguage { Chinese = 6, English = 10, Japanese = 22, Korean = 23, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
     public static class Application
     {
-        public static RuntimePlatform platform = RuntimePlatform.Android;
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
-        public static int targetFrameRate = -1;
-        public static bool isEditor;
-        public static bool runInBackground;
-        public static bool isMobilePlatform = true;
-        public static string version = "1.0";
         public static string lastOpenedURL;
-        public static bool m_quitRequested;
 
         public static string persistentDataPath
         {
@@ -164,13 +121,9 @@ namespace UnityEngine
                 return path;
             }
         }
-        public static string dataPath { get { return persistentDataPath; } }
-        public static string temporaryCachePath { get { return persistentDataPath; } }
-        public static string loadedLevelName { get { return EngineLoop.m_loadedScene; } }
 
         public static void LoadLevel(string name) { EngineLoop.requestScene(name); }
         public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("OpenURL " + url); }
-        public static void Quit() { m_quitRequested = true; }
     }
 
     // PlayerPrefs kept in a file, one "type key value" entry a line, under Application.persistentDataPath
@@ -210,17 +163,12 @@ namespace UnityEngine
         public static void reload() { s_prefs = null; }
 
         public static void SetInt(string key, int value) { prefs[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { prefs[key] = value; Save(); }
         public static void SetString(string key, string value) { prefs[key] = value ?? string.Empty; Save(); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { prefs.Remove(key); Save(); }
-        public static void DeleteAll() { prefs.Clear(); Save(); }
 
         public static void Save()
         {
@@ -233,12 +181,6 @@ namespace UnityEngine
             }
             File.WriteAllLines(filePath, lines);
         }
-    }
-
-    public class TextAsset : Object
-    {
-        public string text = string.Empty;
-        public byte[] bytes = new byte[0];
     }
 
     // no asset files here: each path answers a blank placeholder asset of the asked type, named after the path
@@ -260,9 +202,6 @@ namespace UnityEngine
             s_cache[key] = asset;
             return asset;
         }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[] { Load<T>(path) }; }
-        public static void UnloadUnusedAssets() { }
-        public static void UnloadAsset(Object assetToUnload) { }
 
         internal static void clearCache() { s_cache.Clear(); }
     }
@@ -272,51 +211,16 @@ namespace UnityEngine
         public static bool m_quiet = Environment.GetEnvironmentVariable("GAME_LOG") == null;
         public static void Log(object message) { if (!m_quiet) Console.Error.WriteLine(message); }
         public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
-        public static void LogException(Exception e) { Log(e); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-    }
-
-    public static class SystemInfo
-    {
-        public static string deviceUniqueIdentifier = "stand-in-device";
-        public static string deviceModel = "stand-in";
-        public static int systemMemorySize = 4096;
-        public static int graphicsMemorySize = 1024;
-        public static int processorCount = Environment.ProcessorCount;
-        public static string operatingSystem = "Linux";
-    }
-
-    public static class Handheld
-    {
-        public static void Vibrate() { }
     }
 
     public struct LayerMask
     {
         static readonly List<string> s_layers = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-        public int value;
         public static int NameToLayer(string layerName)
         {
             int i = s_layers.IndexOf(layerName);
             if (i < 0) { s_layers.Add(layerName); i = s_layers.Count - 1; }
             return i;
         }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < s_layers.Count ? s_layers[layer] : string.Empty; }
-        public static int GetMask(params string[] names) { int m = 0; foreach (string n in names) m |= 1 << NameToLayer(n); return m; }
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int v) { LayerMask m = new LayerMask(); m.value = v; return m; }
     }
-
-    public static class QualitySettings
-    {
-        public static int vSyncCount;
-        public static int antiAliasing;
-        public static ShadowQuality shadows = ShadowQuality.All;
-        public static float shadowDistance = 50f;
-        public static void SetQualityLevel(int index) { }
-    }
-
-    public enum ShadowQuality { Disable = 0, HardOnly = 1, All = 2 }
 }

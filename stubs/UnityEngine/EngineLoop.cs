@@ -1,5 +1,5 @@
 // Stand-in for the part of the Unity engine that runs a scene: the list of scene objects, the calls of
-// Awake/OnEnable/Start/Update/FixedUpdate/LateUpdate/OnPostRender/OnGUI, coroutines, Invoke, delayed Destroy, the physics
+// Awake/OnEnable/Start/Update/FixedUpdate/LateUpdate/OnPostRender/OnGUI, coroutines, delayed Destroy, the physics
 // step and scene loading. The host (player/ or a test) builds a scene's root objects with a builder
 // registered by the scene's name and calls frame() once a frame.
 using System;
@@ -13,22 +13,12 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> m_objects = new List<GameObject>();
         internal static readonly List<Coroutine> m_coroutines = new List<Coroutine>();
-        internal static readonly List<Invocation> m_invokes = new List<Invocation>();
         internal static readonly List<KeyValuePair<float, Object>> m_delayedDestroys = new List<KeyValuePair<float, Object>>();
         static readonly Dictionary<string, Action> s_sceneBuilders = new Dictionary<string, Action>();
         static string s_pendingScene;
         static float s_fixedAccumulator;
 
         public static string m_loadedScene = string.Empty;
-
-        internal class Invocation
-        {
-            public MonoBehaviour m_target;
-            public string m_method;
-            public float m_time;
-            public float m_repeat;
-            public Invocation(MonoBehaviour target, string method, float time, float repeat) { m_target = target; m_method = method; m_time = time; m_repeat = repeat; }
-        }
 
         public static void registerScene(string sceneName, Action builder) { s_sceneBuilders[sceneName] = builder; }
 
@@ -39,10 +29,9 @@ namespace UnityEngine
         {
             foreach (GameObject go in m_objects.ToArray())
             {
-                if (go.transform.parent == null && !go.m_dontDestroyOnLoad) go.destroyNow();
+                if (go.transform.parent == null) go.destroyNow();
             }
             m_coroutines.RemoveAll(c => c.m_owner == null);
-            m_invokes.RemoveAll(i => i.m_target == null);
             m_loadedScene = sceneName;
             Action builder;
             if (s_sceneBuilders.TryGetValue(sceneName, out builder)) builder();
@@ -54,7 +43,6 @@ namespace UnityEngine
             foreach (GameObject go in m_objects.ToArray()) go.destroyNow();
             m_objects.Clear();
             m_coroutines.Clear();
-            m_invokes.Clear();
             m_delayedDestroys.Clear();
             s_pendingScene = null;
             s_fixedAccumulator = 0f;
@@ -106,7 +94,6 @@ namespace UnityEngine
 
             foreach (MonoBehaviour mb in liveBehaviours()) { startIfNeeded(mb); callMethod(mb, "Update", null); }
 
-            runInvokes();
             runCoroutines();
 
             foreach (MonoBehaviour mb in liveBehaviours()) if (mb.m_started) callMethod(mb, "LateUpdate", null);
@@ -135,17 +122,6 @@ namespace UnityEngine
             if (mb.m_started || mb.m_destroyed) return;
             mb.m_started = true;
             callMethod(mb, "Start", null);
-        }
-
-        static void runInvokes()
-        {
-            foreach (Invocation inv in m_invokes.ToArray())
-            {
-                if (inv.m_target == null) { m_invokes.Remove(inv); continue; }
-                if (Time.time < inv.m_time) continue;
-                if (inv.m_repeat > 0f) inv.m_time += inv.m_repeat; else m_invokes.Remove(inv);
-                callMethod(inv.m_target, inv.m_method, null);
-            }
         }
 
         internal static Coroutine startCoroutine(MonoBehaviour owner, IEnumerator routine)

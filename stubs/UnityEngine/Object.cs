@@ -10,12 +10,9 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
-
     public class Object
     {
         string m_name;
-        public HideFlags hideFlags;
 
         // a component's name is its object's name
         public virtual string name { get { return m_name; } set { m_name = value; } }
@@ -39,7 +36,6 @@ namespace UnityEngine
         public override string ToString() { return name; }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)copyObject(original); }
-        public static Object Instantiate(Object original) { return copyObject(original); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             Object copy = copyObject(original);
@@ -48,13 +44,6 @@ namespace UnityEngine
             return copy;
         }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            T copy = Instantiate(original);
-            Transform t = copy is GameObject ? (copy as GameObject).transform : (copy as Component).transform;
-            t.SetParent(parent, false);
-            return copy;
-        }
 
         static Object copyObject(Object original)
         {
@@ -87,23 +76,6 @@ namespace UnityEngine
             obj.destroyNow();
         }
         public static void DestroyImmediate(Object obj) { if (obj != null) obj.destroyNow(); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target is GameObject ? (GameObject)target : (target is Component ? ((Component)target).gameObject : null);
-            if (go != null) go.transform.root.gameObject.m_dontDestroyOnLoad = true;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject go in EngineLoop.sceneObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (typeof(GameObject) == typeof(T)) return go as T;
-                foreach (Component c in go.m_components) if (c is T) return c as T;
-            }
-            return null;
-        }
 
         internal virtual void destroyNow() { m_destroyed = true; }
     }
@@ -115,7 +87,6 @@ namespace UnityEngine
         internal bool m_activeSelf = true;
         internal bool m_placeholder;
         internal bool m_isAsset;
-        internal bool m_dontDestroyOnLoad;
         Transform m_transform;
 
         public string tag = "Untagged";
@@ -123,10 +94,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, false) { }
-        public GameObject(string name, params Type[] components) : this(name, false, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool placeholder, bool asset)
         {
@@ -146,9 +113,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_activeSelf; } }
         public bool activeInHierarchy { get { return m_activeSelf && (m_transform.parent == null || m_transform.parent.gameObject.activeInHierarchy); } }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-        public bool isPlaceholder { get { return m_placeholder; } }
-        public bool isStatic;
 
         public void SetActive(bool value)
         {
@@ -157,8 +121,6 @@ namespace UnityEngine
             if (value) awakeTree();
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -166,11 +128,6 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.m_gameObject = this;
             m_components.Add(c);
-            foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                RequireComponent r = (RequireComponent)a;
-                if (r.m_type != null && GetComponentOwn(r.m_type) == null) AddComponent(r.m_type);
-            }
             if (!m_isAsset && activeInHierarchy) EngineLoop.awake(c);
             return c;
         }
@@ -189,11 +146,6 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_components) if (c.GetType().Name == type) return c;
-            return null;
-        }
 
         public T[] GetComponents<T>()
         {
@@ -237,7 +189,6 @@ namespace UnityEngine
             foreach (Transform child in go.transform.m_children) collectInChildren(child.gameObject, includeInactive, list);
         }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null); }
         public void SendMessage(string methodName, object value)
         {
             foreach (Component c in m_components.ToArray())
@@ -261,19 +212,6 @@ namespace UnityEngine
                 if (go.name == name && go.activeInHierarchy) return go;
             }
             return createPlaceholder(name);
-        }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in EngineLoop.sceneObjects()) if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in EngineLoop.sceneObjects()) if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
         }
 
         // UI objects hold a RectTransform in place of their Transform
@@ -352,9 +290,6 @@ namespace UnityEngine
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-        public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
         public T GetComponentInParent<T>()
         {
@@ -364,11 +299,6 @@ namespace UnityEngine
             }
             return default(T);
         }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public bool CompareTag(string t) { return m_gameObject.CompareTag(t); }
-        public void SendMessage(string methodName, object value = null) { m_gameObject.SendMessage(methodName, value); }
 
         internal virtual Component copyTo(GameObject go)
         {
@@ -392,7 +322,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class YieldInstruction { }
@@ -411,63 +340,14 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public class MonoBehaviour : Behaviour
     {
         internal bool m_awoken;
         internal bool m_started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.startCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)EngineLoop.callMethod(this, methodName, null)); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_done = true; }
-        public void StopCoroutine(IEnumerator routine) { EngineLoop.stopCoroutines(this, routine); }
-        public void StopCoroutine(string methodName) { EngineLoop.stopCoroutines(this, null); }
         public void StopAllCoroutines() { EngineLoop.stopCoroutines(this, null); }
-
-        public void Invoke(string methodName, float time) { EngineLoop.m_invokes.Add(new EngineLoop.Invocation(this, methodName, Time.time + time, -1f)); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.m_invokes.Add(new EngineLoop.Invocation(this, methodName, Time.time + time, repeatRate)); }
-        public void CancelInvoke() { EngineLoop.m_invokes.RemoveAll(i => i.m_target == this); }
-        public void CancelInvoke(string methodName) { EngineLoop.m_invokes.RemoveAll(i => i.m_target == this && i.m_method == methodName); }
-        public bool IsInvoking(string methodName) { return EngineLoop.m_invokes.Exists(i => i.m_target == this && i.m_method == methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
 
         internal override void afterCopy() { m_awoken = false; m_started = false; }
     }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        internal Type m_type;
-        public RequireComponent(Type requiredComponent) { m_type = requiredComponent; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class MinAttribute : Attribute { public MinAttribute(float min) { } }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DisallowMultipleComponent : Attribute { }
 }

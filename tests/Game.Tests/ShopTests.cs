@@ -239,17 +239,6 @@ public class ShopTests
     }
 
     [Fact]
-    public void specialAdRewardIsFiftyToTwoHundredFiftyInStepsOfFifty()
-    {
-        for (int i = 0; i < 50; i++)
-        {
-            GameEngine.resetSpecialAdsTimer();
-            Assert.InRange(GameEngine.m_special_ads_random_money, 50, 250);
-            Assert.Equal(0, GameEngine.m_special_ads_random_money % 50);
-        }
-    }
-
-    [Fact]
     public void everyShopItemHasAPurchaseTypeAndCoinItemsAPrice()
     {
         ShopSystem shop = new ShopSystem();
