@@ -144,7 +144,7 @@ public class GamePlayer
             component = Array.Find(go.GetComponents<Component>(), c => type.IsInstanceOfType(c));
             if (component != null) break;
         }
-        if (component == null) component = GameObject.createPlaceholder(className).AddComponent(type);
+        if (component == null) component = guiObject(className).AddComponent(type);
         MethodInfo method = type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public);
         if (method == null) return "no method " + target + "\n";
         ParameterInfo[] ps = method.GetParameters();
@@ -152,6 +152,19 @@ public class GamePlayer
         if (ps.Length == 1) args[0] = Convert.ChangeType(arg, ps[0].ParameterType, CultureInfo.InvariantCulture);
         method.Invoke(component, args);
         return string.Empty;
+    }
+
+    // the shown GUI whose buttons the class serves, by name (PromptSaveButtonEvents: "PromptSaveGUI(Clone)"),
+    // else a new placeholder object
+    static GameObject guiObject(string className)
+    {
+        int end = className.IndexOf("ButtonEvent");
+        string gui = (end > 0 ? className.Substring(0, end) : className) + "GUI";
+        foreach (GameObject go in EngineLoop.sceneObjects())
+        {
+            if (go.transform.parent == null && go.activeInHierarchy && go.name.StartsWith(gui) && Array.Exists(go.GetComponents<Canvas>(), c => c.enabled)) return go;
+        }
+        return GameObject.createPlaceholder(className);
     }
 
     // each shown Canvas with the texts and buttons it shows
