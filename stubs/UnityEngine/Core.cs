@@ -151,7 +151,6 @@ namespace UnityEngine
                         string key = Uri.UnescapeDataString(parts[1]);
                         string value = Uri.UnescapeDataString(parts[2]);
                         if (parts[0] == "i") s_prefs[key] = int.Parse(value, CultureInfo.InvariantCulture);
-                        else if (parts[0] == "f") s_prefs[key] = float.Parse(value, CultureInfo.InvariantCulture);
                         else s_prefs[key] = value;
                     }
                 }
@@ -175,8 +174,8 @@ namespace UnityEngine
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, object> kv in prefs)
             {
-                string type = kv.Value is int ? "i" : (kv.Value is float ? "f" : "s");
-                string value = kv.Value is float ? ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
+                string type = kv.Value is int ? "i" : "s";
+                string value = Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
                 lines.Add(type + "\t" + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(value));
             }
             File.WriteAllLines(filePath, lines);

@@ -167,20 +167,36 @@ namespace UnityEngine
             else c.m_waitFor = y as Coroutine;
         }
 
+        static readonly Dictionary<KeyValuePair<Type, string>, List<MethodInfo>> s_messageMethods = new Dictionary<KeyValuePair<Type, string>, List<MethodInfo>>();
+
         // calls a message method (public or not) on a behaviour, as Unity does by name
         internal static object callMethod(Component target, string methodName, object arg)
         {
-            for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            foreach (MethodInfo m in messageMethods(target.GetType(), methodName))
+            {
+                ParameterInfo[] ps = m.GetParameters();
+                if (ps.Length == 0) return invoke(m, target, new object[0]);
+                if (ps.Length == 1 && (arg == null || ps[0].ParameterType.IsInstanceOfType(arg))) return invoke(m, target, new object[] { arg });
+            }
+            return null;
+        }
+
+        // the methods of that name, the class's own first, looked up once a class (each frame calls them)
+        static List<MethodInfo> messageMethods(Type type, string methodName)
+        {
+            KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, methodName);
+            List<MethodInfo> methods;
+            if (s_messageMethods.TryGetValue(key, out methods)) return methods;
+            methods = new List<MethodInfo>();
+            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (m.Name != methodName) continue;
-                    ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 0) return invoke(m, target, new object[0]);
-                    if (ps.Length == 1 && (arg == null || ps[0].ParameterType.IsInstanceOfType(arg))) return invoke(m, target, new object[] { arg });
+                    if (m.Name == methodName) methods.Add(m);
                 }
             }
-            return null;
+            s_messageMethods[key] = methods;
+            return methods;
         }
 
         static object invoke(MethodInfo m, object target, object[] args)
@@ -239,7 +255,6 @@ namespace UnityEngine
         static void pair(GameObject a, GameObject b, Dictionary<Object, Object> map)
         {
             map[a] = b;
-            int n = Math.Min(a.m_components.Count, b.m_components.Count);
             List<Component> ac = a.m_components.FindAll(x => !x.m_destroyed);
             for (int i = 0; i < Math.Min(ac.Count, b.m_components.Count); i++) map[ac[i]] = b.m_components[i];
             for (int i = 0; i < Math.Min(a.transform.childCount, b.transform.childCount); i++) pair(a.transform.GetChild(i).gameObject, b.transform.GetChild(i).gameObject, map);

@@ -257,8 +257,8 @@ namespace UnityEngine
                 go.m_components.Add(copy);
             }
             foreach (Transform child in m_transform.m_children) child.gameObject.deepCopy(t);
-            // fields that point inside the original tree point inside the copy
-            EngineLoop.remapReferences(this, go);
+            // fields that point inside the original tree point inside the copy: once, for the whole tree
+            if (parent == null) EngineLoop.remapReferences(this, go);
             return go;
         }
 
