@@ -162,7 +162,7 @@ public class GamePlayer
         string gui = (end > 0 ? className.Substring(0, end) : className) + "GUI";
         foreach (GameObject go in EngineLoop.sceneObjects())
         {
-            if (go.transform.parent == null && go.activeInHierarchy && go.name.StartsWith(gui) && Array.Exists(go.GetComponents<Canvas>(), c => c.enabled)) return go;
+            if (go.transform.parent == null && go.activeInHierarchy && go.name.StartsWith(gui) && hasShownCanvas(go)) return go;
         }
         return GameObject.createPlaceholder(className);
     }
@@ -174,8 +174,7 @@ public class GamePlayer
         foreach (GameObject go in EngineLoop.sceneObjects())
         {
             if (!go.activeInHierarchy) continue;
-            Canvas canvas = Array.Find(go.GetComponents<Canvas>(), c => c.enabled);
-            if (canvas == null || (go.transform.parent != null && hasShownCanvasAbove(go.transform.parent))) continue;
+            if (!hasShownCanvas(go) || (go.transform.parent != null && hasShownCanvasAbove(go.transform.parent))) continue;
             sb.Append("[").Append(go.name).Append("]\n");
             foreach (Text t in go.GetComponentsInChildren<Text>())
             {
@@ -189,9 +188,14 @@ public class GamePlayer
         return sb.ToString();
     }
 
+    static bool hasShownCanvas(GameObject go)
+    {
+        return Array.Exists(go.GetComponents<Canvas>(), c => c.enabled);
+    }
+
     static bool hasShownCanvasAbove(Transform t)
     {
-        for (; t != null; t = t.parent) if (Array.Exists(t.gameObject.GetComponents<Canvas>(), c => c.enabled)) return true;
+        for (; t != null; t = t.parent) if (hasShownCanvas(t.gameObject)) return true;
         return false;
     }
 

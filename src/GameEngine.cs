@@ -691,9 +691,11 @@ public class GameEngine : MonoBehaviour
 			islandCollider.transform.localScale = new Vector3(8f, 6f, 8f);
 		}
 
-		// the map editor's people, rescue point and platforms are touched (moved, rotated, removed) through their collider
+		// the map editor's people, rescue point and platforms are touched (moved, rotated, removed) through their collider;
+		// people are rescued through the rescue point's trigger
 		for (int t = DesignerSystem.OBJECT_HUMAN_0; t <= DesignerSystem.OBJECT_HUMAN_6; t++) {
 			m_objectPrefabs[t].AddComponent<BoxCollider>();
+			m_objectPrefabs[t].tag = "CollectibleCollider";
 		}
 		m_objectPrefabs[DesignerSystem.OBJECT_RESCUE_POINT].AddComponent<BoxCollider>();
 		m_objectPrefabs[DesignerSystem.OBJECT_PLATFORM_RAILWAY_STRAIGHT].AddComponent<BoxCollider>();
@@ -702,10 +704,7 @@ public class GameEngine : MonoBehaviour
 			m_objectPrefabs[t].AddComponent<BoxCollider>();
 		}
 
-		// people are rescued through the rescue point's trigger, chests opened through their own
-		for (int t = DesignerSystem.OBJECT_HUMAN_0; t <= DesignerSystem.OBJECT_HUMAN_6; t++) {
-			m_objectPrefabs[t].tag = "CollectibleCollider";
-		}
+		// the rescue point holds its trigger, chests are opened through their own
 		m_objectPrefabs[DesignerSystem.OBJECT_RESCUE_POINT].AddComponent<RescueCollider>();
 		m_objectPrefabs[DesignerSystem.OBJECT_CHEST].AddComponent<BoxCollider>().isTrigger = true;
 		m_objectPrefabs[DesignerSystem.OBJECT_CHEST].AddComponent<PhysicsChestCollider>();

@@ -364,14 +364,7 @@ public partial class WorldLevelSystem {
 
 	public int getSelectionIndexByObject(GameObject island)
 	{
-		for (int i = 0; i < this.m_islandObjects.Count; i++)
-		{
-			if (this.m_islandObjects[i] == island)
-			{
-				return i;
-			}
-		}
-		return -1;
+		return this.m_islandObjects.IndexOf(island);
 	}
 
 	public int getWorldIslandType(int levelIndex)
