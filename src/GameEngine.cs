@@ -645,6 +645,7 @@ public class GameEngine : MonoBehaviour
 		addTypeRange(types, DesignerSystem.OBJECT_BODY_0, DesignerSystem.OBJECT_BODY_11);
 		addTypeRange(types, DesignerSystem.OBJECT_BODY_50, DesignerSystem.OBJECT_BODY_71);
 		addTypeRange(types, DesignerSystem.OBJECT_BODY_200, DesignerSystem.OBJECT_BODY_234);
+		int bodyTypes = types.Count;
 		addTypeRange(types, DesignerSystem.OBJECT_CUSTOM_BODY_1, DesignerSystem.OBJECT_CUSTOM_BODY_7);
 		types.Add(DesignerSystem.OBJECT_THRUSTER);
 		types.Add(DesignerSystem.OBJECT_AIR_PROPELLER);
@@ -680,6 +681,10 @@ public class GameEngine : MonoBehaviour
 		for (int i = 0; i < types.Count; i++) {
 			GameObject prefab = Resources.Load<GameObject>("Prefabs/Object_" + types[i]);
 			addPhysicsComponent(prefab, types[i]);
+			// a machine's bodies open chests: PhysicsChestCollider looks for the tag "Player" on what touches it
+			if (i < bodyTypes) {
+				prefab.tag = "Player";
+			}
 			m_objectPrefabs[types[i]] = prefab;
 		}
 
@@ -704,8 +709,12 @@ public class GameEngine : MonoBehaviour
 			m_objectPrefabs[t].AddComponent<BoxCollider>();
 		}
 
-		// the rescue point holds its trigger, chests are opened through their own
-		m_objectPrefabs[DesignerSystem.OBJECT_RESCUE_POINT].AddComponent<RescueCollider>();
+		// the rescue point stands where the level puts it, holds its trigger and, on a child, the canvas of its bobbing icon;
+		// chests are opened through their own trigger
+		GameObject rescuePoint = m_objectPrefabs[DesignerSystem.OBJECT_RESCUE_POINT];
+		rescuePoint.AddComponent<Rigidbody>().isKinematic = true;
+		rescuePoint.AddComponent<RescueCollider>();
+		rescuePoint.transform.FindChild("Canvas").gameObject.AddComponent<Canvas>();
 		m_objectPrefabs[DesignerSystem.OBJECT_CHEST].AddComponent<BoxCollider>().isTrigger = true;
 		m_objectPrefabs[DesignerSystem.OBJECT_CHEST].AddComponent<PhysicsChestCollider>();
 
@@ -1116,12 +1125,18 @@ public class GameEngine : MonoBehaviour
 		m_playerSystem.m_money_earned = PlayerPrefs.GetInt("moneyEarned", m_playerSystem.m_money);
 		m_playerSystem.m_rescued = PlayerPrefs.GetInt("peopleRescued", 0);
 
+		// a new player starts with the parts the tutorials build with: bodies 0 and 1 and the Wheel
 		string items = PlayerPrefs.GetString("items", string.Empty);
 		if (items.Length > 0) {
 			string[] itemTypes = items.Split(',');
 			for (int i = 0; i < itemTypes.Length; i++) {
 				m_playerSystem.addItem(int.Parse(itemTypes[i]));
 			}
+		} else {
+			m_playerSystem.addItem(DesignerSystem.OBJECT_BODY_0);
+			m_playerSystem.addItem(DesignerSystem.OBJECT_BODY_1);
+			m_playerSystem.addItem(DesignerSystem.OBJECT_WHEEL);
+			saveLocalData_ItemsOnly();
 		}
 		m_playerSystem.loadIAPItems();
 

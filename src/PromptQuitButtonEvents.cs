@@ -20,6 +20,7 @@ public class PromptQuitButtonEvents : MonoBehaviour
             GameEngine.m_stateMachine.m_nextState = null;
         }
 
+        GameEngine.m_tutorialSystem.m_stateMachine.changeState(GameEngine.m_tutorialSystem.m_stateIdle, null);
         GameEngine.m_stateMachine.changeState(GameEngine.m_statePreLevelSelection, null);
         closePrompt();
         GameEngine.m_audioSystem.playButtonClick();

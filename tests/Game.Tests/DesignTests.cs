@@ -27,15 +27,26 @@ public class DesignTests
         return s;
     }
 
+    // a new player (an empty data folder) in the design mode of Country Road 1 with its tutorial skipped
+    static Session firstLevel()
+    {
+        Session s = new Session();
+        s.run("frames 5", "click GameInitLanguageButtonEvents.OnClickEnglish", "click GameInitLanguageButtonEvents.OnClickButtonPlay", "frames 400");
+        s.run("touch " + at(GameEngine.m_worldLevelSystem.m_islandObjects[0].transform.position), "frames 2");
+        s.run("click MissionInstructionButtonEvents.OnClickPlay", "frames 400", "click PromptTutorialSkipButtonEvents.OnClickYes", "frames 2");
+        Assert.Contains("game: m_stateDesignMode", s.run("state"));
+        return s;
+    }
+
     static DesignerSystem designer { get { return GameEngine.m_designerSystem; } }
 
-    static string at(Vector3 world)
+    internal static string at(Vector3 world)
     {
         Vector3 p = GameEngine.m_CameraMain.WorldToScreenPoint(world);
         return (int)p.x + " " + (int)p.y;
     }
 
-    static string cell(int x, int y) { return "touch " + at(new Vector3(x, y, 0f)); }
+    internal static string cell(int x, int y) { return "touch " + at(new Vector3(x, y, 0f)); }
 
     // touches the item in the selection strip (y 216); a touch left of the middle item by one would land on the grid
     static void pick(Session s, int type)
@@ -73,6 +84,31 @@ public class DesignTests
             "click " + input + ":ControllerButtonInputEvent.OnClick", "frames 2",
             "click " + button + ":ControllerButtonEvent.OnPointerDownControllerEvent", "frames 2",
             "click " + button + ":ControllerButtonEvent.OnPointerUpControllerEvent", "frames 2");
+    }
+
+    [Fact]
+    public void aNewPlayerBuildsACarOfTheStarterPartsDrivesItAndRescuesBothPeople()
+    {
+        Session s = firstLevel();
+        s.run("click MenuButtonEvent.OnClickItemBody", "frames 2");
+        Assert.Equal(DesignerSystem.OBJECT_BODY_0, GameEngine.m_itemSelectionSystem.m_itemList[GameEngine.m_itemSelectionSystem.m_currentSelection]);
+        s.run(cell(1, 2), "frames 2", cell(2, 2), "frames 2", PARTS, "frames 2");
+        place(s, DesignerSystem.OBJECT_WHEEL, 1, 1);
+        place(s, DesignerSystem.OBJECT_WHEEL, 2, 1);
+        assign(s, 1, 1, "BtnInputA", "ControllerBtn4");
+        assign(s, 2, 1, "BtnInputA", "ControllerBtn4");
+        s.run("click ControllerButtonInputEvent.OnClickCloseControllerInputPrimaryPanel", "frames 2", RUN, "frames 10");
+
+        s.run("click ControllerBtn4:ControllerButtonEvent.OnPointerDownControllerEvent", "frames 1");
+        for (int x = 1; x <= 2; x++)
+        {
+            PhysicsWheel wheel = (PhysicsWheel)designer.findComponentAt(x, 1);
+            Assert.Equal(new Vector3(wheel.m_targetRotationSpeed, 0f, 0f), wheel.transform.FindChild("wheel").GetComponent<ConfigurableJoint>().targetAngularVelocity);
+        }
+        s.run("click ControllerBtn4:ControllerButtonEvent.OnPointerUpControllerEvent", "frames 1");
+        s.run("contact Object_8000(Clone) Object_20000(Clone)", "frames 1", "contact Object_8000(Clone) Object_20000(Clone)", "frames 2");
+        Assert.Equal(2, GameEngine.m_playerSystem.m_rescued);
+        Assert.Contains("game: m_stateLevelCompleted", s.run("state"));
     }
 
     [Fact]

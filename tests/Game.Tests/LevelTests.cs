@@ -204,6 +204,25 @@ public class LevelTests
     }
 
     [Fact]
+    public void aNewPlayersBodyOpensAChestInTheSecondLevelAndTheRescuePointStaysPut()
+    {
+        Session s = start();
+        completeFirstLevel(s);
+        s.run("click MissionCompleteButtonEvents.OnClickNext", "frames 5", "click UnlockItemRewardButtonEvents.OnClickYes", "frames 5",
+            "click MissionInstructionButtonEvents.OnClickPlay", "frames 400", "click PromptTutorialSkipButtonEvents.OnClickYes");
+        s.run("click MenuButtonEvent.OnClickItemBody", "frames 2", DesignTests.cell(2, 2), "frames 2", "click MenuButtonEvent.OnClickRunSimulation", "frames 5");
+        Vector3 rescuePoint = GameObject.Find("Object_20000(Clone)").transform.position;
+        int chests = GameEngine.m_worldLevelSystem.m_platformObjects.Count;
+        GameObject chest = GameEngine.m_worldLevelSystem.m_platformObjects[0];
+        int money = GameEngine.m_playerSystem.m_money + chest.GetComponent<PhysicsChest>().m_value;
+
+        s.run("contact Object_0(Clone) " + chest.name, "frames 200");
+        Assert.Equal(money, GameEngine.m_playerSystem.m_money);
+        Assert.Contains("text Chest: " + (chests - 1), s.run("screen"));
+        Assert.Equal(rescuePoint, GameObject.Find("Object_20000(Clone)").transform.position);
+    }
+
+    [Fact]
     public void luckyDrawSellsAPrizeForCoins()
     {
         Session s = secondLevelWithBodyAndBoot();

@@ -41,14 +41,13 @@ public class ShopTests
         Assert.Contains("game: m_stateShopping", s.run("state"));
         string screen = s.run("screen");
         Assert.Contains("text ProductName: Wheel", screen);
-        Assert.Contains("text Button_BuyWithCoin: 200", screen);
-        Assert.Contains("button Button_VideoToCoin", screen);
 
         // a swipe along the items
         s.run("drag 900 360 500 360", "frames 60");
         screen = s.run("screen");
         Assert.Contains("text ProductName: Propeller", screen);
         Assert.Contains("text Button_BuyWithCoin: 350", screen);
+        Assert.Contains("button Button_VideoToCoin", screen);
 
         // too few coins: nothing bought
         s.run("click ShopButtonEvents.OnClickBuyWithCoin");
@@ -70,7 +69,7 @@ public class ShopTests
         s.run("frames 5", "click GameInitLanguageButtonEvents.OnClickButtonPlay", "frames 400");
         Assert.Contains("money: 50", s.run("state"));
         Assert.True(GameEngine.m_playerSystem.checkItemExists(PROPELLER));
-        Assert.False(GameEngine.m_playerSystem.checkItemExists(WHEEL));
+        Assert.True(GameEngine.m_playerSystem.checkItemExists(WHEEL));
     }
 
     [Fact]
@@ -256,13 +255,13 @@ public class ShopTests
         Assert.Equal(0, shop.getItemPurchaseType(12345));
     }
 
+    // a new player owns the Wheel from the start
     [Fact]
     public void anOwnedItemIsNotBoughtAgain()
     {
         resetServices();
         Session s = startInDesignMode();
         GameEngine.m_playerSystem.addMoney(1000);
-        GameEngine.m_playerSystem.addItem(WHEEL);
         s.run("click MenuButtonEvent.OnClickShop", "frames 10");
         string screen = s.run("screen");
         Assert.Contains("text ProductName: Wheel", screen);

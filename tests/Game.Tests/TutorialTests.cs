@@ -130,6 +130,22 @@ public class TutorialTests
     }
 
     [Fact]
+    public void quittingTheLevelDuringTheTutorialTakesItsPromptsAwayAndItBeginsAgainOnTheNextEntry()
+    {
+        Session s = enterLevel0(new Session());
+        s.run("click MenuButtonEvent.OnClickExit", "frames 2", "click PromptQuitButtonEvents.OnClickYes", "frames 5");
+        Assert.Contains("game: m_stateLevelSelection", s.run("state"));
+        Assert.DoesNotContain("PromptTutorial", s.run("screen"));
+
+        // the level's tutorial is not skipped: it begins again when the level is played again
+        Vector3 island = GameEngine.m_CameraMain.WorldToScreenPoint(GameEngine.m_worldLevelSystem.m_islandObjects[0].transform.position);
+        s.run(string.Format(CultureInfo.InvariantCulture, "touch {0} {1}", island.x, island.y), "frames 5");
+        Assert.DoesNotContain("PromptTutorial", s.run("screen"));
+        s.run("click MissionInstructionButtonEvents.OnClickPlay", "frames 400");
+        Assert.Equal("m_stateWorld_1_Level_0_step_1", step());
+    }
+
+    [Fact]
     public void narratorSpriteFollowsMoodAndActionAndATouchMakesItAnswer()
     {
         Session s = enterLevel0(new Session());
