@@ -1,5 +1,5 @@
 // The host's part of Unity, and no more: builds the two scenes' root objects (the preloading scene, whose
-// PreloadingScreenToMain loads "GameScene", and GameScene with its cameras, the EventSystem, the sea's WaterCollider and the GameEngine object with GameEngine and MonetizationAds),
+// PreloadingScreenToMain loads "GameScene", and GameScene with its cameras, the EventSystem, the sea's WaterCollider, the FPS display's canvas and the GameEngine object with GameEngine and MonetizationAds),
 // runs the frame loop and carries out the player's commands, one a line.
 using System;
 using System.Collections.Generic;
@@ -65,6 +65,11 @@ public class GamePlayer
         GameObject water = new GameObject("WaterCollider");
         water.AddComponent<BoxCollider>().isTrigger = true;
         water.AddComponent<WaterCollider>();
+        GameObject fpsCanvas = new GameObject("FPSCanvas");
+        fpsCanvas.AddComponent<Canvas>();
+        GameObject fpsText = new GameObject("FPSText");
+        fpsText.transform.SetParent(fpsCanvas.transform);
+        fpsText.AddComponent<FPSDisplay>();
         GameObject gameEngine = new GameObject("GameEngine");
         gameEngine.AddComponent<GameEngine>();
         gameEngine.AddComponent<MonetizationAds>();

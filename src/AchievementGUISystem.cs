@@ -122,6 +122,12 @@ public class AchievementGUISystem : PromptGUISystem
 		textTitle.text = GameEngine.m_languageSystem.getAchievementTitle();
 
 		GameEngine.m_languageSystem.setLanguageFont( textTitle );
+
+		// career stats: people rescued, coins earned
+		Text textCareerStats = m_prefabGUI.transform.FindChild("CareerStats").GetComponent<Text>();
+		textCareerStats.text = GameEngine.m_languageSystem.getCareerStatsText();
+
+		GameEngine.m_languageSystem.setLanguageFont( textCareerStats );
 	}
 
 	public void UpdateAchievementDisplay()

@@ -111,7 +111,7 @@ public class GameEngine : MonoBehaviour
 	public static ParticleGeneralSystem m_particleSystem;
 	public static EnvironmentSystem m_environmentSystem;
 	public static WaterSurface m_waterSurface;
-	public static StoreIAP m_storeIAP;
+	public static StoreIAPSystem m_storeIAP;
 	public static GifRecorder m_recorder;
 	public static ScreenShotRenderer m_screenshot_renderer;
 
@@ -212,6 +212,7 @@ public class GameEngine : MonoBehaviour
 	public static float m_game_trailer_camera_zoom;
 	public static Vector3 m_game_trailer_camera_velocity;
 	public static int m_special_ads_random_money;
+	public static int m_special_ads_timer;
 
 	public static float[] m_sinTable;
 
@@ -254,7 +255,7 @@ public class GameEngine : MonoBehaviour
 			m_languageSystem.m_currentLanguage = PlayerPrefs.GetInt("language");
 		}
 
-		m_storeIAP = new StoreIAP();
+		m_storeIAP = new StoreIAPSystem();
 
 		// Google Play sign-in (achievements and the leaderboard)
 		GooglePlayServicesSystem.Init();
@@ -335,6 +336,14 @@ public class GameEngine : MonoBehaviour
 		if (m_stateMachine.m_currentState == m_stateDesignMode) {
 			m_itemSelectionSystem.Update();
 			m_controllerSystem.Update();
+
+			// the special ads button shows once its timer has run out and an ad is ready
+			if (m_special_ads_timer > 0) {
+				m_special_ads_timer--;
+			} else if (UnityEngine.Advertisements.Advertisement.IsReady("specialAds")) {
+				m_menuGUISystem.showSpecialAdsButton();
+				m_menuGUISystem.animateSpecialAdsButton();
+			}
 		}
 		if (m_stateMachine.m_currentState == m_stateRunSimulation) {
 			AchievementSystem.Update();
@@ -927,6 +936,12 @@ public class GameEngine : MonoBehaviour
 	public static void resetSpecialAdsTimer()
 	{
 		m_special_ads_random_money = Random.Range(1, 6) * 50;
+
+		// frames of design mode before the button shows again
+		m_special_ads_timer = 1500;
+		if (m_menuGUISystem != null) {
+			m_menuGUISystem.hideSpecialAdsButton();
+		}
 	}
 
 	public static void clearSpecialEffects()

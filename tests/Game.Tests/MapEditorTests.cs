@@ -150,7 +150,7 @@ public class MapEditorTests
         Assert.Contains(StoreIAP.DEFAULT_PRICE_TEXT, label.text);
 
         touchIsland(s, 2);
-        Assert.Equal(GameEngine.m_worldLevelSystem.getWorldIslandType(2), GameEngine.m_storeIAP.m_lastRequestedItem);
+        Assert.Equal(GameEngine.m_worldLevelSystem.getWorldIslandType(2), GameEngine.m_storeIAP.m_store.m_lastRequestedItem);
         Assert.Contains("game: m_stateLevelSelection", s.run("state"));
         Assert.False(GameEngine.m_worldLevelSystem.m_mapEditorLevelsUnlocked[2]);
 
@@ -252,7 +252,7 @@ public class MapEditorTests
         Assert.Equal(3, creations.m_currentSelection);
         Assert.Contains("button Button_Buy", s.run("screen"));
         s.run("click CustomCreationGUI(Clone):CustomCreationDesignButtonEvents.OnClickBuyWithRealMoney", "frames 2");
-        Assert.Equal(70003, GameEngine.m_storeIAP.m_lastRequestedItem);
+        Assert.Equal(70003, GameEngine.m_storeIAP.m_store.m_lastRequestedItem);
         Assert.False(CustomCreationDesignedSelectionSystem.m_bUnlockedSlots[3]);
 
         // an empty slot loads as an empty creation of its own index

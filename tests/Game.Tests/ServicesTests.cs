@@ -50,6 +50,15 @@ public class ServicesTests
         Assert.Contains("text Title: Achievements", screen);
         Assert.Contains("Brave Citizen</color> unlocked.", screen);
         Assert.DoesNotContain("Boy Brigade", screen);
+        Assert.Contains("text CareerStats: Career Rescued 5 people / Earned Coins $ 100", screen);
+
+        // its return goes back to the level selection, whose islands answer
+        s.run("click AchievementButtonEvents.OnClickReturn", "frames 5");
+        Assert.Contains("game: m_stateLevelSelection", s.run("state"));
+        Assert.DoesNotContain("AchievementGUI", s.run("screen"));
+        Vector3 island = GameEngine.m_CameraMain.WorldToScreenPoint(GameEngine.m_worldLevelSystem.m_islandObjects[0].transform.FindChild("WorldLevelCollider").position);
+        s.run("touch " + island.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + island.y.ToString(System.Globalization.CultureInfo.InvariantCulture), "frames 1");
+        Assert.Contains("game: m_stateLevelInstruction", s.run("state"));
     }
 
     [Fact]
@@ -226,17 +235,13 @@ public class ServicesTests
     }
 
     [Fact]
-    public void fpsDisplayHidesItsCanvasInTheReleaseBuild()
+    public void theGameSceneHoldsTheFpsCanvasHiddenInTheReleaseBuild()
     {
-        Session s = ShopTests.startInDesignMode();
-        GameObject canvas = new GameObject("FPSCanvas");
-        canvas.AddComponent<Canvas>();
-        GameObject text = new GameObject("FPSText");
-        text.transform.SetParent(canvas.transform);
-        text.AddComponent<FPSDisplay>();
-        Assert.True(canvas.GetComponent<Canvas>().enabled);
-        s.run("frames 2");
-        Assert.False(canvas.GetComponent<Canvas>().enabled);
+        // the preloading scene loads GameScene at the end of the first frame: its FPS canvas shows until its first frame
+        Session s = new Session();
+        s.run("frames 1");
+        Assert.Contains("[FPSCanvas]", s.run("screen"));
+        s.run("frames 1");
         Assert.DoesNotContain("[FPSCanvas]", s.run("screen"));
     }
 }

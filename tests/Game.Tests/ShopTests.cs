@@ -74,7 +74,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void realMoneyPurchaseAndRestoreAnswerUnpaidAndNothingRestored()
+    public void aRealMoneyPurchaseShowsTheInProgressPromptUntilTheStoreAnswersUnpaid()
     {
         resetServices();
         Session s = startInDesignMode();
@@ -92,14 +92,43 @@ public class ShopTests
 
         int owned = GameEngine.m_playerSystem.m_owned_items.Count;
         s.run("click ShopButtonEvents.OnClickBuyWithRealMoney", "frames 5");
-        Assert.Equal(item, GameEngine.m_storeIAP.m_lastRequestedItem);
+        Assert.Equal(item, GameEngine.m_storeIAP.m_store.m_lastRequestedItem);
+        screen = s.run("screen");
+        Assert.Contains("text PromptPurchaseInProgressGUI(Clone): ", screen);
+        Assert.Contains("Purchase Request in progress", screen);
+        s.run("frames 60");
+        screen = s.run("screen");
+        Assert.DoesNotContain("PromptPurchaseInProgressGUI", screen);
+        Assert.Contains("button Button_BuyWithRealMoney", screen);
         Assert.False(GameEngine.m_playerSystem.checkItemExists(item));
-        Assert.Contains("button Button_BuyWithRealMoney", s.run("screen"));
-
-        s.run("click ShopButtonEvents.OnClickQuit", "frames 5", "click MenuButtonEvent.OnClickSetting", "frames 5", "click SettingButtonEvent.OnClickRestoreIAP", "frames 5");
-        Assert.True(GameEngine.m_storeIAP.m_bRestoreRequested);
         Assert.Equal(owned, GameEngine.m_playerSystem.m_owned_items.Count);
+    }
+
+    [Fact]
+    public void restoreShowsItsPromptAndGivesBackAndSavesWhatTheStoreAnswersPaid()
+    {
+        resetServices();
+        Session s = startInDesignMode();
+        int owned = GameEngine.m_playerSystem.m_owned_items.Count;
+        s.run("click MenuButtonEvent.OnClickSetting", "frames 5", "click SettingButtonEvent.OnClickRestoreIAP", "frames 60");
+        Assert.Contains("text PromptRestorePurchasedGUI(Clone): Purchase Restored / Failed.", s.run("screen"));
+        Assert.Equal(owned, GameEngine.m_playerSystem.m_owned_items.Count);
+        s.run("click PromptRestorePurchasedButtonEvents.OnClickYes", "frames 5");
+        Assert.DoesNotContain("PromptRestorePurchasedGUI", s.run("screen"));
         Assert.Contains("game: m_stateSetting", s.run("state"));
+
+        // a shop body, a map editor item and a creation slot that the store answers paid
+        MapEditorSelectionSystem mapItems = GameEngine.m_mapEditorSystem.m_itemSelectionSystem;
+        int mapItem = mapItems.m_preload_primaryTypes.Find(t => !mapItems.checkItemUnlocked(t));
+        StoreIAP.testSetItemPaid(0);
+        StoreIAP.testSetItemPaid(mapItem);
+        StoreIAP.testSetItemPaid(70003);
+        s.run("click SettingButtonEvent.OnClickRestoreIAP", "frames 60");
+        Assert.Contains("Purchase Restored / Successfully! /  / Please restart the game.", s.run("screen"));
+        Assert.Contains("0", PlayerPrefs.GetString("items").Split(','));
+        Assert.Equal(1, PlayerPrefs.GetInt("mapItem_" + mapItem));
+        Assert.Equal(1, PlayerPrefs.GetInt("creationSlot_3"));
+        resetServices();
     }
 
     [Fact]
@@ -219,15 +248,19 @@ public class ShopTests
     }
 
     [Fact]
-    public void specialAdPaysItsRandomRewardAndDrawsANewOne()
+    public void specialAdsButtonShowsAfterItsTimerWhenAnAdIsReadyAndAFinishedAdPaysAndHidesIt()
     {
         resetServices();
         Session s = startInDesignMode();
-        s.run("click MenuButtonEvent.OnClickSpecialAds");
-        Assert.Equal(0, money());
+        s.run("frames 1500");
+        Assert.DoesNotContain("Button_SpecialAds", s.run("screen"));
 
         Advertisement.testAdReady = true;
         int reward = GameEngine.m_special_ads_random_money;
+        s.run("frames 1");
+        string screen = s.run("screen");
+        Assert.Contains("text Button_SpecialAds: +" + reward + " Coins", screen);
+        Assert.Contains("button Button_SpecialAds", screen);
         s.run("click MenuButtonEvent.OnClickSpecialAds");
         Advertisement.testFinishAd(ShowResult.Failed);
         Assert.Equal(0, money());
@@ -235,6 +268,9 @@ public class ShopTests
         s.run("click MenuButtonEvent.OnClickSpecialAds");
         Advertisement.testFinishAd(ShowResult.Finished);
         Assert.Equal(reward, money());
+        // hidden until its timer has run out again
+        s.run("frames 100");
+        Assert.DoesNotContain("Button_SpecialAds", s.run("screen"));
         resetServices();
     }
 
