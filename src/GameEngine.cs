@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Globalization;
 using Moments;
+using UnityEngine.Advertisements;
 
 // The GameScene's centre: its Start sets up the cameras, the language and the game's states and enters
 // game init; the preloading steps call its create*/load* methods one by one to build every system,
@@ -340,7 +341,7 @@ public class GameEngine : MonoBehaviour
 			// the special ads button shows once its timer has run out and an ad is ready
 			if (m_special_ads_timer > 0) {
 				m_special_ads_timer--;
-			} else if (UnityEngine.Advertisements.Advertisement.IsReady("specialAds")) {
+			} else if (Advertisement.IsReady("specialAds")) {
 				m_menuGUISystem.showSpecialAdsButton();
 				m_menuGUISystem.animateSpecialAdsButton();
 			}

@@ -119,12 +119,12 @@ public class ShopTests
         // a shop body, a map editor item and a creation slot that the store answers paid
         MapEditorSelectionSystem mapItems = GameEngine.m_mapEditorSystem.m_itemSelectionSystem;
         int mapItem = mapItems.m_preload_primaryTypes.Find(t => !mapItems.checkItemUnlocked(t));
-        StoreIAP.testSetItemPaid(0);
+        StoreIAP.testSetItemPaid(DesignerSystem.OBJECT_BODY_2);
         StoreIAP.testSetItemPaid(mapItem);
         StoreIAP.testSetItemPaid(70003);
         s.run("click SettingButtonEvent.OnClickRestoreIAP", "frames 60");
         Assert.Contains("Purchase Restored / Successfully! /  / Please restart the game.", s.run("screen"));
-        Assert.Contains("0", PlayerPrefs.GetString("items").Split(','));
+        Assert.Contains(DesignerSystem.OBJECT_BODY_2.ToString(), PlayerPrefs.GetString("items").Split(','));
         Assert.Equal(1, PlayerPrefs.GetInt("mapItem_" + mapItem));
         Assert.Equal(1, PlayerPrefs.GetInt("creationSlot_3"));
         resetServices();
@@ -148,7 +148,7 @@ public class ShopTests
         s.run("click ShopButtonEvents.OnClickQuit", "frames 5");
 
         // a paid body that is not in the saved items comes back from the store at the next start
-        StoreIAP.testSetItemPaid(0);
+        StoreIAP.testSetItemPaid(DesignerSystem.OBJECT_BODY_2);
         s.restart();
         s.run("frames 5", "click GameInitLanguageButtonEvents.OnClickButtonPlay", "frames 400");
         Assert.True(GameEngine.m_playerSystem.checkItemExists(item));
