@@ -183,7 +183,7 @@ public class GameEngine : MonoBehaviour
 	public static int m_terrainGridSize = 1;
 
 	// cameras' positions
-	public static Vector3 m_defaultDesignCameraPosition = new Vector3(0f, 4f, -50f);
+	public static Vector3 m_defaultDesignCameraPosition = new Vector3(0f, 0f, -50f);
 	public static Vector3 m_defaultSimulationCameraPosition = new Vector3(0f, 4f, -50f);
 	public static Vector3 m_defaultCameraWorldViewPosition = new Vector3(25f, 18f, -40f);
 	public static Vector3 m_defaultCameraWorldViewAngles = new Vector3(20f, 0f, 0f);
@@ -325,6 +325,13 @@ public class GameEngine : MonoBehaviour
 
 		m_stateMachine.exec(null);
 
+		// the map editor's slide (MapEditorSystem.slideWorldControl) slows down each frame and stops when the finger is lifted
+		if (TouchInput.isTouchDown()) {
+			m_slideSpeed *= 0.88f;
+		} else {
+			m_slideSpeed = Vector3.zero;
+		}
+
 		// the systems below exist once the preloading is done
 		if (m_stateMachine.m_currentState == m_stateGameInit || m_stateMachine.m_currentState == m_statePreloading) {
 			return;
@@ -339,10 +346,17 @@ public class GameEngine : MonoBehaviour
 		if (m_stateMachine.m_currentState == m_stateRunSimulation) {
 			AchievementSystem.Update();
 
-			// the camera follows the tracked part
+			// the camera follows the tracked part, keeping its view offset (it looks at it along its tilted forward);
+			// else a drag moves the view from where the finger first touched
+			Transform camera = m_CameraMain.transform;
 			if (m_bCameraTracking && m_cameraTrackingTarget != null) {
 				Vector3 target = m_cameraTrackingTarget.transform.position;
-				m_CameraMain.transform.position = new Vector3(target.x, target.y, m_CameraMain.transform.position.z);
+				camera.position = target - camera.forward * Vector3.Dot(target - camera.position, camera.forward);
+			} else if (TouchInput.isFirstTouchDown()) {
+				m_firstTouchCameraPosition = camera.position;
+			} else if (TouchInput.isSwiping()) {
+				Vector3 drag = PixelPerfectCamera.cursorToWorldPosition(m_CameraMain.orthographicSize, TouchInput.m_cursor) - PixelPerfectCamera.cursorToWorldPosition(m_CameraMain.orthographicSize, TouchInput.m_cursorFirstTouch);
+				camera.position = m_firstTouchCameraPosition - camera.rotation * drag;
 			}
 		}
 
@@ -977,7 +991,7 @@ public class GameEngine : MonoBehaviour
 			return;
 		}
 		int height = Mathf.Max(0, (int)m_cameraTrackingTarget.transform.position.y);
-		m_statusGUISystem.setHeightText(height + "m");
+		m_statusGUISystem.setHeightText(height.ToString());
 	}
 
 	//------------------------------------------------------------------

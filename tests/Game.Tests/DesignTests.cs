@@ -37,16 +37,11 @@ public class DesignTests
 
     static string cell(int x, int y) { return "touch " + at(new Vector3(x, y, 0f)); }
 
-    // touches the item in the selection strip (y 216); a touch left of the middle item by one would land on the grid
+    // touches the item in the selection strip (y 216)
     static void pick(Session s, int type)
     {
         ItemSelectionSystem items = GameEngine.m_itemSelectionSystem;
         int offset = items.m_itemList.IndexOf(type) - items.m_currentSelection;
-        if (offset == -1)
-        {
-            s.run("touch 820 216", "frames 40");
-            offset = -2;
-        }
         if (offset != 0) s.run("touch " + (640 + 180 * offset) + " 216", "frames 40");
         Assert.Equal(type, items.m_itemList[items.m_currentSelection]);
     }
@@ -102,6 +97,19 @@ public class DesignTests
         s.run(RUN, "frames 30");
         Assert.Equal(14, designer.m_designedObjects.Count);
         Assert.Contains(designer.findComponentAt(0, 2), designer.findComponentAt(0, 1).m_connectedObjects);
+    }
+
+    [Fact]
+    public void partsPlacedOnTheGridsLowestRowsKeepTheChosenPart()
+    {
+        Session s = designMode();
+        s.run(PARTS, "frames 2");
+        pick(s, DesignerSystem.OBJECT_THRUSTER);
+        s.run(cell(0, 1), "frames 2", cell(3, 1), "frames 2", cell(0, 2), "frames 2");
+        Assert.Equal(DesignerSystem.OBJECT_THRUSTER, designer.getMapDataAt(0, 1));
+        Assert.Equal(DesignerSystem.OBJECT_THRUSTER, designer.getMapDataAt(3, 1));
+        Assert.Equal(DesignerSystem.OBJECT_THRUSTER, designer.getMapDataAt(0, 2));
+        Assert.Contains("text ItemNameDisplay: Jet Engine", s.run("screen"));
     }
 
     [Fact]
@@ -264,7 +272,9 @@ public class DesignTests
         s.run(RUN, "frames 30");
         Assert.Same(designer.findComponentAt(1, 2).gameObject, GameEngine.m_cameraTrackingTarget);
         Assert.True(GameEngine.m_bCameraTracking);
-        Assert.Equal(GameEngine.m_cameraTrackingTarget.transform.position.y, GameEngine.m_CameraMain.transform.position.y, 3);
+        Vector3 drawn = GameEngine.m_CameraMain.WorldToScreenPoint(GameEngine.m_cameraTrackingTarget.transform.position);
+        Assert.InRange(drawn.x, 639f, 641f);
+        Assert.InRange(drawn.y, 359f, 361f);
         s.run("click ControllerTrack:ControllerButtonEvent.OnClickTrack", "frames 1");
         Assert.False(GameEngine.m_bCameraTracking);
         float cameraY = GameEngine.m_CameraMain.transform.position.y;
@@ -276,6 +286,22 @@ public class DesignTests
         Assert.True(GameEngine.m_CameraMain.orthographicSize > size);
         s.run("click MenuButtonEvent.OnClickZoomIn", "frames 1", "click MenuButtonEvent.OnClickZoomIn", "frames 1");
         Assert.True(GameEngine.m_CameraMain.orthographicSize < size);
+    }
+
+    // the run shows the tracked part's height; with tracking off, a drag moves the view with the finger
+    [Fact]
+    public void theRunShowsTheHeightAndADragMovesTheViewWhenNotTracking()
+    {
+        Session s = designMode();
+        s.run("click MenuButtonEvent.OnClickItemBody", "frames 2", cell(2, 2), "frames 2", RUN, "frames 5");
+        Assert.Contains(": 1 M", s.run("screen"));
+
+        s.run("click ControllerTrack:ControllerButtonEvent.OnClickTrack", "frames 2");
+        Vector3 before = GameEngine.m_CameraMain.WorldToScreenPoint(Vector3.zero);
+        s.run("drag 400 500 500 560", "frames 2");
+        Vector3 after = GameEngine.m_CameraMain.WorldToScreenPoint(Vector3.zero);
+        Assert.Equal(100f, after.x - before.x, 1);
+        Assert.Equal(60f, after.y - before.y, 1);
     }
 
     [Fact]

@@ -116,6 +116,20 @@ public class MapEditorTests
     }
 
     [Fact]
+    public void equalSlidesMoveTheMapEditorsViewEqually()
+    {
+        Session s = start();
+        openMapEditor(s);
+        float x0 = GameEngine.m_CameraMain.transform.position.x;
+        s.run("drag 640 600 650 600", "frames 5");
+        float x1 = GameEngine.m_CameraMain.transform.position.x;
+        s.run("drag 640 600 650 600", "frames 5");
+        float x2 = GameEngine.m_CameraMain.transform.position.x;
+        Assert.NotEqual(x0, x1);
+        Assert.Equal(x1 - x0, x2 - x1, 3);
+    }
+
+    [Fact]
     public void theMapIsPlayedInASimulationAndTheEditorComesBackWithIt()
     {
         Session s = start();
