@@ -345,6 +345,11 @@ public class GameEngine : MonoBehaviour
 			m_itemSelectionSystem.Update();
 			m_controllerSystem.Update();
 
+			// a drag above the item strip moves the view: the rows of a taller grid stand above the screen
+			if (PixelPerfectCamera.cursorToWorldPosition(m_CameraSecondary.orthographicSize, TouchInput.m_cursorFirstTouch).y >= m_itemSelectionSystem.m_cursorSensorMaxY) {
+				dragCameraView();
+			}
+
 			// the special ads button shows once its timer has run out and an ad is ready
 			if (m_special_ads_timer > 0) {
 				m_special_ads_timer--;
@@ -357,16 +362,13 @@ public class GameEngine : MonoBehaviour
 			AchievementSystem.Update();
 
 			// the camera follows the tracked part, keeping its view offset (it looks at it along its tilted forward);
-			// else a drag moves the view from where the finger first touched
+			// else a drag moves the view
 			Transform camera = m_CameraMain.transform;
 			if (m_bCameraTracking && m_cameraTrackingTarget != null) {
 				Vector3 target = m_cameraTrackingTarget.transform.position;
 				camera.position = target - camera.forward * Vector3.Dot(target - camera.position, camera.forward);
-			} else if (TouchInput.isFirstTouchDown()) {
-				m_firstTouchCameraPosition = camera.position;
-			} else if (TouchInput.isSwiping()) {
-				Vector3 drag = PixelPerfectCamera.cursorToWorldPosition(m_CameraMain.orthographicSize, TouchInput.m_cursor) - PixelPerfectCamera.cursorToWorldPosition(m_CameraMain.orthographicSize, TouchInput.m_cursorFirstTouch);
-				camera.position = m_firstTouchCameraPosition - camera.rotation * drag;
+			} else {
+				dragCameraView();
 			}
 		}
 
@@ -378,6 +380,18 @@ public class GameEngine : MonoBehaviour
 		m_narratorSystem.Update();
 		m_moneyGUISystem.Update();
 		m_musicBGMSystem.run();
+	}
+
+	// a drag moves the view from where the finger first touched
+	static void dragCameraView()
+	{
+		Transform camera = m_CameraMain.transform;
+		if (TouchInput.isFirstTouchDown()) {
+			m_firstTouchCameraPosition = camera.position;
+		} else if (TouchInput.isSwiping()) {
+			Vector3 drag = PixelPerfectCamera.cursorToWorldPosition(m_CameraMain.orthographicSize, TouchInput.m_cursor) - PixelPerfectCamera.cursorToWorldPosition(m_CameraMain.orthographicSize, TouchInput.m_cursorFirstTouch);
+			camera.position = m_firstTouchCameraPosition - camera.rotation * drag;
+		}
 	}
 
 	void FixedUpdate()

@@ -11,8 +11,8 @@ public class DesignTests
     const string PAUSE = "click MenuButtonEvent.OnClickPauseSimulation";
 
     // a player who finished the first two levels (the tutorial ones) and owns these parts, in the design mode of
-    // level 5 of Country Road (5x5 grid, one person to rescue)
-    static Session designMode()
+    // level 5 of Country Road (5x5 grid, one person to rescue), or of another level
+    static Session designMode(int level = 4)
     {
         Session s = new Session();
         File.WriteAllText(Path.Combine(s.m_dataFolder, "playerprefs.txt"),
@@ -20,7 +20,7 @@ public class DesignTests
             "s\titems\t0,5300,5200,5201,5400,5600,5700,5710,5500,5550,5750\n");
         s.restart();
         s.run("frames 400");
-        s.run("touch " + at(GameEngine.m_worldLevelSystem.m_islandObjects[4].transform.position), "frames 2");
+        s.run("touch " + at(GameEngine.m_worldLevelSystem.m_islandObjects[level].transform.position), "frames 2");
         Assert.Contains("m_stateLevelInstruction", s.run("state"));
         s.run("click MissionInstructionButtonEvents.OnClickPlay", "frames 400");
         Assert.Contains("game: m_stateDesignMode", s.run("state"));
@@ -146,6 +146,23 @@ public class DesignTests
         Assert.Equal(DesignerSystem.OBJECT_THRUSTER, designer.getMapDataAt(3, 1));
         Assert.Equal(DesignerSystem.OBJECT_THRUSTER, designer.getMapDataAt(0, 2));
         Assert.Contains("text ItemNameDisplay: Jet Engine", s.run("screen"));
+    }
+
+    [Fact]
+    public void aDragAboveTheItemStripBringsTheTopRowsOfATallerGridInReachAndASwipeOnTheStripDoesNot()
+    {
+        Session s = designMode(5);
+        Assert.Equal(7, designer.m_mapHeight);
+        s.run("click MenuButtonEvent.OnClickItemBody", "frames 2");
+        Assert.True(GameEngine.m_CameraMain.WorldToScreenPoint(new Vector3(3f, 6f, 0f)).y > 720f);
+        s.run("drag 640 600 640 400", "frames 2");
+        Assert.InRange(GameEngine.m_CameraMain.WorldToScreenPoint(new Vector3(3f, 6f, 0f)).y, 591f, 593f);
+        s.run(cell(3, 6), "frames 2");
+        Assert.Equal(DesignerSystem.OBJECT_BODY_0, designer.getMapDataAt(3, 6));
+
+        Vector3 camera = GameEngine.m_CameraMain.transform.position;
+        s.run("drag 900 216 500 216", "frames 2");
+        Assert.Equal(camera, GameEngine.m_CameraMain.transform.position);
     }
 
     [Fact]
