@@ -31,7 +31,7 @@ public class AnimatedGIFDrawer : MonoBehaviour {
                 for (int y = 0; y < frame.Height; y++)
                 {
                     System.Drawing.Color sourceColor = frame.GetPixel(x, y);
-                    frameTexture.SetPixel(frame.Width - 1 - x, y, new Color32(sourceColor.R, sourceColor.G, sourceColor.B, sourceColor.A));
+                    frameTexture.SetPixel(x, frame.Height - 1 - y, new Color32(sourceColor.R, sourceColor.G, sourceColor.B, sourceColor.A));
                 }
             }
             frameTexture.Apply();

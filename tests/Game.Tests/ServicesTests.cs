@@ -227,6 +227,20 @@ public class ServicesTests
             Assert.Equal(45, frames.Count);
             Assert.Equal(320, frames[0].width);
             Assert.Equal(Color.black, frames[0].GetPixel(0, 0));
+
+            // a GIF's top left pixel is the texture's top left: a texture's rows count from its bottom
+            using (System.Drawing.Bitmap marked = new System.Drawing.Bitmap(2, 2))
+            {
+                marked.SetPixel(0, 0, System.Drawing.Color.White);
+                marked.Save(file, System.Drawing.Imaging.ImageFormat.Gif);
+            }
+            holder.SetActive(false);
+            drawer = holder.AddComponent<AnimatedGIFDrawer>();
+            drawer.loadingGifPath = file;
+            holder.SetActive(true);
+            frames = (System.Collections.Generic.List<Texture2D>)typeof(AnimatedGIFDrawer)
+                .GetField("gifFrames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(drawer);
+            Assert.True(frames[0].GetPixel(0, 1).r > 0.9f);
         }
         finally
         {
