@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using System.Drawing.Imaging;
-
 public class BGMSystem : MonoBehaviour {
 	public const int FadeIn=1;
 	public const int FadeOut=2;
