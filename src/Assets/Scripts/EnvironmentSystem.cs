@@ -192,6 +192,7 @@ public class EnvironmentSystem
 	
 		changeEnvironment(ENVIRONMENT_SUNNY);
 		changeWeather(ENVIRONMENT_SUNNY);
+		setTargetEnvironment(ENVIRONMENT_IONOSPHERE);
 	}
 
 	
