@@ -132,6 +132,7 @@ public partial class LanguageSystem {
 				praise_text = "Espléndido Resultado!";
 			}
 		} else if (m_currentLanguage == LANGUAGE_JAPANESE) {
+			randomIndex = randomIndex % 10;
 			if (randomIndex == 0) {
 				praise_text = "ワンダフルですね！";
 			} else if (randomIndex == 1) {
@@ -154,6 +155,7 @@ public partial class LanguageSystem {
 				praise_text = "ゲームジニアス~";
 			}
 		} else if (m_currentLanguage == LANGUAGE_MALAY) {
+			randomIndex = randomIndex % 10;
 			if (randomIndex == 0) {
 				praise_text = "Anda mantab!";
 			} else if (randomIndex == 1) {
@@ -282,6 +284,7 @@ public partial class LanguageSystem {
 				narrator_text += getHighlightedText ("（路加19章10節）");
 			}
 		} else if (m_currentLanguage == LANGUAGE_JAPANESE) {
+			randomIndex = randomIndex % 10;
 			if (randomIndex == 0) {
 				narrator_text = "わーびっくり！";
 			} else if (randomIndex == 1) {
@@ -304,6 +307,7 @@ public partial class LanguageSystem {
 				narrator_text = "。。。";
 			}
 		} else if (m_currentLanguage == LANGUAGE_MALAY) {
+			randomIndex = randomIndex % 10;
 			if (randomIndex == 0) {
 				narrator_text = "Gotcha!";
 			} else if (randomIndex == 1) {
