@@ -304,11 +304,16 @@ public class MapEditorTests
         LevelSystem map = GameEngine.m_worldLevelSystem.m_worldLevels[(int)GameEngine.WORLD_TYPES.WORLD_MAP_EDITOR_LEVEL];
         map.m_mapWidths[0] = 6;
         map.m_mapHeights[0] = 6;
+        map.m_rescuePositions[0].Add(new Vector3(2, 1, 0));
+        map.m_rescueRotations[0].Add(Quaternion.identity);
         openMapEditor(s);
         Assert.Equal(5, editor.m_mapWidth);
         Assert.Equal(5, GameEngine.m_designerSystem.m_mapWidth);
         Assert.Equal(5, map.m_mapHeights[0]);
         Assert.StartsWith("5,5", PlayerPrefs.GetString("customMap_1_0"));
+        // the map's rescue point is opened in the editor and saved with the new size, not lost
+        Assert.Equal(new List<int> { 20000 }, editor.m_objPrimaryTypes);
+        Assert.Single(map.m_rescuePositions[0]);
     }
 
     static string describe(List<PhysicsDataObject> objects)

@@ -503,7 +503,8 @@ public class MapEditorSystem
 
     public void loadMapDataFromWorldLevel(LevelSystem levelSystem, int level)
     {
-        m_mapObjects.Clear();
+        removeAllObjects();
+        bool bResetToDefaultSize = false;
 
         m_mapWidth = levelSystem.m_mapWidths[level];
         m_mapHeight = levelSystem.m_mapHeights[level];
@@ -538,7 +539,7 @@ public class MapEditorSystem
             m_mapHeight = 5;
             m_GUI.updateGridButtonDisplayActive(200);
 
-            saveMapData();
+            bResetToDefaultSize = true;
         }
         GameEngine.m_designerSystem.destroyDesignGrids();
         GameEngine.m_designerSystem.createMap(m_mapWidth, m_mapHeight);
@@ -565,6 +566,11 @@ public class MapEditorSystem
         for (int i = 0; i < levelSystem.m_rescuePositions[level].Count; i++)
         {
             createObjectAt(20000, levelSystem.m_rescuePositions[level][i], levelSystem.m_rescueRotations[level][i]);
+        }
+
+        if (bResetToDefaultSize)
+        {
+            saveMapData();
         }
     }
 
