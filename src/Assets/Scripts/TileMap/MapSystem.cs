@@ -187,7 +187,7 @@ public class TileMap
         }
         else if (direction == TileMap.TILE_DIRECTION_ZBACKWARD)
         {
-            int tileLimitIndexZ = gridZ - m_viewWidth / 2;
+            int tileLimitIndexZ = gridZ - m_viewHeight / 2;
 
             if (tileLimitIndexZ < 0)
             {
@@ -253,7 +253,7 @@ public class TileMap
 
     public virtual void setMapBehavior(int gridIndexX, int gridIndexZ, int value)
     {
-        if (gridIndexX < 0 || gridIndexZ < 0 || gridIndexX >= m_mapWidth - 1 || gridIndexZ >= m_mapHeight - 1)
+        if (gridIndexX < 0 || gridIndexZ < 0 || gridIndexX >= m_mapWidth || gridIndexZ >= m_mapHeight)
         {
             return;
         }
@@ -261,7 +261,7 @@ public class TileMap
     }
     public int getMapBehavior(int gridIndexX, int gridIndexZ)
     {
-        if (gridIndexX < 0 || gridIndexZ < 0 || gridIndexX >= m_mapWidth - 1 || gridIndexZ >= m_mapHeight - 1)
+        if (gridIndexX < 0 || gridIndexZ < 0 || gridIndexX >= m_mapWidth || gridIndexZ >= m_mapHeight)
         {
             return -1;
         }
@@ -270,7 +270,7 @@ public class TileMap
 
     public bool getMapOccupied(int gridIndexX, int gridIndexZ)
     {
-        if (gridIndexX < 0 || gridIndexZ < 0 || gridIndexX >= m_mapWidth - 1 || gridIndexZ >= m_mapHeight - 1)
+        if (gridIndexX < 0 || gridIndexZ < 0 || gridIndexX >= m_mapWidth || gridIndexZ >= m_mapHeight)
         {
             return false;
         }
@@ -284,7 +284,7 @@ public class TileMap
             int gridX = path[i].m_gridX;
             int gridZ = path[i].m_gridZ;
 
-            if (gridX < 0 || gridZ < 0 || gridX >= m_mapWidth - 1 || gridZ >= m_mapHeight - 1)
+            if (gridX < 0 || gridZ < 0 || gridX >= m_mapWidth || gridZ >= m_mapHeight)
             {
                 continue;
             }
@@ -295,7 +295,7 @@ public class TileMap
 
     public void setOccupied(int gridX, int gridZ, bool bOccupied)
     {
-        if (gridX < 0 || gridZ < 0 || gridX >= m_mapWidth - 1 || gridZ >= m_mapHeight - 1)
+        if (gridX < 0 || gridZ < 0 || gridX >= m_mapWidth || gridZ >= m_mapHeight)
         {
             return;
         }
