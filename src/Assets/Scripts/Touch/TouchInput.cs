@@ -61,7 +61,7 @@ public class TouchInput : MonoBehaviour
         m_swipeSensitivity = 1;
 
         m_durationDown = 12;
-        m_timerDown = 0;
+        m_timerDown = m_durationDown;
 
         m_cameraVelocity = Vector3.zero;
     }
@@ -169,6 +169,7 @@ public class TouchInput : MonoBehaviour
 
             if (touch.phase == TouchPhase.Canceled) // Finger no longer registers, happens occasionally
             {
+                cursorOnUp();
             }
         }
         else
