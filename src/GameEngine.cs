@@ -563,7 +563,7 @@ public class GameEngine : MonoBehaviour
 
 		// the controller GUI's buttons hold their events from the start, as the prefab does
 		for (int i = 0; i < 8; i++) {
-			m_controllerSystem.m_controllerControlPanel.transform.FindChild("ControllerBtn" + i).GetComponent<ControllerButtonEvent>();
+			m_controllerSystem.m_controllerControlPanel.transform.FindChild("ControllerBtn" + i).gameObject.AddComponent<ControllerButtonEvent>();
 		}
 		m_controllerSystem.m_controllerInputPanelGUI.transform.FindChild("BtnInputB").GetComponent<ControllerButtonInputEvent>().m_operationID = 1;
 	}
