@@ -370,6 +370,14 @@ public partial class LanguageSystem
 		}
 
 
+		// Malay has no operation labels of its own, so use the English ones
+		if(operationName==string.Empty && m_currentLanguage==LANGUAGE_MALAY)
+		{
+			m_currentLanguage = LANGUAGE_ENGLISH;
+			operationName = getControllerOperationNameByType(primaryType, operationID);
+			m_currentLanguage = LANGUAGE_MALAY;
+		}
+
 		//return
 		return operationName;
 	}

@@ -325,4 +325,22 @@ public class LevelTests
         Assert.InRange(GameEngine.m_playerSystem.m_money - money, 10, 20);
         Assert.Contains("game: m_stateLevelCompleted", stateOf(s));
     }
+
+    // the praise of a completed level and the narrator's words are drawn at random, some languages hold fewer of them;
+    // a Malay player's controller buttons are labelled too
+    [Fact]
+    public void japaneseAndMalayPlayersAlwaysGetAPraiseANarratorsWordAndTheControllersLabels()
+    {
+        start();
+        LanguageSystem language = GameEngine.m_languageSystem;
+        foreach (int l in new[] { LanguageSystem.LANGUAGE_JAPANESE, LanguageSystem.LANGUAGE_MALAY }) {
+            language.setLanguage(l);
+            for (int i = 0; i < 60; i++) {
+                Assert.NotEmpty(language.getRandomPraiseText());
+                Assert.NotEmpty(language.getTouchedNarratorText());
+            }
+        }
+        Assert.Equal("Left", language.getControllerOperationNameByType(5300, 0));
+        Assert.Equal(LanguageSystem.LANGUAGE_MALAY, language.getLanguage());
+    }
 }
