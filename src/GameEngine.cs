@@ -561,7 +561,7 @@ public class GameEngine : MonoBehaviour
 		m_controllerSystem = new ControllerSystem();
 		ControllerSystem.setupControllerButtonPosition();
 
-		// the controller GUI's buttons hold their events from the start, as the prefab does
+		// the controller GUI's buttons get their events
 		for (int i = 0; i < 8; i++) {
 			m_controllerSystem.m_controllerControlPanel.transform.FindChild("ControllerBtn" + i).gameObject.AddComponent<ControllerButtonEvent>();
 		}

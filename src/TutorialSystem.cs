@@ -648,7 +648,7 @@ public partial class TutorialStateMachine
 //--------------------------------------------------
 // Names the tutorial steps use for the narrator's, the designer's and the game's numbers.
 
-// level 0 (117_TUTORIAL_TEST piece)
+// level 0 (TutorialStateMachine.Level0.cs)
 public static class NARRATOR_ACTION
 {
     public const int DANCE = NarratorSystem.ACTION_TYPE_TALK;
@@ -670,7 +670,7 @@ public static class PHYSICS_OBJECT
     public const int ANIMATING = DesignerSystem.PHYSICS_TYPE_BIO;
 }
 
-// level 1 (Assets/Scripts piece)
+// level 1 (TutorialStateMachine.Level1.cs)
 public enum e_narratorAction
 {
     type_drill = NarratorSystem.ACTION_TYPE_TALK,
@@ -736,7 +736,7 @@ public enum e_characterAnimationDisplay
     x2 = 1,
 }
 
-// level 2 (DefaultCompany piece)
+// level 2 (TutorialStateMachine.Level2.cs)
 public static class GUIActionGuide
 {
     public const int GUI_ACTION_GUIDE_DISPLAY_FINGER_ONLY = 1;
