@@ -320,7 +320,7 @@ public class MapEditorSelectionSystem : SlideableSelectionSystem
 
         // release object
         for (int i = 0; i < m_preload_prefabs.Count; i++)
-            ((GameObject)(m_preload_prefabs[i])).SetActive(false);
+            m_preload_prefabs[i].SetActive(false);
     }
 
     // check if item unlocked?

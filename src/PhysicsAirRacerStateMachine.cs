@@ -37,8 +37,8 @@ public class PhysicsAirRacerStateMachine {
 		}
 		Vector3 _relativeForce = _value * Vector3.forward;
 		
-		((Transform)_buffer.m_transformMotor).GetComponent<ConstantForce>().enabled = true;
-		((Transform)_buffer.m_transformMotor).GetComponent<ConstantForce>().torque = _relativeForce;
+		_buffer.m_transformMotor.GetComponent<ConstantForce>().enabled = true;
+		_buffer.m_transformMotor.GetComponent<ConstantForce>().torque = _relativeForce;
 	}
 	
 	public static void state_activate_exec(Object buffer)
@@ -62,7 +62,7 @@ public class PhysicsAirRacerStateMachine {
 	public static void state_deactivate_entry(Object buffer)
 	{
 		PhysicsAirRacer _physicsAirRacer = ((GameObject)buffer).GetComponent<PhysicsAirRacer>();
-		((Transform)_physicsAirRacer.m_transformMotor).GetComponent<ConstantForce>().torque = Vector3.zero;
+		_physicsAirRacer.m_transformMotor.GetComponent<ConstantForce>().torque = Vector3.zero;
 		
 		_physicsAirRacer.m_transitionTimer = Random.Range(180, 600);
 	}

@@ -29,8 +29,8 @@ public class PhysicsDropTowerStateMachine {
 		}
 		Vector3 _relativeForce = _value * Vector3.up;
 		
-		((Transform)_buffer.m_transformRide).GetComponent<ConstantForce>().enabled = true;
-		((Transform)_buffer.m_transformRide).GetComponent<ConstantForce>().relativeForce = _relativeForce;
+		_buffer.m_transformRide.GetComponent<ConstantForce>().enabled = true;
+		_buffer.m_transformRide.GetComponent<ConstantForce>().relativeForce = _relativeForce;
 	}
 	
 	public static void state_activate_exec(Object buffer)
@@ -54,7 +54,7 @@ public class PhysicsDropTowerStateMachine {
 	public static void state_deactivate_entry(Object buffer)
 	{
 		PhysicsDropTower _buffer = ((GameObject)buffer).GetComponent<PhysicsDropTower>();
-		((Transform)_buffer.m_transformRide).GetComponent<ConstantForce>().relativeForce = Vector3.zero;
+		_buffer.m_transformRide.GetComponent<ConstantForce>().relativeForce = Vector3.zero;
 	}
 	
 	public static void state_deactivate_exec(Object buffer)

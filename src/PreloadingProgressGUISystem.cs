@@ -16,9 +16,9 @@ public class PreloadingProgressGUISystem {
 	public float m_anim_timer;
 	
 	public void loadResources(){
-		m_spriteLogoPre = (Sprite)Resources.Load<Sprite>("appIcon_logo");
-		m_spriteLogoPre2 = (Sprite)Resources.Load<Sprite>("appIcon_logo2");
-		m_spriteLogoPost = (Sprite)Resources.Load<Sprite>("Logo");
+		m_spriteLogoPre = Resources.Load<Sprite>("appIcon_logo");
+		m_spriteLogoPre2 = Resources.Load<Sprite>("appIcon_logo2");
+		m_spriteLogoPost = Resources.Load<Sprite>("Logo");
 	}
 	
 	public void setPreLogo(){
@@ -130,7 +130,7 @@ public class PreloadingProgressGUISystem {
 	
 	public void setContentText(string text){
 		Transform root = m_prefabGUI.transform;
-		Text item = (Text)root.FindChild("Content").GetComponent<Text>();
+		Text item = root.FindChild("Content").GetComponent<Text>();
 		item.text = text;
 		GameEngine.m_languageSystem.setLanguageFont(item);		
 	}

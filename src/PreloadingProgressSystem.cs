@@ -39,21 +39,21 @@ public class PreloadingProgressSystem
 
 
         this.m_stateIdle = new State();
-        this.m_stateIdle.m_lpfnEntry = (State._lpfnState)PreloadingProgressStateMachine.state_idle_entry;
-        this.m_stateIdle.m_lpfnExec = (State._lpfnState)PreloadingProgressStateMachine.state_idle_exec;
-        this.m_stateIdle.m_lpfnExit = (State._lpfnState)PreloadingProgressStateMachine.state_idle_exit;
+        this.m_stateIdle.m_lpfnEntry = PreloadingProgressStateMachine.state_idle_entry;
+        this.m_stateIdle.m_lpfnExec = PreloadingProgressStateMachine.state_idle_exec;
+        this.m_stateIdle.m_lpfnExit = PreloadingProgressStateMachine.state_idle_exit;
 
 
 
         this.m_statePreloadInit = new State();
-        this.m_statePreloadInit.m_lpfnEntry = (State._lpfnState)PreloadingProgressStateMachine.state_preloading_init_entry;
-        this.m_statePreloadInit.m_lpfnExec = (State._lpfnState)PreloadingProgressStateMachine.state_preloading_init_exec;
-        this.m_statePreloadInit.m_lpfnExit = (State._lpfnState)PreloadingProgressStateMachine.state_preloading_init_exit;
+        this.m_statePreloadInit.m_lpfnEntry = PreloadingProgressStateMachine.state_preloading_init_entry;
+        this.m_statePreloadInit.m_lpfnExec = PreloadingProgressStateMachine.state_preloading_init_exec;
+        this.m_statePreloadInit.m_lpfnExit = PreloadingProgressStateMachine.state_preloading_init_exit;
 
         this.m_statePreloadAudio = new State();
-        this.m_statePreloadAudio.m_lpfnEntry = (State._lpfnState)PreloadingProgressStateMachine.state_idle_entry;
-        this.m_statePreloadAudio.m_lpfnExec = (State._lpfnState)PreloadingProgressStateMachine.state_idle_exec;
-        this.m_statePreloadAudio.m_lpfnExit = (State._lpfnState)PreloadingProgressStateMachine.state_idle_exit;
+        this.m_statePreloadAudio.m_lpfnEntry = PreloadingProgressStateMachine.state_idle_entry;
+        this.m_statePreloadAudio.m_lpfnExec = PreloadingProgressStateMachine.state_idle_exec;
+        this.m_statePreloadAudio.m_lpfnExit = PreloadingProgressStateMachine.state_idle_exit;
 
 
         this.m_stateMachine = new StateMachine();

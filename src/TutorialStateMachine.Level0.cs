@@ -244,7 +244,7 @@ public partial class TutorialStateMachine
         GameEngine.m_narratorSystem.setActionDuration(4);
         GameEngine.m_narratorSystem.setMoodDuration(5 * 60);
 
-        GameEngine.m_narratorSystem.setActionLoop((int)(4 * 8));
+        GameEngine.m_narratorSystem.setActionLoop(4 * 8);
         GameEngine.m_narratorSystem.setMoodType(NARRATOR_MOOD.CONFUSING);
         GameEngine.m_narratorSystem.setActionType(NARRATOR_ACTION.DANCE);
 

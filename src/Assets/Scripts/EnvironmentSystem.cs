@@ -288,7 +288,7 @@ public class EnvironmentSystem
 	public void addAnimals(int primaryType, Vector3 position, Vector3 scale)
 	{
 		// Create the new animal
-		GameObject animal = (GameObject)GameEngine.getObjectPrefabByType(primaryType);
+		GameObject animal = GameEngine.getObjectPrefabByType(primaryType);
 		GameObject animalInstance = (GameObject)UnityEngine.Object.Instantiate(animal);
 		animalInstance.transform.position = position;
 		animalInstance.transform.localScale = scale;

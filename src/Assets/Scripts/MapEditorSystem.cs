@@ -452,7 +452,7 @@ public class MapEditorSystem
             {
                 Vector3 touchMove = TouchInput.m_cursorMove;
 
-                GameEngine.m_slideSpeed = GameEngine.m_slideSpeed + (Vector3)touchMove * 0.07f; // impact speed
+                GameEngine.m_slideSpeed = GameEngine.m_slideSpeed + touchMove * 0.07f; // impact speed
                 GameEngine.m_CameraMain.transform.position = GameEngine.m_CameraMain.transform.position + GameEngine.m_slideSpeed;
 
                 GameEngine.m_bSlidingWorld = true;

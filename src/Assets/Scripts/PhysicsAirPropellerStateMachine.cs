@@ -27,7 +27,7 @@ public class PhysicsAirPropellerStateMachine : MonoBehaviour {
 	{
 		PhysicsAirPropeller _physicsAirPropeller = ((GameObject)buffer).GetComponent<PhysicsAirPropeller>();
 
-		((Component)_physicsAirPropeller).GetComponent<Rigidbody>().WakeUp();
+		_physicsAirPropeller.GetComponent<Rigidbody>().WakeUp();
 
 		if(_physicsAirPropeller.m_operationID == 0) //Increase
 		{
@@ -54,7 +54,7 @@ public class PhysicsAirPropellerStateMachine : MonoBehaviour {
 		}
 		_physicsAirPropeller.m_animator.speed = _physicsAirPropeller.m_propellerForce / _physicsAirPropeller.m_propellerMaxForce;
 
-		ConstantForce _constantForce = ((Component)_physicsAirPropeller).GetComponent<ConstantForce>();
+		ConstantForce _constantForce = _physicsAirPropeller.GetComponent<ConstantForce>();
 		if(_physicsAirPropeller.m_direction == 0) //Up
 		{
 			_constantForce.relativeForce = Vector3.up;
@@ -80,7 +80,7 @@ public class PhysicsAirPropellerStateMachine : MonoBehaviour {
 
 		float _motorSpeedModifer = _physicsAirPropeller.m_propellerForce / _physicsAirPropeller.m_propellerMaxForce;
 		
-		AudioPropellerSystem _audioPropellerSystem = ((Component)_physicsAirPropeller).GetComponent<AudioPropellerSystem>();
+		AudioPropellerSystem _audioPropellerSystem = _physicsAirPropeller.GetComponent<AudioPropellerSystem>();
 		_audioPropellerSystem.setMotorSpeed(_motorSpeedModifer);
 	}
 	
@@ -97,7 +97,7 @@ public class PhysicsAirPropellerStateMachine : MonoBehaviour {
 	public static void state_deactivate_exec(Object buffer)
 	{
 		PhysicsAirPropeller _physicsAirPropeller = ((GameObject)buffer).GetComponent<PhysicsAirPropeller>();
-		ConstantForce _constantForce = ((Component)_physicsAirPropeller).GetComponent<ConstantForce>();
+		ConstantForce _constantForce = _physicsAirPropeller.GetComponent<ConstantForce>();
 
 		_physicsAirPropeller.m_propellerForce = 0;
 		_constantForce.relativeForce = Vector3.zero;

@@ -4,10 +4,10 @@ public class PhysicsDropTowerTrigger : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider collideObject)
 	{
-		PhysicsDropTower _physicsDropTower = ((Transform)transform.root).GetComponent<PhysicsDropTower>();
-		if(((Transform)collideObject.transform.root) == ((Transform)_physicsDropTower.transform.root))
+		PhysicsDropTower _physicsDropTower = transform.root.GetComponent<PhysicsDropTower>();
+		if(collideObject.transform.root == _physicsDropTower.transform.root)
 		{
-			if(((Transform)collideObject.transform.parent).name == "ride_1")
+			if(collideObject.transform.parent.name == "ride_1")
 			{
 				_physicsDropTower.m_stateMachine.changeState(_physicsDropTower.m_stateActivate, _physicsDropTower.gameObject);
 			}
@@ -16,10 +16,10 @@ public class PhysicsDropTowerTrigger : MonoBehaviour {
 	
 	void OnTriggerStay(Collider collideObject)
 	{
-		PhysicsDropTower _physicsDropTower = ((Transform)transform.root).GetComponent<PhysicsDropTower>();
-		if(((Transform)collideObject.transform.root) == ((Transform)_physicsDropTower.transform.root))
+		PhysicsDropTower _physicsDropTower = transform.root.GetComponent<PhysicsDropTower>();
+		if(collideObject.transform.root == _physicsDropTower.transform.root)
 		{
-			if(((Transform)collideObject.transform.parent).name == "ride_1")
+			if(collideObject.transform.parent.name == "ride_1")
 			{
 				_physicsDropTower.m_stateMachine.changeState(_physicsDropTower.m_stateActivate, _physicsDropTower.gameObject);
 			}

@@ -25,7 +25,7 @@ public class PhysicsThrusterStateMachine {
 		PhysicsObject physicsObject = object3d.GetComponent<PhysicsObject>();
 		
 		physicsObject.GetComponent<Rigidbody>().WakeUp();
-		ConstantForce constantForce = physicsObject.GetComponent<ConstantForce>() as ConstantForce;
+		ConstantForce constantForce = physicsObject.GetComponent<ConstantForce>();
 		
 		if( physicsObject.m_direction == 0 ) {			
 			constantForce.relativeForce = Vector3.up;
@@ -71,7 +71,7 @@ public class PhysicsThrusterStateMachine {
 	public static void state_deactivate_exec(Object buffer) {
 		PhysicsObject physicsObject = ((GameObject)buffer).GetComponent<PhysicsObject>();
 		
-		ConstantForce constantForce = physicsObject.GetComponent<ConstantForce>() as ConstantForce;
+		ConstantForce constantForce = physicsObject.GetComponent<ConstantForce>();
 		constantForce.relativeForce = Vector3.zero;
 		
 		physicsObject.m_stateMachine.changeState(physicsObject.m_stateIdle, buffer);		

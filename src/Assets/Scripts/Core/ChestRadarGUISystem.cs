@@ -14,7 +14,7 @@ public class ChestRadarGUISystem : PromptGUISystem
         Vector3 guiPosition = new Vector3(2.75f, 0f, 0f);
 
         Transform radarImage = prefab.FindChild("Background");
-        ((RectTransform)radarImage.GetComponent<RectTransform>()).localPosition = guiPosition;
+        radarImage.GetComponent<RectTransform>().localPosition = guiPosition;
     }
 
     public override void showGUI()

@@ -85,7 +85,7 @@ public class TileMap
             m_listViewIndexZ.Add(i);
         }
 
-        m_prefabTile = (GameObject)Resources.Load<GameObject>("Tile");
+        m_prefabTile = Resources.Load<GameObject>("Tile");
 
         for (int i = 0; i < m_viewWidth; ++i)
         {

@@ -9,14 +9,14 @@ public class PhysicsRescuePointStateMachine
 
     public static void state_idle_entry(UnityEngine.Object buffer)
     {
-        PhysicsRescuePoint physics_rescuepoint = (((GameObject)buffer).GetComponent<PhysicsRescuePoint>() as PhysicsRescuePoint);
+        PhysicsRescuePoint physics_rescuepoint = ((GameObject)buffer).GetComponent<PhysicsRescuePoint>();
 
         physics_rescuepoint.m_transitionTimer = 0;
     }
 
     public static void state_idle_exec(UnityEngine.Object buffer)
     {
-        PhysicsRescuePoint physics_rescuepoint = (((GameObject)buffer).GetComponent<PhysicsRescuePoint>() as PhysicsRescuePoint);
+        PhysicsRescuePoint physics_rescuepoint = ((GameObject)buffer).GetComponent<PhysicsRescuePoint>();
 
         if (GameEngine.m_stateMachine.m_currentState != GameEngine.m_stateRunSimulation)
         {

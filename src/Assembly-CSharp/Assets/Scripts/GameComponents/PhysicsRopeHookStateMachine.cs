@@ -21,7 +21,7 @@ public class PhysicsRopeHookStateMachine
 
     public static void state_activate_entry(UnityEngine.Object buffer)
     {
-        PhysicsRopeHook physics_hook = (((GameObject)buffer).GetComponent<PhysicsRopeHook>() as PhysicsRopeHook);
+        PhysicsRopeHook physics_hook = ((GameObject)buffer).GetComponent<PhysicsRopeHook>();
 
         physics_hook.fire();
 
@@ -38,7 +38,7 @@ public class PhysicsRopeHookStateMachine
 
     public static void state_activate_exec(UnityEngine.Object buffer)
     {
-        PhysicsRopeHook physics_hook = (((GameObject)buffer).GetComponent<PhysicsRopeHook>() as PhysicsRopeHook);
+        PhysicsRopeHook physics_hook = ((GameObject)buffer).GetComponent<PhysicsRopeHook>();
 
         physics_hook.firing();
     }
@@ -49,7 +49,7 @@ public class PhysicsRopeHookStateMachine
 
     public static void state_deactivate_entry(UnityEngine.Object buffer)
     {
-        PhysicsRopeHook physics_hook = (((GameObject)buffer).GetComponent<PhysicsRopeHook>() as PhysicsRopeHook);
+        PhysicsRopeHook physics_hook = ((GameObject)buffer).GetComponent<PhysicsRopeHook>();
 
         physics_hook.m_grabber.removeAllGrabberConnection();
         physics_hook.m_grabber.setGrabbingEnabled(false);

@@ -21,7 +21,7 @@ public class PhysicsRopeLifeBuoyStateMachine
 
     public static void state_activate_entry(UnityEngine.Object buffer)
     {
-        PhysicsRopeLifeBuoy physics_hook = (((GameObject)buffer).GetComponent<PhysicsRopeLifeBuoy>() as PhysicsRopeLifeBuoy);
+        PhysicsRopeLifeBuoy physics_hook = ((GameObject)buffer).GetComponent<PhysicsRopeLifeBuoy>();
 
         physics_hook.fire();
 
@@ -41,7 +41,7 @@ public class PhysicsRopeLifeBuoyStateMachine
 
     public static void state_activate_exec(UnityEngine.Object buffer)
     {
-        PhysicsRopeLifeBuoy physics_hook = (((GameObject)buffer).GetComponent<PhysicsRopeLifeBuoy>() as PhysicsRopeLifeBuoy);
+        PhysicsRopeLifeBuoy physics_hook = ((GameObject)buffer).GetComponent<PhysicsRopeLifeBuoy>();
 
         physics_hook.firing();
     }
@@ -52,7 +52,7 @@ public class PhysicsRopeLifeBuoyStateMachine
 
     public static void state_deactivate_entry(UnityEngine.Object buffer)
     {
-        PhysicsRopeLifeBuoy physics_hook = (((GameObject)buffer).GetComponent<PhysicsRopeLifeBuoy>() as PhysicsRopeLifeBuoy);
+        PhysicsRopeLifeBuoy physics_hook = ((GameObject)buffer).GetComponent<PhysicsRopeLifeBuoy>();
 
         physics_hook.detachRope();
     }

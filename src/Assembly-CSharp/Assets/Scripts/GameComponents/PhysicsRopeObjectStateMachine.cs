@@ -22,14 +22,14 @@ public class PhysicsRopeObjectStateMachine
 
     public static void state_activate_entry(UnityEngine.Object buffer)
     {
-        PhysicsRopeObject physics_ropeobject = (((GameObject)buffer).GetComponent<PhysicsRopeObject>() as PhysicsRopeObject);
+        PhysicsRopeObject physics_ropeobject = ((GameObject)buffer).GetComponent<PhysicsRopeObject>();
 
         physics_ropeobject.fire();
     }
 
     public static void state_activate_exec(UnityEngine.Object buffer)
     {
-        PhysicsRopeObject physics_ropeobject = (((GameObject)buffer).GetComponent<PhysicsRopeObject>() as PhysicsRopeObject);
+        PhysicsRopeObject physics_ropeobject = ((GameObject)buffer).GetComponent<PhysicsRopeObject>();
 
         physics_ropeobject.firing();
     }
@@ -40,7 +40,7 @@ public class PhysicsRopeObjectStateMachine
 
     public static void state_deactivate_entry(UnityEngine.Object buffer)
     {
-        PhysicsRopeObject physics_ropeobject = (((GameObject)buffer).GetComponent<PhysicsRopeObject>() as PhysicsRopeObject);
+        PhysicsRopeObject physics_ropeobject = ((GameObject)buffer).GetComponent<PhysicsRopeObject>();
         physics_ropeobject.detachRope();
     }
 

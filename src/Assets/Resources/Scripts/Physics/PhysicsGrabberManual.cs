@@ -11,10 +11,10 @@ public class PhysicsGrabberManual : PhysicsObject
   public override void Init(int primaryType, int physicsType, int direction, Vector3 relativeForce, int primaryConnectionDirection = 0, int secondaryConnectionDirection = 0)
   {
     base.Init(primaryType, physicsType, direction, relativeForce, primaryConnectionDirection, secondaryConnectionDirection);
-    this.m_grabber = new sGrabberObject(((Component) this.transform).gameObject);
+    this.m_grabber = new sGrabberObject(this.transform.gameObject);
     this.m_grabber.setGrabberTransform(this.transform);
-    this.m_grabber.setOwner(((Component) this.transform).gameObject);
-    this.m_animator = ((Component) this.transform.FindChild("Visual")).GetComponentInChildren<Animator>();
+    this.m_grabber.setOwner(this.transform.gameObject);
+    this.m_animator = this.transform.FindChild("Visual").GetComponentInChildren<Animator>();
     this.m_stateIdle.m_lpfnEntry = new State._lpfnState(PhysicsGrabberManualStateMachine.state_idle_entry);
     this.m_stateIdle.m_lpfnExec = new State._lpfnState(PhysicsGrabberManualStateMachine.state_idle_exec);
     this.m_stateIdle.m_lpfnExit = new State._lpfnState(PhysicsGrabberManualStateMachine.state_idle_exit);
@@ -24,8 +24,8 @@ public class PhysicsGrabberManual : PhysicsObject
     this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsGrabberManualStateMachine.state_deactivate_entry);
     this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsGrabberManualStateMachine.state_deactivate_exec);
     this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsGrabberManualStateMachine.state_deactivate_exit);
-    this.m_stateMachine.m_prevState = (State) null;
-    this.m_stateMachine.m_currentState = (State) this.m_stateDeactivate;
-    this.m_stateMachine.entry(((Component) this).gameObject);
+    this.m_stateMachine.m_prevState = null;
+    this.m_stateMachine.m_currentState = this.m_stateDeactivate;
+    this.m_stateMachine.entry(this.gameObject);
   }
 }

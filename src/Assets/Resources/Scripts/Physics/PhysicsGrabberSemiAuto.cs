@@ -18,8 +18,8 @@ public class PhysicsGrabberSemiAuto : PhysicsGrabberManual
     this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsGrabberSemiAutoStateMachine.state_deactivate_entry);
     this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsGrabberSemiAutoStateMachine.state_deactivate_exec);
     this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsGrabberSemiAutoStateMachine.state_deactivate_exit);
-    this.m_stateMachine.m_prevState = (State) null;
-    this.m_stateMachine.m_currentState = (State) this.m_stateDeactivate;
-    this.m_stateMachine.entry(((Component) this).gameObject);
+    this.m_stateMachine.m_prevState = null;
+    this.m_stateMachine.m_currentState = this.m_stateDeactivate;
+    this.m_stateMachine.entry(this.gameObject);
   }
 }

@@ -15,7 +15,7 @@ public class PhysicsGripperManual : PhysicsGrabberManual
     this.m_grabber.setSpringFactor(9000f);
     this.m_grabber.setGrabbingCollisionEnabled(true);
     this.m_grabber.setGrabbingConnectionBreakForce(1E+11f);
-    this.m_animator = ((Component) this.transform.FindChild("Visual")).GetComponentInChildren<Animator>();
+    this.m_animator = this.transform.FindChild("Visual").GetComponentInChildren<Animator>();
     this.m_stateIdle.m_lpfnEntry = new State._lpfnState(PhysicsGripperManualStateMachine.state_idle_entry);
     this.m_stateIdle.m_lpfnExec = new State._lpfnState(PhysicsGripperManualStateMachine.state_idle_exec);
     this.m_stateIdle.m_lpfnExit = new State._lpfnState(PhysicsGripperManualStateMachine.state_idle_exit);
@@ -25,9 +25,9 @@ public class PhysicsGripperManual : PhysicsGrabberManual
     this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsGripperManualStateMachine.state_deactivate_entry);
     this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsGripperManualStateMachine.state_deactivate_exec);
     this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsGripperManualStateMachine.state_deactivate_exit);
-    this.m_stateMachine.m_prevState = (State) null;
-    this.m_stateMachine.m_currentState = (State) this.m_stateIdle;
-    this.m_stateMachine.entry(((Component) this).gameObject);
+    this.m_stateMachine.m_prevState = null;
+    this.m_stateMachine.m_currentState = this.m_stateIdle;
+    this.m_stateMachine.entry(this.gameObject);
   }
 
   public override void trigger(int operationID)
@@ -37,13 +37,13 @@ public class PhysicsGripperManual : PhysicsGrabberManual
     {
       if (this.m_stateMachine.m_currentState == this.m_stateActivate)
         return;
-      this.m_stateMachine.changeState((State) this.m_stateActivate, ((Component) this).gameObject);
+      this.m_stateMachine.changeState(this.m_stateActivate, this.gameObject);
     }
     else
     {
       if (this.m_stateMachine.m_currentState == this.m_stateDeactivate)
         return;
-      this.m_stateMachine.changeState((State) this.m_stateDeactivate, ((Component) this).gameObject);
+      this.m_stateMachine.changeState(this.m_stateDeactivate, this.gameObject);
     }
   }
 }

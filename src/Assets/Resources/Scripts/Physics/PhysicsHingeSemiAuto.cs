@@ -20,15 +20,15 @@ public class PhysicsHingeSemiAuto : PhysicsHingeManual
     this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_deactivate_entry);
     this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_deactivate_exec);
     this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsHingeSemiAutoStateMachine.state_deactivate_exit);
-    this.m_stateMachine.m_prevState = (State) null;
-    this.m_stateMachine.m_currentState = (State) this.m_stateIdle;
-    this.m_stateMachine.entry(((Component) this).gameObject);
+    this.m_stateMachine.m_prevState = null;
+    this.m_stateMachine.m_currentState = this.m_stateIdle;
+    this.m_stateMachine.entry(this.gameObject);
     this.m_targetRotation = 0.0f;
   }
 
   public override void trigger(int operationID)
   {
     this.m_operationID = operationID;
-    this.m_stateMachine.changeState((State) this.m_stateActivate, ((Component) this).gameObject);
+    this.m_stateMachine.changeState(this.m_stateActivate, this.gameObject);
   }
 }

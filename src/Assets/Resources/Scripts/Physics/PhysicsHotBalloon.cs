@@ -27,9 +27,9 @@ public class PhysicsHotBalloon : PhysicsRopeObject
     this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsHotBalloonStateMachine.state_deactivate_entry);
     this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsHotBalloonStateMachine.state_deactivate_exec);
     this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsHotBalloonStateMachine.state_deactivate_exit);
-    this.m_stateMachine.m_prevState = (State) null;
-    this.m_stateMachine.m_currentState = (State) this.m_stateIdle;
-    this.m_stateMachine.entry(((Component) this).gameObject);
+    this.m_stateMachine.m_prevState = null;
+    this.m_stateMachine.m_currentState = this.m_stateIdle;
+    this.m_stateMachine.entry(this.gameObject);
   }
 
   public override void fire()

@@ -18,7 +18,7 @@ public class PhysicsHuman : PhysicsObject
     primaryConnectionDirection = 4;
     secondaryConnectionDirection = 0;
     base.Init(primaryType, secondaryType, direction, relativeForce, primaryConnectionDirection, secondaryConnectionDirection);
-    this.m_animator = ((Component) this.transform.FindChild("Visual")).GetComponentInChildren<Animator>();
+    this.m_animator = this.transform.FindChild("Visual").GetComponentInChildren<Animator>();
     this.m_animator.speed = UnityEngine.Random.Range(1.5f, 3.5f);
     this.m_stateIdle.m_lpfnEntry = new State._lpfnState(PhysicsHumanStateMachine.state_idle_entry);
     this.m_stateIdle.m_lpfnExec = new State._lpfnState(PhysicsHumanStateMachine.state_idle_exec);
@@ -29,10 +29,10 @@ public class PhysicsHuman : PhysicsObject
     this.m_stateDeactivate.m_lpfnEntry = new State._lpfnState(PhysicsHumanStateMachine.state_deactivate_entry);
     this.m_stateDeactivate.m_lpfnExec = new State._lpfnState(PhysicsHumanStateMachine.state_deactivate_exec);
     this.m_stateDeactivate.m_lpfnExit = new State._lpfnState(PhysicsHumanStateMachine.state_deactivate_exit);
-    this.m_stateMachine.m_prevState = (State) null;
-    this.m_stateMachine.m_currentState = (State) this.m_stateIdle;
-    this.m_stateMachine.entry(((Component) this).gameObject);
-    this.m_helpCanvas = ((Component) this).GetComponentInChildren<Canvas>();
+    this.m_stateMachine.m_prevState = null;
+    this.m_stateMachine.m_currentState = this.m_stateIdle;
+    this.m_stateMachine.entry(this.gameObject);
+    this.m_helpCanvas = this.GetComponentInChildren<Canvas>();
     this.loadResources();
   }
 
@@ -44,11 +44,11 @@ public class PhysicsHuman : PhysicsObject
 
   public void showHelpIcon()
   {
-    ((Behaviour) this.m_helpCanvas).enabled = true;
+    this.m_helpCanvas.enabled = true;
   }
 
   public void hideHelpIcon()
   {
-    ((Behaviour) this.m_helpCanvas).enabled = false;
+    this.m_helpCanvas.enabled = false;
   }
 }
