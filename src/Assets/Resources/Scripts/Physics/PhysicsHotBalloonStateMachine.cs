@@ -22,8 +22,7 @@ public class PhysicsHotBalloonStateMachine
   {
     PhysicsHotBalloon component = ((GameObject) buffer).GetComponent<PhysicsHotBalloon>();
     component.fire();
-    Vector3 vector3 = Vector3.up * component.m_floating_force;
-    component.setEndEffectorConstantForce(vector3);
+    component.setEndEffectorConstantForce(Vector3.up * component.m_floating_force);
   }
 
   public static void state_activate_exec(Object buffer)
