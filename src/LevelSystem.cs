@@ -128,7 +128,7 @@ public class LevelSystem
 			int rescuePointsAmount = m_rescuePositions.Count;
 			if(rescuePointsAmount > 0) {
 				for(int i=0; i<m_rescuePositions[level].Count; i++) {
-					createObjectAt(20000, m_rescuePositions[level][i], m_rescueRotations[level][i]);
+					createObjectAt(DesignerSystem.OBJECT_RESCUE_POINT, m_rescuePositions[level][i], m_rescueRotations[level][i]);
 				}
 			}
 		}
@@ -162,22 +162,22 @@ public class LevelSystem
 			newObject.GetComponent<PhysicsObject>().setGridIndex(0, 0);
 			GameEngine.addColliderToObject(newObject, primaryType);
 
-			if (physicsType == 10000) {
+			if (physicsType == DesignerSystem.PHYSICS_TYPE_TERRAIN) {
 				m_currentTerrainObjects.Add (newObject.GetComponent<PhysicsObject> ());
 			}
-			else if (physicsType == 2) {
+			else if (physicsType == DesignerSystem.PHYSICS_TYPE_BIO) {
 				m_currentObjects.Add (newObject.GetComponent<PhysicsObject> ());
 				newObject.transform.FindChild("Visual").GetComponentInChildren<UnityEngine.Animator>().enabled = true;
 			}
-			else if (physicsType == 12000) {
+			else if (physicsType == DesignerSystem.PHYSICS_TYPE_PLATFORM) {
 				m_currentPlatformObjects.Add (newObject.GetComponent<PhysicsObject> ());
 				UnityEngine.Vector3 platformScale = WorldLevelSystem.getPlatformObjectScale(newObject.GetComponent<PhysicsObject> ().m_primaryType);
 				newObject.transform.localScale = platformScale;
-				if(primaryType == 9000 || primaryType == 9001) {
+				if(primaryType == DesignerSystem.OBJECT_PLATFORM_RAILWAY_STRAIGHT || primaryType == DesignerSystem.OBJECT_PLATFORM_RAILWAY_BEND) {
 					RailwaySystem.addRailwayObject (newObject.GetComponent<PhysicsRailway> ());
 				}
 			}
-			else if (physicsType == 4) { // Physics type 4 means rescue point
+			else if (physicsType == DesignerSystem.PHYSICS_TYPE_RESCUE) { // Physics type 4 means rescue point
 				m_currentRescuePointObjects.Add(newObject.GetComponent<PhysicsObject> ());
 				newObject.GetComponent<UnityEngine.BoxCollider>().isTrigger = true;
 			}
@@ -197,8 +197,8 @@ public class LevelSystem
 
 		// calculate railway constraints
 		for (int i = 0; i < m_currentPlatformObjects.Count; i++) {
-			if (m_currentPlatformObjects [i].m_primaryType == 9000 ||
-			    m_currentPlatformObjects [i].m_primaryType == 9001) {
+			if (m_currentPlatformObjects [i].m_primaryType == DesignerSystem.OBJECT_PLATFORM_RAILWAY_STRAIGHT ||
+			    m_currentPlatformObjects [i].m_primaryType == DesignerSystem.OBJECT_PLATFORM_RAILWAY_BEND) {
 				PhysicsRailway m_RailwayInfo = m_currentPlatformObjects[i].GetComponent<PhysicsRailway>();
 				UnityEngine.Vector3 localAnchor = UnityEngine.Vector3.zero;
 				UnityEngine.Vector3 connectedAnchor = m_RailwayInfo.m_transformRailway.position;
@@ -257,10 +257,10 @@ public class LevelSystem
 		for (int i = 0; i < m_bioPrimaryTypes[m_currentLevel].Count; i++) {
 			int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(m_bioPrimaryTypes[m_currentLevel][i]);
 			
-			if(physicsType == 2) { // Save Human
+			if(physicsType == DesignerSystem.PHYSICS_TYPE_BIO) { // Save Human
 				peopleSavedInLevelX++;
 			}
-			else if(physicsType == 3) { // Collect Object
+			else if(physicsType == DesignerSystem.PHYSICS_TYPE_COLLECTIBLE_OBJECT) { // Collect Object
 				objectsCollectedInLevelX++;
 			}
 		}

@@ -229,31 +229,31 @@ public class MapEditorSelectionSystem : SlideableSelectionSystem
                 else if (theSecondaryType == GameEngine.PHYSICS_TYPE_BIO)
                 {
                     SkinnedMeshRenderer skinnedMeshRenderer = m_preload_prefabs[i].transform.FindChild("Visual").GetChild(0).GetComponentInChildren<SkinnedMeshRenderer>();
-                    if (itemType == 8000) // regular
+                    if (itemType == DesignerSystem.OBJECT_HUMAN_0) // regular
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human1;
                     }
-                    else if (itemType == 8001) // jump extender
+                    else if (itemType == DesignerSystem.OBJECT_HUMAN_1) // jump extender
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human2;
                     }
-                    else if (itemType == 8002) // speed
+                    else if (itemType == DesignerSystem.OBJECT_HUMAN_2) // speed
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human3;
                     }
-                    else if (itemType == 8003) // sticky
+                    else if (itemType == DesignerSystem.OBJECT_HUMAN_3) // sticky
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human4;
                     }
-                    else if (itemType == 8004) // ghost
+                    else if (itemType == DesignerSystem.OBJECT_HUMAN_4) // ghost
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human5;
                     }
-                    else if (itemType == 8005) // bubble gum
+                    else if (itemType == DesignerSystem.OBJECT_HUMAN_5) // bubble gum
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human6;
                     }
-                    else if (itemType == 8006) // poison
+                    else if (itemType == DesignerSystem.OBJECT_HUMAN_6) // poison
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human7;
                     }
@@ -376,31 +376,31 @@ public class MapEditorSelectionSystem : SlideableSelectionSystem
                 else if (theSecondaryType == GameEngine.PHYSICS_TYPE_BIO)
                 {
                     SkinnedMeshRenderer skinnedMeshRenderer = m_preload_prefabs[i].transform.FindChild("Visual").GetChild(0).GetComponentInChildren<SkinnedMeshRenderer>();
-                    if (thePrimaryType == 8000) // regular
+                    if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_0) // regular
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human1;
                     }
-                    else if (thePrimaryType == 8001) // jump extender
+                    else if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_1) // jump extender
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human2;
                     }
-                    else if (thePrimaryType == 8002) // speed
+                    else if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_2) // speed
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human3;
                     }
-                    else if (thePrimaryType == 8003) // sticky
+                    else if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_3) // sticky
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human4;
                     }
-                    else if (thePrimaryType == 8004) // ghost
+                    else if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_4) // ghost
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human5;
                     }
-                    else if (thePrimaryType == 8005) // bubble gum
+                    else if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_5) // bubble gum
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human6;
                     }
-                    else if (thePrimaryType == 8006) // poison
+                    else if (thePrimaryType == DesignerSystem.OBJECT_HUMAN_6) // poison
                     {
                         skinnedMeshRenderer.material = m_material_unlocked_human7;
                     }

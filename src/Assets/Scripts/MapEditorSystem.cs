@@ -61,7 +61,7 @@ public class MapEditorSystem
         m_mapHeight = 5;
 
         m_GUI.resetGridButtonDisplayInactive();
-        m_GUI.updateGridButtonDisplayActive(200);
+        m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_5X5);
 
         m_stateIdle = new State();
         m_stateIdle.m_lpfnEntry = new State._lpfnState(MapEditorStateMachine.state_idle_entry);
@@ -226,7 +226,7 @@ public class MapEditorSystem
         recursiveSetTag(go.transform.root, "MapEditorObject");
 
         int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(primaryType);
-        if (physicsType == 10000)
+        if (physicsType == GameEngine.PHYSICS_TYPE_TERRAIN)
         {
             MeshCollider mc_visual = go.transform.root.FindChild("Visual").GetComponentInChildren<MeshCollider>();
             mc_visual.convex = true;
@@ -237,18 +237,18 @@ public class MapEditorSystem
 
         float scaleRatio = 1.0f;
 
-        if (physicsType == 2 || physicsType == 3)
+        if (physicsType == GameEngine.PHYSICS_TYPE_BIO || physicsType == DesignerSystem.PHYSICS_TYPE_COLLECTIBLE_OBJECT)
         {
             scaleRatio = 2.0f;
         }
-        if (physicsType == 4)
+        if (physicsType == GameEngine.PHYSICS_TYPE_RESCUE)
         {
             scaleRatio = 3.0f;
         }
         go.transform.localScale = Vector3.one * scaleRatio;
 
         // Modify prefab components
-        if (physicsType == 12000)
+        if (physicsType == GameEngine.PHYSICS_TYPE_PLATFORM)
         {
             Vector3 scale = WorldLevelSystem.getPlatformObjectScale(primaryType);
 
@@ -475,25 +475,25 @@ public class MapEditorSystem
         for (int i = 0; i < objPrimaryTypes.Count; i++)
         {
             int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(objPrimaryTypes[i]);
-            if (physicsType == 10000)
+            if (physicsType == GameEngine.PHYSICS_TYPE_TERRAIN)
             {
                 levelSystem.m_terrainTypes[level].Add(objPrimaryTypes[i]);
                 levelSystem.m_terrainPositions[level].Add(objPositions[i]);
                 levelSystem.m_terrainRotations[level].Add(objRotations[i]);
             }
-            else if (physicsType == 2)
+            else if (physicsType == GameEngine.PHYSICS_TYPE_BIO)
             {
                 levelSystem.m_bioPrimaryTypes[level].Add(objPrimaryTypes[i]);
                 levelSystem.m_bioPositions[level].Add(objPositions[i]);
                 levelSystem.m_bioRotations[level].Add(objRotations[i]);
             }
-            else if (physicsType == 12000)
+            else if (physicsType == GameEngine.PHYSICS_TYPE_PLATFORM)
             {
                 levelSystem.m_platformTypes[level].Add(objPrimaryTypes[i]);
                 levelSystem.m_platformPositions[level].Add(objPositions[i]);
                 levelSystem.m_platformRotations[level].Add(objRotations[i]);
             }
-            else if (physicsType == 4)
+            else if (physicsType == GameEngine.PHYSICS_TYPE_RESCUE)
             {
                 levelSystem.m_rescuePositions[level].Add(objPositions[i]);
                 levelSystem.m_rescueRotations[level].Add(objRotations[i]);
@@ -511,33 +511,33 @@ public class MapEditorSystem
 
         if (m_mapWidth == 5 && m_mapHeight == 5)
         {
-            m_GUI.updateGridButtonDisplayActive(200);
+            m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_5X5);
         }
         else if(m_mapWidth == 7 && m_mapHeight == 7)
         {
-            m_GUI.updateGridButtonDisplayActive(210);
+            m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_7X7);
 
         }
         else if(m_mapWidth == 9 && m_mapHeight == 9)
         {
-            m_GUI.updateGridButtonDisplayActive(220);
+            m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_9X9);
 
         }
         else if (m_mapWidth == 11 && m_mapHeight == 11)
         {
-            m_GUI.updateGridButtonDisplayActive(230);
+            m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_11X11);
 
         }
         else if (m_mapWidth == 13 && m_mapHeight == 13)
         {
-            m_GUI.updateGridButtonDisplayActive(240);
+            m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_13X13);
 
         }
         else // default 5 X 5
         {
             m_mapWidth = 5;
             m_mapHeight = 5;
-            m_GUI.updateGridButtonDisplayActive(200);
+            m_GUI.updateGridButtonDisplayActive(MapEditorGUISystem.DISPLAY_ACTIVE_GRID_5X5);
 
             bResetToDefaultSize = true;
         }
@@ -565,7 +565,7 @@ public class MapEditorSystem
         // for Rescue
         for (int i = 0; i < levelSystem.m_rescuePositions[level].Count; i++)
         {
-            createObjectAt(20000, levelSystem.m_rescuePositions[level][i], levelSystem.m_rescueRotations[level][i]);
+            createObjectAt(DesignerSystem.OBJECT_RESCUE_POINT, levelSystem.m_rescuePositions[level][i], levelSystem.m_rescueRotations[level][i]);
         }
 
         if (bResetToDefaultSize)
@@ -607,7 +607,7 @@ public class MapEditorSystem
         // for Rescue
         for (int i = 0; i < levelSystem.m_rescuePositions[level].Count; i++)
         {
-            result.m_primaryType.Add(20000);
+            result.m_primaryType.Add(DesignerSystem.OBJECT_RESCUE_POINT);
             result.m_position.Add(levelSystem.m_rescuePositions[level][i]);
             result.m_rotation.Add(levelSystem.m_rescueRotations[level][i]);
         }

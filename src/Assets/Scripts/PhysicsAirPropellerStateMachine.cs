@@ -55,19 +55,19 @@ public class PhysicsAirPropellerStateMachine : MonoBehaviour {
 		_physicsAirPropeller.m_animator.speed = _physicsAirPropeller.m_propellerForce / _physicsAirPropeller.m_propellerMaxForce;
 
 		ConstantForce _constantForce = _physicsAirPropeller.GetComponent<ConstantForce>();
-		if(_physicsAirPropeller.m_direction == 0) //Up
+		if(_physicsAirPropeller.m_direction == DesignerSystem.DIRECTION_UP) //Up
 		{
 			_constantForce.relativeForce = Vector3.up;
 		}
-		else if(_physicsAirPropeller.m_direction == 2) //Down
+		else if(_physicsAirPropeller.m_direction == DesignerSystem.DIRECTION_DOWN) //Down
 		{
 			_constantForce.relativeForce = Vector3.down;
 		}
-		else if(_physicsAirPropeller.m_direction == 3) //Left
+		else if(_physicsAirPropeller.m_direction == DesignerSystem.DIRECTION_LEFT) //Left
 		{
 			_constantForce.relativeForce = Vector3.left;
 		}
-		else if(_physicsAirPropeller.m_direction == 1) //Right
+		else if(_physicsAirPropeller.m_direction == DesignerSystem.DIRECTION_RIGHT) //Right
 		{
 			_constantForce.relativeForce = Vector3.right;
 		}

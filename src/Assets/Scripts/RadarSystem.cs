@@ -34,7 +34,7 @@ public class RadarSystem
             int primaryType = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[i].m_primaryType;
             int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(primaryType);
 
-            if (physicsType == 2)
+            if (physicsType == DesignerSystem.PHYSICS_TYPE_BIO)
             {
                 targetPosition = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[i].transform.position;
                 bFoundTarget = true;

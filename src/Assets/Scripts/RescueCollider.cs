@@ -16,7 +16,7 @@ public class RescueCollider : MonoBehaviour
             List<PhysicsObject> designedObjects = GameEngine.m_designerSystem.m_designedObjects;
             for (int i = 0; i < designedObjects.Count; i++)
             {
-                if (designedObjects[i].m_physicsType == 700)
+                if (designedObjects[i].m_physicsType == DesignerSystem.PHYSICS_TYPE_GRABBER)
                 {
                     PhysicsObject grabber = designedObjects[i].GetComponent<PhysicsObject>();
                     sGrabberObject currentGrabber = sGrabberObject.getGrabberObject(grabber);
@@ -36,12 +36,12 @@ public class RescueCollider : MonoBehaviour
             }
 
             PhysicsObject collideObj = collideObject.GetComponent<PhysicsObject>();
-            if (collideObj.m_physicsType == 2)
+            if (collideObj.m_physicsType == DesignerSystem.PHYSICS_TYPE_BIO)
             {
                 GetComponent<AudioRescueSystem>().playHuman();
             }
 
-            if (collideObj.m_physicsType == 3)
+            if (collideObj.m_physicsType == DesignerSystem.PHYSICS_TYPE_COLLECTIBLE_OBJECT)
             {
                 GetComponent<AudioRescueSystem>().playCollectibleObject();
             }

@@ -40,7 +40,7 @@ public class UnlockItemRewardSelectionSystem: SlideableSelectionSystem
 		for(int i=0;i<m_itemList.Count;i++)
 		{
 			itemPhysicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(m_itemList[i]);
-			if(itemPhysicsType == 10000)
+			if(itemPhysicsType == DesignerSystem.PHYSICS_TYPE_TERRAIN)
 			{
 				getPreloadedPrefab(m_itemList[i]).transform.FindChild("Visual").localScale = Vector3.one * smallItemScaleFactor;
 			}

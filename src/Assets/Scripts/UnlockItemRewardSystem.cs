@@ -192,11 +192,11 @@ public class UnlockItemRewardSystem
 		{
 			float scale = 1000f;
 			itemPhysicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(m_selectionSystem.m_itemList[i]);
-			if(itemPhysicsType == 2)
+			if(itemPhysicsType == DesignerSystem.PHYSICS_TYPE_BIO)
 			{
 				scale = 50f;
 			}
-			else if(itemPhysicsType == 12000)
+			else if(itemPhysicsType == DesignerSystem.PHYSICS_TYPE_PLATFORM)
 			{
 				continue;
 			}

@@ -521,15 +521,15 @@ public class MenuGUISystem {
 
     public void updateButtonDisplayActive(int activeType) {
         resetButtonDisplayInactive();
-        if (activeType == 1)
+        if (activeType == DISPLAY_ACTIVE_BODY)
             displayButtonBodyActive();
-        else if (activeType == 2)
+        else if (activeType == DISPLAY_ACTIVE_PARTS)
             displayButtonPartsActive();
-        else if (activeType == 3)
+        else if (activeType == DISPLAY_ACTIVE_CONTROLLER)
             displayButtonControllerActive();
-        else if (activeType == 4)
+        else if (activeType == DISPLAY_ACTIVE_CAMERATRACK)
             displayButtonCameraTrackActive();
-        else if (activeType == 5)
+        else if (activeType == DISPLAY_ACTIVE_DESTROY)
             displayButtonDestroyActive();
     }
 

@@ -193,7 +193,7 @@ public class ChestLuckyDrawSystem
             int itemType = m_itemList[i];
             int itemPurchaseType = GameEngine.m_shopSystem.getItemPurchaseType(itemType);
 
-            if (itemPurchaseType == 10)
+            if (itemPurchaseType == ShopSystem.PURCHASE_TYPE_COIN)
             {
                 int coin = GameEngine.m_shopSystem.getProductCoinPrice(itemType);
 
@@ -210,15 +210,15 @@ public class ChestLuckyDrawSystem
                     prob = factor;
                 }
             }
-            else if (itemPurchaseType == 1)
+            else if (itemPurchaseType == ShopSystem.PURCHASE_TYPE_REAL_MONEY)
             {
                 prob = Random.Range(0.01f, 0.03f);
             }
 
-            if(itemType == 6101 ||
-               itemType == 6103 ||
-               itemType == 6102 ||
-               itemType == 6100)
+            if(itemType == DesignerSystem.OBJECT_KNIGHT_ARMOR ||
+               itemType == DesignerSystem.OBJECT_KNIGHT_BOOT ||
+               itemType == DesignerSystem.OBJECT_KNIGHT_GLOVE ||
+               itemType == DesignerSystem.OBJECT_CHEST_OPENER)
             {
                 prob = 0.001f;
             }

@@ -36,7 +36,7 @@ public class ChestRadarSystem
             int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(objectType);
 
             //if the object in the level is the target chest
-            if (physicsType == 5000)
+            if (physicsType == DesignerSystem.PHYSICS_TYPE_CHEST)
             {
                 targetPosition = GameEngine.m_worldLevelSystem.m_platformObjects[i].transform.position;
 

@@ -159,13 +159,13 @@ public class MapEditorGUISystem
 			localPos = pos;
 			trans.FindChild("Button_Buy").GetComponent<RectTransform>().localPosition = localPos;
 		}
-		else if ( GameEngine.m_system_screen_use_mode == MapEditorGUISystem.DISPLAY_ACTIVE_DESTROY )
+		else if ( GameEngine.m_system_screen_use_mode == 100 )
 		{
 			pos = new Vector3( PixelPerfectCamera.nativeHalfResolution.x - scale * 0.5f, scale * 1, -20 );
 			localPos = pos;
 			trans.FindChild("Button_Buy").GetComponent<RectTransform>().localPosition = localPos;
 		}
-		else if ( GameEngine.m_system_screen_use_mode == MapEditorGUISystem.DISPLAY_ACTIVE_TERRAIN )
+		else if ( GameEngine.m_system_screen_use_mode == 1 )
 		{
 			pos = new Vector3( PixelPerfectCamera.nativeHalfResolution.x - scale * 0.5f, scale * 1, -20 );
 			localPos = pos;
