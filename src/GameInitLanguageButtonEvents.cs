@@ -14,24 +14,24 @@ public class GameInitLanguageButtonEvents : MonoBehaviour
 
     public void OnClickEnglish ()
     {
-        GameEngine.m_languageSystem.setLanguage(100);
-        GameEngine.m_gameInitLanguageGUISystem.updateButtonDisplayActive(100);
+        GameEngine.m_languageSystem.setLanguage(LanguageSystem.LANGUAGE_ENGLISH);
+        GameEngine.m_gameInitLanguageGUISystem.updateButtonDisplayActive(LanguageSystem.LANGUAGE_ENGLISH);
 
         GameEngine.m_audioSystem.playButtonClick();
     }
 
     public void OnClickChineseSimplified ()
     {
-        GameEngine.m_languageSystem.setLanguage(1000);
-        GameEngine.m_gameInitLanguageGUISystem.updateButtonDisplayActive(1000);
+        GameEngine.m_languageSystem.setLanguage(LanguageSystem.LANGUAGE_CHINESE_SIMPLIFIED);
+        GameEngine.m_gameInitLanguageGUISystem.updateButtonDisplayActive(LanguageSystem.LANGUAGE_CHINESE_SIMPLIFIED);
 
         GameEngine.m_audioSystem.playButtonClick();
     }
 
     public void OnClickChineseTraditional ()
     {
-        GameEngine.m_languageSystem.setLanguage(1100);
-        GameEngine.m_gameInitLanguageGUISystem.updateButtonDisplayActive(1100);
+        GameEngine.m_languageSystem.setLanguage(LanguageSystem.LANGUAGE_CHINESE_TRADITIONAL);
+        GameEngine.m_gameInitLanguageGUISystem.updateButtonDisplayActive(LanguageSystem.LANGUAGE_CHINESE_TRADITIONAL);
 
         GameEngine.m_audioSystem.playButtonClick();
     }

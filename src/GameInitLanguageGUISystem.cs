@@ -158,15 +158,15 @@ public class GameInitLanguageGUISystem
     {
         resetButtonDisplayInactive();
 
-        if (activeType == 100)
+        if (activeType == LanguageSystem.LANGUAGE_ENGLISH)
         {
             displayButtonEnglishActive(true);
         }
-        else if (activeType == 1000)
+        else if (activeType == LanguageSystem.LANGUAGE_CHINESE_SIMPLIFIED)
         {
             displayButtonChineseSimplifiedActive(true);
         }
-        else if (activeType == 1100)
+        else if (activeType == LanguageSystem.LANGUAGE_CHINESE_TRADITIONAL)
         {
             displayButtonChineseTraditionalActive(true);
         }

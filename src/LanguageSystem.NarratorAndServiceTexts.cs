@@ -662,223 +662,223 @@ public partial class LanguageSystem {
 		string notificationText = string.Empty;
 		
 		if (m_currentLanguage == LANGUAGE_ENGLISH) {
-			if (achievementType == 2001) {
+			if (achievementType == AchievementSystem.ACHIEVEMENT_LITTLE_PILOT) {
 				notificationText = getHighlightedText ("Little Pilot") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Fly over 100 m.";
-			} else if (achievementType == 2002) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_EAGLE_PILOT) {
 				notificationText = getHighlightedText ("Eagle Pilot") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Fly over 2 km.";
-			} else if (achievementType == 2003) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_CHIEF_PILOT) {
 				notificationText = getHighlightedText ("Chief Pilot") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Fly over 5 km.";
-			} else if (achievementType == 2004) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ROYAL_PILOT) {
 				notificationText = getHighlightedText ("Royal Pilot") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Fly over 10 km.";
-			} else if (achievementType == 2005) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ASTRONAUT) {
 				notificationText = getHighlightedText ("Astronaut") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Fly over 100 km.";
-			} else if (achievementType == 2006) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ALIEN) {
 				notificationText = getHighlightedText ("Alien") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Fly over 1,000 km.";
-			} else if (achievementType == 1001) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BRAVE_CITIZEN) {
 				notificationText = getHighlightedText ("Brave Citizen") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Rescued 5 people.";
-			} else if (achievementType == 1002) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BOYS_BRIGADE) {
 				notificationText = getHighlightedText ("Boy Brigade") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Rescued 20 people.";
-			} else if (achievementType == 1003) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_SCOUT) {
 				notificationText = getHighlightedText ("Scout") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Rescued 50 people.";
-			} else if (achievementType == 1004) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_CAPTAIN) {
 				notificationText = getHighlightedText ("Captain") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Rescued 100 people.";
-			} else if (achievementType == 1005) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_COLONEL) {
 				notificationText = getHighlightedText ("Captain") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Rescued 250 people.";
-			} else if (achievementType == 1006) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_GENERAL) {
 				notificationText = getHighlightedText ("Captain") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Rescued 500 people.";
-			} else if (achievementType == 1) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_LITTLE_TOWNIE) {
 				notificationText = getHighlightedText ("Little Townie") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Earned 100 coins.";
-			} else if (achievementType == 2) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BIG_TOWNIE) {
 				notificationText = getHighlightedText ("Big Townie") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Earned 500 coins.";
-			} else if (achievementType == 3) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_RICH_KID) {
 				notificationText = getHighlightedText ("Rich Kid") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Earned 1,500 coins.";
-			} else if (achievementType == 4) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_RICH_DAD) {
 				notificationText = getHighlightedText ("Rich Dad") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Earned 3,000 coins.";
-			} else if (achievementType == 5) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_MARSHAL) {
 				notificationText = getHighlightedText ("Marshal") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Earned 5,000 coins.";
-			} else if (achievementType == 6) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_MR_PRESIDENT) {
 				notificationText = getHighlightedText ("Mr.President") + " unlocked.";
 				notificationText += "\n";
 				notificationText += "Earned 10,000 coins.";
 			}
 		} else if (m_currentLanguage == LANGUAGE_CHINESE_SIMPLIFIED) {
-			if (achievementType == 2001) {
+			if (achievementType == AchievementSystem.ACHIEVEMENT_LITTLE_PILOT) {
 				notificationText = getHighlightedText ("小小飞机师") + " 获得.";
 				notificationText += "\n";
 				notificationText += "飞行高度100米.";
-			} else if (achievementType == 2002) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_EAGLE_PILOT) {
 				notificationText = getHighlightedText ("老鹰飞机师") + " 获得.";
 				notificationText += "\n";
 				notificationText += "飞行高度2公里.";
-			} else if (achievementType == 2003) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_CHIEF_PILOT) {
 				notificationText = getHighlightedText ("机师长") + " 获得.";
 				notificationText += "\n";
 				notificationText += "飞行高度5公里.";
-			} else if (achievementType == 2004) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ROYAL_PILOT) {
 				notificationText = getHighlightedText ("皇家机师长") + " 获得.";
 				notificationText += "\n";
 				notificationText += "飞行高度10公里.";
-			} else if (achievementType == 2005) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ASTRONAUT) {
 				notificationText = getHighlightedText ("太空人") + " 获得.";
 				notificationText += "\n";
 				notificationText += "飞行高度100公里.";
-			} else if (achievementType == 2006) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ALIEN) {
 				notificationText = getHighlightedText ("外星人") + " 获得.";
 				notificationText += "\n";
 				notificationText += "飞行高度1,000公里.";
-			} else if (achievementType == 1001) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BRAVE_CITIZEN) {
 				notificationText = getHighlightedText ("良好市民") + " 获得.";
 				notificationText += "\n";
 				notificationText += "拯救了5人.";
-			} else if (achievementType == 1002) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BOYS_BRIGADE) {
 				notificationText = getHighlightedText ("童子军") + " 获得.";
 				notificationText += "\n";
 				notificationText += "拯救了20人.";
-			} else if (achievementType == 1003) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_SCOUT) {
 				notificationText = getHighlightedText ("侦察员") + " 获得.";
 				notificationText += "\n";
 				notificationText += "拯救了50人.";
-			} else if (achievementType == 1004) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_CAPTAIN) {
 				notificationText = getHighlightedText ("救援队长") + " 获得.";
 				notificationText += "\n";
 				notificationText += "拯救了100人.";
-			} else if (achievementType == 1005) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_COLONEL) {
 				notificationText = getHighlightedText ("陆军上校") + " 获得.";
 				notificationText += "\n";
 				notificationText += "拯救了250人.";
-			} else if (achievementType == 1006) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_GENERAL) {
 				notificationText = getHighlightedText ("大将军") + " 获得.";
 				notificationText += "\n";
 				notificationText += "拯救了500人.";
-			} else if (achievementType == 1) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_LITTLE_TOWNIE) {
 				notificationText = getHighlightedText ("小市民") + " 获得.";
 				notificationText += "\n";
 				notificationText += "赚了100钱币.";
-			} else if (achievementType == 2) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BIG_TOWNIE) {
 				notificationText = getHighlightedText ("大市民") + " 获得.";
 				notificationText += "\n";
 				notificationText += "赚了500钱币.";
-			} else if (achievementType == 3) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_RICH_KID) {
 				notificationText = getHighlightedText ("富二代") + " 获得.";
 				notificationText += "\n";
 				notificationText += "赚了1,500钱币.";
-			} else if (achievementType == 4) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_RICH_DAD) {
 				notificationText = getHighlightedText ("富一代") + " 获得.";
 				notificationText += "\n";
 				notificationText += "赚了3,000钱币.";
-			} else if (achievementType == 5) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_MARSHAL) {
 				notificationText = getHighlightedText ("金元帅") + " 获得.";
 				notificationText += "\n";
 				notificationText += "赚了5,000钱币.";
-			} else if (achievementType == 6) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_MR_PRESIDENT) {
 				notificationText = getHighlightedText ("总统先生") + " 获得.";
 				notificationText += "\n";
 				notificationText += "赚了10,000钱币.";
 			}
 		} else if (m_currentLanguage == LANGUAGE_CHINESE_TRADITIONAL) {
-			if (achievementType == 2001) {
+			if (achievementType == AchievementSystem.ACHIEVEMENT_LITTLE_PILOT) {
 				notificationText = getHighlightedText ("小小飛機師") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "飛行高度100米.";
-			} else if (achievementType == 2002) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_EAGLE_PILOT) {
 				notificationText = getHighlightedText ("老鷹飛機師") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "飛行高度2公里.";
-			} else if (achievementType == 2003) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_CHIEF_PILOT) {
 				notificationText = getHighlightedText ("機師長") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "飛行高度5公里.";
-			} else if (achievementType == 2004) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ROYAL_PILOT) {
 				notificationText = getHighlightedText ("皇家機師長") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "飛行高度10公里.";
-			} else if (achievementType == 2005) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ASTRONAUT) {
 				notificationText = getHighlightedText ("太空人") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "飛行高度100公里.";
-			} else if (achievementType == 2006) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_ALIEN) {
 				notificationText = getHighlightedText ("外星人") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "飛行高度1,000公里.";
-			} else if (achievementType == 1001) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BRAVE_CITIZEN) {
 				notificationText = getHighlightedText ("良好市民") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "拯救了5人.";
-			} else if (achievementType == 1002) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BOYS_BRIGADE) {
 				notificationText = getHighlightedText ("童子軍") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "拯救了20人.";
-			} else if (achievementType == 1003) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_SCOUT) {
 				notificationText = getHighlightedText ("偵察員") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "拯救了50人.";
-			} else if (achievementType == 1004) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_CAPTAIN) {
 				notificationText = getHighlightedText ("救援隊長") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "拯救了100人.";
-			} else if (achievementType == 1005) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_COLONEL) {
 				notificationText = getHighlightedText ("陸軍上校") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "拯救了250人.";
-			} else if (achievementType == 1006) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_GENERAL) {
 				notificationText = getHighlightedText ("大將軍") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "拯救了500人.";
-			} else if (achievementType == 1) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_LITTLE_TOWNIE) {
 				notificationText = getHighlightedText ("小市民") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "賺了100錢幣.";
-			} else if (achievementType == 2) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_BIG_TOWNIE) {
 				notificationText = getHighlightedText ("大市民") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "賺了500錢幣.";
-			} else if (achievementType == 3) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_RICH_KID) {
 				notificationText = getHighlightedText ("富二代") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "賺了1,500錢幣.";
-			} else if (achievementType == 4) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_RICH_DAD) {
 				notificationText = getHighlightedText ("富一代") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "賺了3,000錢幣.";
-			} else if (achievementType == 5) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_MARSHAL) {
 				notificationText = getHighlightedText ("金元帥") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "賺了5,000錢幣.";
-			} else if (achievementType == 6) {
+			} else if (achievementType == AchievementSystem.ACHIEVEMENT_MR_PRESIDENT) {
 				notificationText = getHighlightedText ("總統先生") + " 獲得.";
 				notificationText += "\n";
 				notificationText += "賺了10,000錢幣.";

@@ -76,15 +76,15 @@ public partial class LanguageSystem
 		
 		if (m_currentLanguage == LANGUAGE_ENGLISH)
 		{
-			currentLanguageGUI = LANGUAGE_ENGLISH;
+			currentLanguageGUI = LanguageGUISystem.DISPLAY_ACTIVE_ENGLISH;
 		}
 		else if (m_currentLanguage == LANGUAGE_CHINESE_SIMPLIFIED)
 		{
-			currentLanguageGUI = 200;
+			currentLanguageGUI = LanguageGUISystem.DISPLAY_ACTIVE_CHINESE_SIMPLIFIED;
 		}
 		else if (m_currentLanguage == LANGUAGE_CHINESE_TRADITIONAL)
 		{
-			currentLanguageGUI = 300;
+			currentLanguageGUI = LanguageGUISystem.DISPLAY_ACTIVE_CHINESE_TRADITIONAL;
 		}
 		
 		return currentLanguageGUI;

@@ -284,7 +284,7 @@ public partial class WorldLevelSystem {
 				else
 				{
 					text.text = (i + 1).ToString();
-					GameEngine.m_languageSystem.setLanguageFont(100, text);
+					GameEngine.m_languageSystem.setLanguageFont(LanguageSystem.LANGUAGE_ENGLISH, text);
 					money_text.enabled = false;
 				}
 
