@@ -431,19 +431,19 @@ public class AudioGeneralSystem : MonoBehaviour
 		
 		m_audioSource.Stop();
 		m_audioSource.loop = true;
-		if ( weather == 100 )
+		if ( weather == EnvironmentSystem.ENVIRONMENT_SUNNY )
 		{
 			m_audioSource.clip = m_weatherBGM_sunny;
 		}
-		else if ( weather == 200 )
+		else if ( weather == EnvironmentSystem.ENVIRONMENT_SUNSET )
 		{
 			m_audioSource.clip = m_weatherBGM_sunset;
 		}
-		else if ( weather == 400 )
+		else if ( weather == EnvironmentSystem.ENVIRONMENT_SNOW )
 		{
 			m_audioSource.clip = m_weatherBGM_snow;
 		}
-		else if ( weather == 300 )
+		else if ( weather == EnvironmentSystem.ENVIRONMENT_RAINY )
 		{
 			m_audioSource.clip = m_weatherBGM_rain;
 		}
@@ -467,75 +467,75 @@ public class AudioGeneralSystem : MonoBehaviour
 		
 		m_audioSource.Stop();
 		m_audioSource.loop = false;
-		if(environmentSound == 13000)
+		if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_CAR_1)
 			m_audioSource.clip = m_environment_effects_car_1;
-		else if(environmentSound == 13100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_CAR_2)
 			m_audioSource.clip = m_environment_effects_car_2;
-		else if(environmentSound == 13200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_CAR_3)
 			m_audioSource.clip = m_environment_effects_car_3;
-		else if(environmentSound == 11000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_HARBOR_1)
 			m_audioSource.clip = m_environment_effects_harbor_1;
-		else if(environmentSound == 11100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_HARBOR_2)
 			m_audioSource.clip = m_environment_effects_harbor_2;
-		else if(environmentSound == 10000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WHALE_1)
 			m_audioSource.clip = m_environment_effects_whale_1;
-		else if(environmentSound == 10100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WHALE_2)
 			m_audioSource.clip = m_environment_effects_whale_2;
-		else if(environmentSound == 10200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WHALE_3)
 			m_audioSource.clip = m_environment_effects_whale_3;
-		else if(environmentSound == 15000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_THUNDER_1)
 			m_audioSource.clip = m_environment_effects_thunder_1;
-		else if(environmentSound == 15100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_THUNDER_2)
 			m_audioSource.clip = m_environment_effects_thunder_2;
-		else if(environmentSound == 15200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_THUNDER_3)
 			m_audioSource.clip = m_environment_effects_thunder_3;
-		else if(environmentSound == 20000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_HELP_1)
 			m_audioSource.clip = m_environment_effects_help_1;
-		else if(environmentSound == 20100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_HELP_2)
 			m_audioSource.clip = m_environment_effects_help_2;
-		else if(environmentSound == 20200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_HELP_3)
 			m_audioSource.clip = m_environment_effects_help_3;
-		else if(environmentSound == 20300)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_HELP_4)
 			m_audioSource.clip = m_environment_effects_help_4;
-		else if(environmentSound == 12000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_DOG_1)
 			m_audioSource.clip = m_environment_effects_dog_1;
-		else if(environmentSound == 12100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_DOG_2)
 			m_audioSource.clip = m_environment_effects_dog_2;
-		else if(environmentSound == 12500)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_CAT_1)
 			m_audioSource.clip = m_environment_effects_cat_1;
-		else if(environmentSound == 12600)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_CAT_2)
 			m_audioSource.clip = m_environment_effects_cat_2;
-		else if(environmentSound == 17000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WAVE_1)
 			m_audioSource.clip = m_environment_effects_wave_1;
-		else if(environmentSound == 17100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WAVE_2)
 			m_audioSource.clip = m_environment_effects_wave_2;
-		else if(environmentSound == 17200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WAVE_3)
 			m_audioSource.clip = m_environment_effects_wave_3;
-		else if(environmentSound == 17300)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_WAVE_4)
 			m_audioSource.clip = m_environment_effects_wave_4;
-		else if(environmentSound == 18000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_AMBULANCE_1)
 			m_audioSource.clip = m_environment_effects_ambulance_1;
-		else if(environmentSound == 18100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_AMBULANCE_2)
 			m_audioSource.clip = m_environment_effects_ambulance_2;
-		else if(environmentSound == 16000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_ALARM_1)
 			m_audioSource.clip = m_environment_effects_alarm_1;
-		else if(environmentSound == 16100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_ALARM_2)
 			m_audioSource.clip = m_environment_effects_alarm_2;
-		else if(environmentSound == 19000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_MAYDAY_1)
 			m_audioSource.clip = m_environment_effects_mayday_1;
-		else if(environmentSound == 19100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_MAYDAY_2)
 			m_audioSource.clip = m_environment_effects_mayday_2;
-		else if(environmentSound == 19200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_MAYDAY_3)
 			m_audioSource.clip = m_environment_effects_mayday_3;
-		else if(environmentSound == 22000)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_PARK_1)
 			m_audioSource.clip = m_environment_effects_park_1;
-		else if(environmentSound == 22100)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_PARK_2)
 			m_audioSource.clip = m_environment_effects_park_2;
-		else if(environmentSound == 22200)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_PARK_3)
 			m_audioSource.clip = m_environment_effects_park_3;
-		else if(environmentSound == 22300)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_PARK_4)
 			m_audioSource.clip = m_environment_effects_park_4;
-		else if(environmentSound == 22400)
+		else if(environmentSound == EnvironmentSystem.ENVIRONMENT_EFFECTS_PARK_5)
 			m_audioSource.clip = m_environment_effects_park_5;
 		
 		

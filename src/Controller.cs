@@ -380,7 +380,7 @@ public class ControllerSystem
                         //  if so, undo that first
                         
 
-                        int actionType = 201;
+                        int actionType = UndoSystem.OPERATION_REMOVE_CONTROLLER;
                         ControllerPair undo_pair = GameEngine.m_controllerSystem.getControllerPairAt(gridX, gridY, operationID);
                         designerSystem.m_undoSystem.addControllerStep(actionType, undo_pair);
 
@@ -398,7 +398,7 @@ public class ControllerSystem
 
                     //1.undo this controller if exists, undo both controllers
 
-                    int ia_actionType = 201;
+                    int ia_actionType = UndoSystem.OPERATION_REMOVE_CONTROLLER;
                     int ia_index = getControllerPairIndex(controllerName, phyObject);
                     ControllerPair ia_undo_pair = m_controllerPairs[ia_index];
                     designerSystem.m_undoSystem.addControllerStep(ia_actionType, ia_undo_pair);
@@ -407,7 +407,7 @@ public class ControllerSystem
                     {
                         //2.remove pair and undo ----------------------------------
 
-                        int actionType = 201;
+                        int actionType = UndoSystem.OPERATION_REMOVE_CONTROLLER;
                         int index = getControllerPairIndex(operationID, phyObject);
                         ControllerPair undo_pair = m_controllerPairs[index];
                         designerSystem.m_undoSystem.addControllerStep(actionType, undo_pair);

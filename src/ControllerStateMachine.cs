@@ -90,7 +90,7 @@ public class ControllerStateMachine
                 GameEngine.m_controllerSystem.m_transitionTimer = 0;
 
                 // Record this input in the tutorial system.
-                bool bTriggerControllerSelection = GameEngine.m_tutorialSystem.triggerInputEvent(5100, gridX, gridY, 0, 0, -1);
+                bool bTriggerControllerSelection = GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_START_TILE, gridX, gridY, 0, 0, -1);
 
                 if (!GameEngine.m_bSkipTutorial && !bTriggerControllerSelection)
                 {
@@ -225,7 +225,7 @@ public class ControllerStateMachine
         PhysicsObject physObj = GameEngine.m_designerSystem.findComponentAt(gridX, gridY);
 
         // Delete it 
-        int type = 201;
+        int type = UndoSystem.OPERATION_REMOVE_CONTROLLER;
         int numOfConnections = GameEngine.m_controllerSystem.m_controllerPairs.Count - 1;
 
         // Copy the controller pair and leave a record in the system.

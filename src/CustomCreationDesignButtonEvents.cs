@@ -70,7 +70,7 @@ public class CustomCreationDesignButtonEvents : MonoBehaviour {
         GameEngine.m_savingReminderSystem.clearChanges();
         if (!GameEngine.m_bSkipTutorial)
         {
-            GameEngine.m_tutorialSystem.triggerInputEvent(1000);
+            GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_MENU_STAGE_INFO);
         }
         GameEngine.m_designerSystem.m_stateMachine.changeState(GameEngine.m_designerSystem.m_stateIdle);
         Destroy(transform.root.gameObject);

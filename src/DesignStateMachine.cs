@@ -340,7 +340,7 @@ public class DesignerStateMachine
 			if (!GameEngine.m_bSkipTutorial)
 			{
 				// Tutorial
-				GameEngine.m_tutorialSystem.triggerInputEvent(3200, selected_grid_x, selected_grid_y, 0, 0);
+				GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_PART_CHIP, selected_grid_x, selected_grid_y, 0, 0);
 			}
 
 			GameEngine.m_savingReminderSystem.notifyChanges();

@@ -915,7 +915,7 @@ public class GameStateMachine {
 
         GameEngine.m_mapEditorSystem.m_GUI.hideButtonBuy();
 		
-		GameEngine.m_environmentSystem.changeWeather(100);
+		GameEngine.m_environmentSystem.changeWeather(EnvironmentSystem.ENVIRONMENT_SUNNY);
 		
         GameEngine.m_mapEditorSystem.autoUnlockItems();
 

@@ -16,7 +16,7 @@ public partial class TutorialStateMachine
         GameEngine.m_tutorialSystem.m_promptSelectionGuide.destroyGUI();
         GameEngine.m_tutorialSystem.m_promptSkip.destroyGUI();
 
-        GameEngine.m_tutorialSystem.waitForInputEvent(0, 0, 0, 0, 0, -1);
+        GameEngine.m_tutorialSystem.waitForInputEvent(TutorialSystem.INPUT_NONE, 0, 0, 0, 0, -1);
 
         GameEngine.m_narratorSystem.m_gui.destroyGUI();
     }
@@ -163,10 +163,10 @@ public partial class TutorialStateMachine
         Vector3 guidePos = menuGUITransform.FindChild("Button_Simulation_Play").transform.position;
         guidePos = new Vector3(guidePos.x, guidePos.y, -100.0f);
         GameEngine.m_tutorialSystem.showActionGuideAt(guidePos);
-        GameEngine.m_tutorialSystem.changeActionGuideDisplay(1);
-        GameEngine.m_tutorialSystem.setActionAnimationType(1);
-        GameEngine.m_tutorialSystem.setActionGuideDirection(1);
-        GameEngine.m_tutorialSystem.waitForInputEvent(400, 0, 0, 0, 0, -1);
+        GameEngine.m_tutorialSystem.changeActionGuideDisplay(GUIActionGuide.GUI_ACTION_GUIDE_DISPLAY_FINGER_ONLY);
+        GameEngine.m_tutorialSystem.setActionAnimationType(TutorialSystem.ACTION_ANIMATION_TAP);
+        GameEngine.m_tutorialSystem.setActionGuideDirection(GUIActionGuide.GUI_ACTION_GUIDE_DIRECTION_TOWARD_RIGHT);
+        GameEngine.m_tutorialSystem.waitForInputEvent(TutorialSystem.TutorialInputEventType.BTN_RUN_SIMULATION, 0, 0, 0, 0, -1);
 
         GameEngine.m_tutorialSystem.m_stateMachine.m_nextState = GameEngine.m_tutorialSystem.m_stateWorld_1_Level_0_step_4;
 
@@ -311,8 +311,8 @@ public partial class TutorialStateMachine
                 Vector3 outsidePos = Vector3.left * 10000;
                 outsidePos = new Vector3(outsidePos.x, outsidePos.y, -100.0f);
                 GameEngine.m_tutorialSystem.showActionGuideAt(outsidePos);
-                GameEngine.m_tutorialSystem.changeActionGuideDisplay(1);
-                GameEngine.m_tutorialSystem.setActionAnimationType(1);
+                GameEngine.m_tutorialSystem.changeActionGuideDisplay(GUIActionGuide.GUI_ACTION_GUIDE_DISPLAY_FINGER_ONLY);
+                GameEngine.m_tutorialSystem.setActionAnimationType(TutorialSystem.ACTION_ANIMATION_TAP);
                 GameEngine.m_tutorialSystem.setActionGuideDirection(4);
                 GameEngine.m_tutorialSystem.m_animation_action_timer = 0;
 
@@ -477,8 +477,8 @@ public partial class TutorialStateMachine
         Vector3 guidePos = controllerGUITransform.FindChild("ControllerPanel").FindChild("ControllerBtn4").transform.position;
         guidePos = new Vector3(guidePos.x, guidePos.y, -100.0f);
         GameEngine.m_tutorialSystem.showActionGuideAt(guidePos);
-        GameEngine.m_tutorialSystem.changeActionGuideDisplay(1);
-        GameEngine.m_tutorialSystem.setActionAnimationType(1);
+        GameEngine.m_tutorialSystem.changeActionGuideDisplay(GUIActionGuide.GUI_ACTION_GUIDE_DISPLAY_FINGER_ONLY);
+        GameEngine.m_tutorialSystem.setActionAnimationType(TutorialSystem.ACTION_ANIMATION_TAP);
         GameEngine.m_tutorialSystem.setActionGuideDirection(4);
         GameEngine.m_tutorialSystem.m_animation_action_timer = 0;
 

@@ -54,8 +54,8 @@ public class MapEditorStateMachine : MonoBehaviour
 
         // showing action guide at the left/top corner point of the complete checklist GUI
         GameEngine.m_tutorialSystem.showActionGuideAt(theBegin);
-        GameEngine.m_tutorialSystem.setActionAnimationType(3);
-        GameEngine.m_tutorialSystem.setActionGuideDirection(3);
+        GameEngine.m_tutorialSystem.setActionAnimationType(TutorialSystem.ACTION_ANIMATION_SLIDE);
+        GameEngine.m_tutorialSystem.setActionGuideDirection(DesignerSystem.DIRECTION_LEFT);
         GameEngine.m_tutorialSystem.changeActionGuideDisplay(100);
 
         // prepare animation

@@ -170,7 +170,7 @@ public class EnvironmentSystem
 
 	public void Init()
 	{
-		m_ionosphere_minY = BOUNDING_BOX_MAXX;
+		m_ionosphere_minY = 120.0f;
 		m_ionosphere_maxY = 300.0f;
 		m_ground_ionosphere_factor = 1.0f / m_ionosphere_minY;
 		m_ionosphere_outerspace_factor = 1.0f / (m_ionosphere_maxY-m_ionosphere_minY);
@@ -344,14 +344,14 @@ public class EnvironmentSystem
 				animalPosition = new Vector3(BOUNDING_BOX_MINX, animalPosition.y, animalPosition.z);
 			}
 
-            if (animalPosition.y < 0)
+            if (animalPosition.y < BOUNDING_BOX_MINY)
 			{
 				animalPosition = new Vector3(animalPosition.x, BOUNDING_BOX_MAXY, animalPosition.z);
 			}
 
             if (animalPosition.y > BOUNDING_BOX_MAXY)
 			{
-				animalPosition = new Vector3(animalPosition.x, 0, animalPosition.z);
+				animalPosition = new Vector3(animalPosition.x, BOUNDING_BOX_MINY, animalPosition.z);
 			}
 
 			m_animalObjects[i].transform.position = animalPosition;

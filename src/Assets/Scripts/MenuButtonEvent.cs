@@ -241,7 +241,7 @@ public class MenuButtonEvent : MonoBehaviour
 
         if (!GameEngine.m_bSkipTutorial)
         {
-            GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.TutorialInputEventType.BTN_TRACK_GRID, 0);
+            GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_MENU_CUSTOM_DESIGN_SAVE, 0);
         }
 
         var cWorldLevelSystem = GameEngine.m_worldLevelSystem;

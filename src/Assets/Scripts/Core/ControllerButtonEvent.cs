@@ -50,18 +50,18 @@ public class ControllerButtonEvent : MonoBehaviour
         else if (GameEngine.m_controllerSystem.m_stateMachine.m_currentState == GameEngine.m_controllerSystem.m_stateSelectInput)
         {
             //Add Undo Step Controller Pairs
-            GameEngine.m_designerSystem.m_undoSystem.addBatchStep(300);
+            GameEngine.m_designerSystem.m_undoSystem.addBatchStep(UndoSystem.OPERATION_BATCH_BEGIN);
 
             GameEngine.m_controllerSystem.generateControllerInput(m_btnName);
 
             //Add Undo Step Controller System
-            int undoType = 200;
+            int undoType = UndoSystem.OPERATION_ADD_CONTROLLER;
             int index = GameEngine.m_controllerSystem.m_controllerPairs.Count - 1;
             ControllerSystem.ControllerPair pair = GameEngine.m_controllerSystem.m_controllerPairs[index];
             GameEngine.m_designerSystem.m_undoSystem.addControllerStep(undoType, pair);
 
             //Add Undo Step Controller Pairs
-            GameEngine.m_designerSystem.m_undoSystem.addBatchStep(301);
+            GameEngine.m_designerSystem.m_undoSystem.addBatchStep(UndoSystem.OPERATION_BATCH_END);
 
             GameEngine.m_controllerSystem.m_stateMachine.changeState(GameEngine.m_controllerSystem.m_stateSelectOperation);
 
@@ -83,9 +83,9 @@ public class ControllerButtonEvent : MonoBehaviour
         } else if(m_btnName == "ControllerBtn3"){
             tutorialTriggerId = 5002;
         } else if(m_btnName == "ControllerBtn4"){
-            tutorialTriggerId = 5004;
+            tutorialTriggerId = TutorialSystem.INPUT_CONTROLLER_PANEL_POWER;
         } else if(m_btnName == "ControllerBtn5"){
-            tutorialTriggerId = 5005;
+            tutorialTriggerId = TutorialSystem.INPUT_CONTROLLER_PANEL_DELETE;
         } else if(m_btnName == "ControllerBtn6"){
             tutorialTriggerId = 5007;
         } else if(m_btnName == "ControllerBtn7"){

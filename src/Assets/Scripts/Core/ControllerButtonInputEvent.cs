@@ -20,12 +20,12 @@ public class ControllerButtonInputEvent : MonoBehaviour
         {
             if (m_operationID == 0)
             {
-                GameEngine.m_tutorialSystem.triggerInputEvent(5200);
+                GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_START);
             }
             else
             if (m_operationID == 1)
             {
-                GameEngine.m_tutorialSystem.triggerInputEvent(5201);
+                GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_START_DEIVE);
             }
         }
 
@@ -39,7 +39,7 @@ public class ControllerButtonInputEvent : MonoBehaviour
         GameEngine.m_menuGUISystem.showMenuForDesignerState();
 
         if(!GameEngine.m_bSkipTutorial)
-            GameEngine.m_tutorialSystem.triggerInputEvent(5300);
+            GameEngine.m_tutorialSystem.triggerInputEvent(TutorialSystem.INPUT_CONTROLLER_PANEL_CLOSE);
 
         GameEngine.m_audioSystem.playButtonClose();
     }
