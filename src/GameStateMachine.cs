@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class GameStateMachine {
-    public static float m_fff;
+    public static float m_trailerOrbitAngleOffset;
 
 	public GameStateMachine () {
 	}
@@ -1012,7 +1012,7 @@ public class GameStateMachine {
 
         GameEngine.m_transition_waiting_timer = 0;
 
-        m_fff = 0.01f;
+        m_trailerOrbitAngleOffset = 0.01f;
     }
 
     public static void state_game_trailer_demo_exec(Object buffer) {
@@ -1020,18 +1020,18 @@ public class GameStateMachine {
         GameEngine.m_controllerGUISystem.hideGUI();
         GameEngine.m_moneyGUISystem.hideGUI();
 
-       float tmpp = GameEngine.m_transition_waiting_timer - 300f;
-       float speedup = 0.315f * Mathf.Exp(-tmpp*tmpp * 0.0125f);
-       m_fff += speedup;
+       float timeFromPeak = GameEngine.m_transition_waiting_timer - 300f;
+       float speedup = 0.315f * Mathf.Exp(-timeFromPeak*timeFromPeak * 0.0125f);
+       m_trailerOrbitAngleOffset += speedup;
 
-       float kkk = GameEngine.m_transition_waiting_timer * 0.0042f + m_fff;
-       kkk *= 1.05f;
-        float tmpxx = 20f *
-            Mathf.Cos(kkk + 3.125f);
-        float tmpzz = 20f *
-            Mathf.Sin(kkk + 3.125f);
+       float orbitAngle = GameEngine.m_transition_waiting_timer * 0.0042f + m_trailerOrbitAngleOffset;
+       orbitAngle *= 1.05f;
+        float orbitX = 20f *
+            Mathf.Cos(orbitAngle + 3.125f);
+        float orbitZ = 20f *
+            Mathf.Sin(orbitAngle + 3.125f);
         GameEngine.m_game_trailer_camera_velocity = 
-            new Vector3(tmpxx, 0f, tmpzz);
+            new Vector3(orbitX, 0f, orbitZ);
 
         int cur_world = GameEngine.m_worldLevelSystem.m_currentWorld;
 

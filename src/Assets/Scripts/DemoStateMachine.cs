@@ -183,9 +183,9 @@ public class DemoStateMachine
 			GameEngine.m_controllerSystem.triggerControlEvent ("ControllerBtn7");
 
 			int MAGIC_controller_blink_duration = 30;
-			int temp_17042016 = GameEngine.m_demoSystem.m_transitionTimer / MAGIC_controller_blink_duration;
-			int temp_08052016 = temp_17042016 % 2;
-			if (temp_08052016 == 0)
+			int blinkCount = GameEngine.m_demoSystem.m_transitionTimer / MAGIC_controller_blink_duration;
+			int blinkPhase = blinkCount % 2;
+			if (blinkPhase == 0)
 			{
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5002);	
 			}else
@@ -197,9 +197,9 @@ public class DemoStateMachine
 			GameEngine.m_controllerSystem.triggerControlEvent ("ControllerBtn5");
 
 			int MAGIC_controller_blink_duration = 30;
-			int temp_17042016 = GameEngine.m_demoSystem.m_transitionTimer / MAGIC_controller_blink_duration;
-			int temp_08052016 = temp_17042016 % 2;
-			if (temp_08052016 == 0)
+			int blinkCount = GameEngine.m_demoSystem.m_transitionTimer / MAGIC_controller_blink_duration;
+			int blinkPhase = blinkCount % 2;
+			if (blinkPhase == 0)
 			{
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5003);	
 			}else
@@ -237,39 +237,39 @@ public class DemoStateMachine
 		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_GRIPPER = 30;
 		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_GRIPPER = 8;
 		
-		GameObject temp0918_1 = null;
+		GameObject partObject = null;
 		
-		GameObject temp0918_2 = null;
-		Vector3 temp0918_3 = Vector3.zero;
-		bool temp0918_4 = false;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
+		bool bGrabbed = false;
      
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_GRIPPER_MANUAL) 
 			{
-				temp0918_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				partObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 		 
-		if (temp0918_1 == null) {
+		if (partObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 		 
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp0918_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 
-		if (temp0918_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 
-		temp0918_3 = temp0918_2.transform.position;
+		targetPosition = targetObject.transform.position;
 		
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) 
 		{
@@ -277,13 +277,13 @@ public class DemoStateMachine
 		} else if (GameEngine.m_demoSystem.m_transitionTimer < 500) 
 		{
 			float isNearCriteria = 7;
-			if(AIControllerCentralSystem.isNear(temp0918_1, temp0918_3, isNearCriteria)){
+			if(AIControllerCentralSystem.isNear(partObject, targetPosition, isNearCriteria)){
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5004);
 			}else{
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5001);
 			}
 
-			if(AIControllerCentralSystem.MoveHorizontalToDestination(temp0918_1, temp0918_3,
+			if(AIControllerCentralSystem.MoveHorizontalToDestination(partObject, targetPosition,
 			                                                         MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER,
 			                                                         MAGIC_AIMOVEMENT_SPEED_VERTICAL_GRIPPER, 
 			                                                         MAGIC_AIMOVEMENT_ACCELLERATION_HORIZONTAL_GRIPPER,
@@ -292,7 +292,7 @@ public class DemoStateMachine
 			                                                         "ControllerBtn3",
 			                                                         "ControllerBtn0"))
 			{
-				if(AIControllerCentralSystem.GrabObject(temp0918_1, temp0918_2,
+				if(AIControllerCentralSystem.GrabObject(partObject, targetObject,
 				                                        "ControllerBtn4"))
 				{
 					GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemo_GripperManual_Sub, null);
@@ -364,53 +364,53 @@ public class DemoStateMachine
 		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_GRIPPER = 30;
 		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_GRIPPER = 8;
 		
-		GameObject temp0918_1 = null;
+		GameObject partObject = null;
 		
-		GameObject temp0918_2 = null;
-		Vector3 temp0918_3 = Vector3.zero;
-		bool temp0918_4 = false;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
+		bool bGrabbed = false;
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_PLIER_MANUAL) 
 			{
-				temp0918_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				partObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 		
-		if (temp0918_1 == null) {
+		if (partObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 		
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp0918_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 
-		if (temp0918_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 
-		temp0918_3 = temp0918_2.transform.position;
+		targetPosition = targetObject.transform.position;
 		
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) 
 		{
 		} else if (GameEngine.m_demoSystem.m_transitionTimer < 500) 
 		{
 			float isNearCriteria = 7;
-			if(AIControllerCentralSystem.isNear(temp0918_1, temp0918_3, isNearCriteria)){
+			if(AIControllerCentralSystem.isNear(partObject, targetPosition, isNearCriteria)){
 			GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5004);
 			}else{
 			GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5001);
 			}
 
 
-			if(AIControllerCentralSystem.MoveHorizontalToDestination(temp0918_1, temp0918_3,
+			if(AIControllerCentralSystem.MoveHorizontalToDestination(partObject, targetPosition,
 			                                                         MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER,
 			                                                         MAGIC_AIMOVEMENT_SPEED_VERTICAL_GRIPPER, 
 			                                                         MAGIC_AIMOVEMENT_ACCELLERATION_HORIZONTAL_GRIPPER,
@@ -419,7 +419,7 @@ public class DemoStateMachine
 			                                                         "ControllerBtn3",
 			                                                         "ControllerBtn0"))
 			{
-				if(AIControllerCentralSystem.GrabObject(temp0918_1, temp0918_2,
+				if(AIControllerCentralSystem.GrabObject(partObject, targetObject,
 				                                        "ControllerBtn4"))
 				{
 					GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemo_Plier_Sub, null);
@@ -604,51 +604,51 @@ public class DemoStateMachine
 		int PRIMARYTYPE_GRIPPER_MANUAL = DesignerSystem.OBJECT_GRIPPER_MANUAL;
 		float MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER = 2;
 		
-		GameObject temp0918_1 = null;
+		GameObject partObject = null;
 		
-		GameObject temp0918_2 = null;
-		Vector3 temp0918_3 = Vector3.zero;
-		bool temp0918_4 = false;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
+		bool bGrabbed = false;
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_GRIPPER_MANUAL) 
 			{
-				temp0918_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				partObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 		
-		if (temp0918_1 == null) {
+		if (partObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 		
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp0918_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 
-		if (temp0918_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 
-		temp0918_3 = temp0918_2.transform.position;
+		targetPosition = targetObject.transform.position;
 
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) {
 		} else if (GameEngine.m_demoSystem.m_transitionTimer < 1000) {
 			float isNearCriteria = 8;
-			if(AIControllerCentralSystem.isNear(temp0918_1, temp0918_3, isNearCriteria)){
+			if(AIControllerCentralSystem.isNear(partObject, targetPosition, isNearCriteria)){
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5003);
 			}else{
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5001);
 			}
 
-			Vector3 dest = temp0918_3 + Vector3.up*2 + Vector3.left*2;
-			if(AIControllerCentralSystem.MoveToDestination(temp0918_1,dest,
+			Vector3 dest = targetPosition + Vector3.up*2 + Vector3.left*2;
+			if(AIControllerCentralSystem.MoveToDestination(partObject,dest,
 			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER,
 			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER,
 			                                               7, 
@@ -661,10 +661,10 @@ public class DemoStateMachine
 				GameEngine.m_controllerSystem.triggerControlEvent ("ControllerBtn1");
 
 				float isNearObjectCriteria = 1.5f;
-				Vector3 displacement = temp0918_3;
+				Vector3 displacement = targetPosition;
 
-				if(AIControllerCentralSystem.isNear(temp0918_1, displacement, isNearObjectCriteria)){
-					AIControllerCentralSystem.GrabObject(temp0918_1, temp0918_2,
+				if(AIControllerCentralSystem.isNear(partObject, displacement, isNearObjectCriteria)){
+					AIControllerCentralSystem.GrabObject(partObject, targetObject,
 					                                     "ControllerBtn4");
 
 					GameEngine.m_demoSystem.m_transitionTimer = 1000;
@@ -685,7 +685,7 @@ public class DemoStateMachine
 				float isNearObjectCriteria = 0.65f;
 			
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5002);
-				if(AIControllerCentralSystem.isNear(temp0918_1, target, isNearObjectCriteria)){
+				if(AIControllerCentralSystem.isNear(partObject, target, isNearObjectCriteria)){
 					GameEngine.m_controllerSystem.triggerControlEvent ("ControllerBtn5");
 					GameEngine.m_demoSystem.m_transitionTimer = 1400;
 				}
@@ -728,39 +728,39 @@ public class DemoStateMachine
 		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_GRIPPER = 30;
 		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_GRIPPER = 8;
 		
-		GameObject temp0918_1 = null;
+		GameObject partObject = null;
 		
-		GameObject temp0918_2 = null;
-		Vector3 temp0918_3 = Vector3.zero;
-		bool temp0918_4 = false;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
+		bool bGrabbed = false;
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_MANUAL) 
 			{
-				temp0918_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				partObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 		
-		if (temp0918_1 == null) {
+		if (partObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 		
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 		
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp0918_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 		
-		if (temp0918_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 		
-		temp0918_3 = temp0918_2.transform.position;
+		targetPosition = targetObject.transform.position;
 		
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) 
 		{
@@ -771,7 +771,7 @@ public class DemoStateMachine
 		{
 			GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5001);
 
-			if(AIControllerCentralSystem.MoveHorizontalToDestination(temp0918_1, temp0918_3,
+			if(AIControllerCentralSystem.MoveHorizontalToDestination(partObject, targetPosition,
 			                                                         MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER,
 			                                                         MAGIC_AIMOVEMENT_SPEED_VERTICAL_GRIPPER, 
 			                                                         MAGIC_AIMOVEMENT_ACCELLERATION_HORIZONTAL_GRIPPER,
@@ -780,7 +780,7 @@ public class DemoStateMachine
 			                                                         "ControllerBtn3",
 			                                                         "ControllerBtn0"))
 			{
-				if(AIControllerCentralSystem.GrabObject(temp0918_1, temp0918_2,
+				if(AIControllerCentralSystem.GrabObject(partObject, targetObject,
 				                                        "ControllerBtn4"))
 				{
 					GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemo_SuctionCupManualSub, null);
@@ -853,52 +853,52 @@ public class DemoStateMachine
 		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_GRIPPER = 30;
 		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_GRIPPER = 5;
 		
-		GameObject temp0918_1 = null;
+		GameObject partObject = null;
 		
-		GameObject temp0918_2 = null;
-		Vector3 temp0918_3 = Vector3.zero;
-		bool temp0918_4 = false;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
+		bool bGrabbed = false;
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_SEMI_AUTO) 
 			{
-				temp0918_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				partObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 		
-		if (temp0918_1 == null) {
+		if (partObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 		
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 		
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp0918_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 		
-		if (temp0918_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 		
-		temp0918_3 = temp0918_2.transform.position;
+		targetPosition = targetObject.transform.position;
 		
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) 
 		{
 		} else if (GameEngine.m_demoSystem.m_transitionTimer < 500) 
 		{
 			float isNearCriteria = 7;
-			if(AIControllerCentralSystem.isNear(temp0918_1, temp0918_3, isNearCriteria)){
+			if(AIControllerCentralSystem.isNear(partObject, targetPosition, isNearCriteria)){
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5004);		
 			}else{
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5001);
 			}
 
-			if(AIControllerCentralSystem.MoveHorizontalToDestination(temp0918_1, temp0918_3,
+			if(AIControllerCentralSystem.MoveHorizontalToDestination(partObject, targetPosition,
 			                                                         MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_GRIPPER,
 			                                                         MAGIC_AIMOVEMENT_SPEED_VERTICAL_GRIPPER, 
 			                                                         MAGIC_AIMOVEMENT_ACCELLERATION_HORIZONTAL_GRIPPER,
@@ -907,7 +907,7 @@ public class DemoStateMachine
 			                                                         "ControllerBtn2",
 			                                                         "ControllerBtn0"))
 			{
-				if(AIControllerCentralSystem.GrabObject(temp0918_1, temp0918_2,
+				if(AIControllerCentralSystem.GrabObject(partObject, targetObject,
 				                                        "ControllerBtn4"))
 				{
 					GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemo_SuctionCupSemiAutoSub, null);
@@ -1046,40 +1046,40 @@ public class DemoStateMachine
 		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB = 4.7f;
 		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB = 4.7f;
 		
-		GameObject temp1209_1 = null;
+		GameObject ropeObject = null;
 		
-		GameObject temp1209_2 = null;
-		Vector3 temp1209_3 = Vector3.zero;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_LIGHTBULB) 
 			{
-				temp1209_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				ropeObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp1209_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 
-		if (temp1209_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 		
-		temp1209_3 = temp1209_2.transform.position;
+		targetPosition = targetObject.transform.position;
 		
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) 
 		{
 		} else if (GameEngine.m_demoSystem.m_transitionTimer < 2000) 
 		{
-			temp1209_3 += Vector3.up * 3;
-			if(AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition += Vector3.up * 3;
+			if(AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                               MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                               MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1093,8 +1093,8 @@ public class DemoStateMachine
 			}
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 2100) {
 			GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5004);
-			temp1209_3 += Vector3.up * 3;
-			AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition += Vector3.up * 3;
+			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1104,13 +1104,13 @@ public class DemoStateMachine
 			                                            "ControllerBtn0",
 			                                            "ControllerBtn1");
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3000) {
-			if(AIControllerCentralSystem.RopeGrabObject(temp1209_1, temp1209_2,
+			if(AIControllerCentralSystem.RopeGrabObject(ropeObject, targetObject,
 			                           "ControllerBtn4"))
 			{
 				GameEngine.m_demoSystem.m_transitionTimer = 3000;
 			}else{
-				temp1209_3 += Vector3.right*UnityEngine.Random.Range(-5,5);
-				AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+				targetPosition += Vector3.right*UnityEngine.Random.Range(-5,5);
+				AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 				                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 				                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 				                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1128,8 +1128,8 @@ public class DemoStateMachine
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3140) {
 			GameEngine.m_controllerSystem.triggerControlEvent ("ControllerBtn2");
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3600) {
-			temp1209_3 += Vector3.right*6;
-			AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition += Vector3.right*6;
+			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1171,40 +1171,40 @@ public class DemoStateMachine
 		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB = 4;
 		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB = 4;
 		
-		GameObject temp1209_1 = null;
+		GameObject ropeObject = null;
 		
-		GameObject temp1209_2 = null;
-		Vector3 temp1209_3 = Vector3.zero;
+		GameObject targetObject = null;
+		Vector3 targetPosition = Vector3.zero;
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
 			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_LIGHTBULB) 
 			{
-				temp1209_1 = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
+				ropeObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
 			}
 		}
 		
-		int temp_16042016 = GameEngine.m_worldLevelSystem.m_currentWorld;
+		int currentWorld = GameEngine.m_worldLevelSystem.m_currentWorld;
 		
-		if (GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects.Count > 0) 
+		if (GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects.Count > 0) 
 		{
-			temp1209_2 = GameEngine.m_worldLevelSystem.m_worldLevels[temp_16042016].m_currentObjects[0].gameObject; 
+			targetObject = GameEngine.m_worldLevelSystem.m_worldLevels[currentWorld].m_currentObjects[0].gameObject; 
 		}
 		
-		if (temp1209_2 == null) {
+		if (targetObject == null) {
 			GameEngine.m_demoSystem.m_stateMachine.changeState (GameEngine.m_demoSystem.m_stateDemoPreInteraction, null);
 			return;
 		}
 		
-		temp1209_3 = temp1209_2.transform.position;
+		targetPosition = targetObject.transform.position;
 		
 		if (GameEngine.m_demoSystem.m_transitionTimer < 100) 
 		{
 		} else if (GameEngine.m_demoSystem.m_transitionTimer < 2000) 
 		{
-			temp1209_3 += Vector3.up * 5;
-			if(AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition += Vector3.up * 5;
+			if(AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                               MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                               MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1218,9 +1218,9 @@ public class DemoStateMachine
 			}
 
 			int MAGIC_controller_blink_duration = 30;
-			int temp_17042016 = GameEngine.m_demoSystem.m_transitionTimer / MAGIC_controller_blink_duration;
-			int temp_08052016 = temp_17042016 % 2;
-			if (temp_08052016 == 0)
+			int blinkCount = GameEngine.m_demoSystem.m_transitionTimer / MAGIC_controller_blink_duration;
+			int blinkPhase = blinkCount % 2;
+			if (blinkPhase == 0)
 			{
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5001);	
 			}else
@@ -1228,8 +1228,8 @@ public class DemoStateMachine
 				GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5002);	
 			}
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3000) {
-			temp1209_3 += Vector3.up * 5;
-			AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition += Vector3.up * 5;
+			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1238,15 +1238,15 @@ public class DemoStateMachine
 			                                            "ControllerBtn3",
 			                                            "ControllerBtn0",
 			                                            string.Empty);
-			if(AIControllerCentralSystem.RopeGrabObject(temp1209_1, temp1209_2,
+			if(AIControllerCentralSystem.RopeGrabObject(ropeObject, targetObject,
 			                                            "ControllerBtn4"))
 			{
 				GameEngine.m_demoSystem.m_transitionTimer = 3000;
 			}
 			GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5004);
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3100) {
-			temp1209_3 += Vector3.up * 5;
-			AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition += Vector3.up * 5;
+			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
@@ -1257,8 +1257,8 @@ public class DemoStateMachine
 			                                            string.Empty);
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3400) {
 			float randomMovement = UnityEngine.Random.Range(-2f,2f);
-			temp1209_3 = Vector3.up * 10 + Vector3.right*randomMovement;
-			AIControllerCentralSystem.MoveToDestination(temp1209_1, temp1209_3,
+			targetPosition = Vector3.up * 10 + Vector3.right*randomMovement;
+			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
 			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
 			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
 			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,

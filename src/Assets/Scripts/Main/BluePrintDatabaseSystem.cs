@@ -23,21 +23,21 @@ public class BluePrintDatabaseSystem
                
             
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 0,5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0,5300,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 0,5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0,5300,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1,4,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1,4,direction));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1,4,1));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1,4,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1,4,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1,4,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1,4,3));
     
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2,55,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2,55,direction));
         
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3,54,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3,54,direction));
             
            bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
             bluePrint.m_controllerPairs.Add(new ControllerSystem.ControllerPair("ControllerBtn2",null,ControllerSystem.TAP,0,0));
@@ -58,15 +58,15 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = -1;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
+            int direction =0;
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 5300,0));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 5300,0));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 4, 5201,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 5201,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 4, 5201,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 5201,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 4, 5201,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 4, 5201,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 4, 5201,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 4, 5201,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 207,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 207,2));
@@ -74,13 +74,13 @@ public class BluePrintDatabaseSystem
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 207,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 207,2));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 207,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 207,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 207,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 207,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 3, 207,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 207,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 3, 207,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 207,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 207,secretInt)); 
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 207,direction)); 
             
             
             
@@ -110,18 +110,18 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 0;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
 
-            int secretInt =0;
+            int direction =0;
     
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1,5700,1));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1,5700,3));
         
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5300,0));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 0, 5300,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 0, 5300,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1,4,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1,4,3));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1,4,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1,4,direction));
          
             bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
             bluePrint.m_controllerPairs.Add(new ControllerSystem.ControllerPair("ControllerBtn4",null,ControllerSystem.TAP,0,1));
@@ -144,19 +144,19 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = -1;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 6,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 6,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 6,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 6,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 6,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 6,direction));
     
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 6,1));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5300,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5300,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 5701,1));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 5701,1));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 6,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 6,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 5701,3));
@@ -192,14 +192,14 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 1;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
+            int direction =0;
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 0, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5200,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 0, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5200,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 217,3));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 217,3));
@@ -209,13 +209,13 @@ public class BluePrintDatabaseSystem
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 217,3));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 219,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 219,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 219,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 219,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 219,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 219,direction));
     
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 219,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 221,2));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 5, 221,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 5, 221,direction));
             
 
             
@@ -238,32 +238,32 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 0;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 7,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 7,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 7,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 7,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5400,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5400,2));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 7,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 7,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 7,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 7,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 3, 5400,1));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 5400,3));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3,5, 5400,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3,5, 5400,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 7,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 7,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 7,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 4, 7,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 7,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 4, 7,direction));
           
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 6, 60,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 6, 60,direction));
           
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 227,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 227,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 227,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 227,direction));
             
         
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 3, 5400,3));
@@ -305,36 +305,36 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 0;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
+            int direction =0;
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 5401,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 5401,2));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5401,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5401,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5401,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5401,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 2,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 2,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 2,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 2,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 2,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 2,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5300,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5300,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 2,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 2,direction));
             
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 2,secretInt));
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 2,secretInt));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 2,direction));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 2,direction));
              
                  
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5300,secretInt));
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5300,secretInt));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5300,direction));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5300,direction));
              
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 203,secretInt));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 203,direction));
              
             
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 200,secretInt));
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 200,secretInt));
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 200,secretInt));
-             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 4, 200,secretInt));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 200,direction));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 200,direction));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 200,direction));
+             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 4, 200,direction));
              
              
              
@@ -373,42 +373,42 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 2;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 1,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 1,direction));
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 1,direction));
              
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5300,0));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 1,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 1, 1,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1, 1,direction));
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 1,direction));
             
              
            
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 5, 5200,2));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 5600,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 5600,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 1,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 2, 1,2));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 2, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 2, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 1,direction));
             
             
             bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
@@ -431,30 +431,30 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = -1;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
+            int direction =0;
            
 
             
             
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 0, 5300,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 0, 5300,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 1,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 1,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 1, 1,direction));
              
             
             
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 2, 5601,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 3, 5601,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 4, 5700,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 2, 5601,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 3, 5601,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 4, 5700,direction));
             
             
             
@@ -487,8 +487,8 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 0;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =3;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 11,secretInt));
+            int direction =3;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 11,direction));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 11,1));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5300,0));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5300,0));
@@ -498,11 +498,11 @@ public class BluePrintDatabaseSystem
         
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 11,1));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 11,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 11,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 11,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 11,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 1,0));
             
@@ -591,27 +591,27 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 0;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 11,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1, 11,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 0, 5300,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5200,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 0, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 0, 5300,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 0, 5200,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 11,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 1, 11,direction));
    
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5900,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5900,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5900,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5900,direction));
     
     
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 5, 210,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 5, 210,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5200,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0, 5200,direction));
             
 
             
@@ -619,8 +619,8 @@ public class BluePrintDatabaseSystem
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 4, 5500,3));
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 11,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 11,direction));
             
             
             bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
@@ -656,12 +656,12 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = 0;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
             
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 4,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 4,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 4,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 4,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 4,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 5900,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 4,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 5900,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 5200,2));
@@ -672,14 +672,14 @@ public class BluePrintDatabaseSystem
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 2, 5200,1));
     
     
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 4,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 4,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 0, 5750,2));
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 5200,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 5200,direction));
             
             
             bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
@@ -709,11 +709,11 @@ public class BluePrintDatabaseSystem
             bluePrint.m_slotIndex = -1;
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
     
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 11,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 5900,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 3, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 3, 11,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 4, 5900,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 3, 11,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 3, 11,2));
@@ -722,13 +722,13 @@ public class BluePrintDatabaseSystem
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(6, 3, 5200,3));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5200,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 5200,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 2, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 2, 5200,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(5, 2, 5200,direction));
 
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5200,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5200,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 11,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 2, 11,direction));
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 5710,2));
             
@@ -766,15 +766,15 @@ public class BluePrintDatabaseSystem
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
 
             
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5550,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 1,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2, 5550,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1, 1,direction));
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1, 1,direction));
             
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 1,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1, 1,direction));
             
             bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
             bluePrint.m_controllerPairs.Add(new ControllerSystem.ControllerPair("ControllerBtn4",null,ControllerSystem.TAP,2,2));
@@ -798,21 +798,21 @@ public class BluePrintDatabaseSystem
                
             
             bluePrint.m_dataObjects = new List<PhysicsDataObject>();
-            int secretInt =0;
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 0,5301,secretInt));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0,5301,secretInt));
+            int direction =0;
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 0,5301,direction));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 0,5301,direction));
             
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1,4,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(0, 1,4,direction));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(1, 1,4,1));
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1,4,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(3, 1,4,direction));
             
             
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 1,4,2));
             bluePrint.m_dataObjects.Add(new PhysicsDataObject(4, 1,4,3));
     
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2,55,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 2,55,direction));
         
-            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3,54,secretInt));
+            bluePrint.m_dataObjects.Add(new PhysicsDataObject(2, 3,54,direction));
             
            bluePrint.m_controllerPairs = new List<ControllerSystem.ControllerPair>();
             bluePrint.m_controllerPairs.Add(new ControllerSystem.ControllerPair("ControllerBtn2",null,ControllerSystem.TAP,0,0));

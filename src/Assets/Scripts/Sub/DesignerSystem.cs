@@ -1425,9 +1425,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
 
@@ -1489,9 +1489,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
 
@@ -1553,9 +1553,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
 
@@ -1617,9 +1617,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
 
@@ -1726,9 +1726,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce1, damping1, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce1, damping1, bEnabledCollision, breakForce);
 
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
@@ -1828,9 +1828,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce1, damping1, bEnabledCollision1, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce1, damping1, bEnabledCollision1, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
                     }
@@ -1862,7 +1862,7 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
                             GameObject pistonEndEffectObj = getSecondaryObject(m_designedObjects[i]);
 
@@ -1885,7 +1885,7 @@ public class DesignerSystem
 
                             float linearLimit1 = 0;
                             Vector3 axis1 = Vector3.left;
-                            addPistonEndEffectorJoint(pistonEndEffectObj, neighborComponents[j].gameObject, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, q);
+                            addPistonEndEffectorJoint(pistonEndEffectObj, neighborComponents[j].gameObject, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
                         else if(checkConnectionAllowed(secondaryBit, neighborSecondaryBit, neighborPlacingDirectionBit))
@@ -1897,7 +1897,7 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
                             GameObject pistonEndEffectObj = getSecondaryObject(m_designedObjects[i]);
                             GameObject pistonEndEffectPair = getSecondaryObject(neighborComponents[j]);
@@ -1926,7 +1926,7 @@ public class DesignerSystem
                             {
                                 float linearLimit1 = 0;
                                 Vector3 axis1 = Vector3.left;
-                                addPistonEndEffectorJoint(pistonEndEffectObj, pistonEndEffectPair, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, q);
+                                addPistonEndEffectorJoint(pistonEndEffectObj, pistonEndEffectPair, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, breakForce);
                                 addConnection(m_designedObjects[i], neighborComponents[j]);
                             }
                         }
@@ -2028,9 +2028,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce1, damping1, bEnabledCollision1, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce1, damping1, bEnabledCollision1, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
                     }
@@ -2062,7 +2062,7 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
                             GameObject pistonEndEffectObj = getSecondaryObject(m_designedObjects[i]);
 
@@ -2088,7 +2088,7 @@ public class DesignerSystem
 
                             GameObject hingeVisualObj = m_designedObjects[i].transform.FindChild("hinge").gameObject;
 
-                            addPistonEndEffectorJoint(hingeVisualObj, neighborComponents[j].gameObject, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, q);
+                            addPistonEndEffectorJoint(hingeVisualObj, neighborComponents[j].gameObject, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
                         else if (checkConnectionAllowed(secondaryBit, neighborSecondaryBit, neighborPlacingDirectionBit))
@@ -2100,7 +2100,7 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
                             GameObject pistonEndEffectObj = getSecondaryObject(m_designedObjects[i]);
                             GameObject pistonEndEffectPair = getSecondaryObject(neighborComponents[j]);
@@ -2129,7 +2129,7 @@ public class DesignerSystem
                             {
                                 float linearLimit1 = 0;
                                 Vector3 axis1 = Vector3.left;
-                                addPistonEndEffectorJoint(pistonEndEffectObj, pistonEndEffectPair, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, q);
+                                addPistonEndEffectorJoint(pistonEndEffectObj, pistonEndEffectPair, pivotA, pivotB, axis1, linearLimit1, springForce1, damping1, bEnabledCollision1, breakForce);
                                 addConnection(m_designedObjects[i], neighborComponents[j]);
                             }
                         }
@@ -2189,9 +2189,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
                     }
@@ -2250,9 +2250,9 @@ public class DesignerSystem
 
                             float breakForce0 = getBreakForceByObjectType(m_designedObjects[i].m_primaryType);
                             float breakForce1 = getBreakForceByObjectType(neighborComponents[j].m_primaryType);
-                            float q = (breakForce0 + breakForce1) * 0.5f;
+                            float breakForce = (breakForce0 + breakForce1) * 0.5f;
 
-                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, q);
+                            addSpringJoint(m_designedObjects[i].gameObject, neighborComponents[j].gameObject, pivotA, pivotB, springForce, damping, bEnabledCollision, breakForce);
                             addConnection(m_designedObjects[i], neighborComponents[j]);
                         }
                     }
