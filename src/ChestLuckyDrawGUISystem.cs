@@ -48,12 +48,12 @@ public class ChestLuckyDrawGUISystem
 		 0);
 		ui_canvas.FindChild("Button_VideoToCoin").GetComponent<RectTransform>().localPosition=
 		button_video_position;
-		Vector3 button_return_position=new Vector3
+		Vector3 button_buy_with_coin_position=new Vector3
 		(PixelPerfectCamera.nativeHalfResolution.x-button_width*0.5f,
 		 PixelPerfectCamera.nativeHalfResolution.y-button_height*2.0f-button_height*0.5f,
 		 0); 
 		ui_canvas.FindChild("Button_BuyWithCoin").GetComponent<RectTransform>().localPosition=
-		button_return_position;
+		button_buy_with_coin_position;
 	}
 	public void setTitleText(string content)
 	{

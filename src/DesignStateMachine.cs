@@ -362,22 +362,22 @@ public class DesignerStateMachine
 
 		GameEngine.m_designerSystem.m_camera_tracking_scaling_factor = 0.0f;
 
-		PhysicsObject physic_page = GameEngine.m_designerSystem.findComponentAt(
+		PhysicsObject tracked_component = GameEngine.m_designerSystem.findComponentAt(
 			GameEngine.m_cameraTrackingGridX,
 			GameEngine.m_cameraTrackingGridY
 		);
 
-		if (physic_page != null)
+		if (tracked_component != null)
 		{
-			GameEngine.m_cameraTrackingTarget = physic_page.gameObject;
+			GameEngine.m_cameraTrackingTarget = tracked_component.gameObject;
 			GameEngine.m_controllerGUISystem.displayTrackButtonActive();
 		}
 		else if (GameEngine.m_designerSystem.m_designedObjects.Count > 0)
 		{
-			PhysicsObject page_obj = GameEngine.m_designerSystem.m_designedObjects[0].GetComponent<PhysicsObject>();
-			GameEngine.m_cameraTrackingGridX = page_obj.m_gridX;
-			GameEngine.m_cameraTrackingGridY = page_obj.m_gridY;
-			GameEngine.m_cameraTrackingTarget = page_obj.transform.root.gameObject;
+			PhysicsObject first_component = GameEngine.m_designerSystem.m_designedObjects[0].GetComponent<PhysicsObject>();
+			GameEngine.m_cameraTrackingGridX = first_component.m_gridX;
+			GameEngine.m_cameraTrackingGridY = first_component.m_gridY;
+			GameEngine.m_cameraTrackingTarget = first_component.transform.root.gameObject;
 		}
 	}
 	public static void state_camera_track_exec(Object buffer)

@@ -567,25 +567,25 @@ public partial class LanguageSystem {
 
 	public string getPurchaseWaitingText ()
 	{
-		string GIFWaitText = string.Empty;
+		string purchaseWaitText = string.Empty;
 		
 		if (m_currentLanguage == LANGUAGE_ENGLISH) {
-			GIFWaitText = getHighlightedText ("Purchase Request in progress");
-			GIFWaitText += "\n";
-			GIFWaitText += "\n";
-			GIFWaitText += "Please Wait ..";
+			purchaseWaitText = getHighlightedText ("Purchase Request in progress");
+			purchaseWaitText += "\n";
+			purchaseWaitText += "\n";
+			purchaseWaitText += "Please Wait ..";
 		} else if (m_currentLanguage == LANGUAGE_CHINESE_SIMPLIFIED) {
-			GIFWaitText = getHighlightedText ("购买申请进行中");
-			GIFWaitText += "\n";
-			GIFWaitText += "\n";
-			GIFWaitText += "请稍后片刻。";
+			purchaseWaitText = getHighlightedText ("购买申请进行中");
+			purchaseWaitText += "\n";
+			purchaseWaitText += "\n";
+			purchaseWaitText += "请稍后片刻。";
 		} else if (m_currentLanguage == LANGUAGE_CHINESE_TRADITIONAL) {
-			GIFWaitText = getHighlightedText ("購買申請進行中");
-			GIFWaitText += "\n";
-			GIFWaitText += "\n";
-			GIFWaitText += "請稍後片刻。";
+			purchaseWaitText = getHighlightedText ("購買申請進行中");
+			purchaseWaitText += "\n";
+			purchaseWaitText += "\n";
+			purchaseWaitText += "請稍後片刻。";
 		}
-		return GIFWaitText;		
+		return purchaseWaitText;		
 	}
 
 	public string getPerformanceText ()

@@ -142,23 +142,22 @@ public class LevelSystem
 	}
 	//------------------------------------------------------
 	public void createObjectAt(int primaryType, UnityEngine.Vector3 position, UnityEngine.Quaternion rotation) {
-		UnityEngine.GameObject transitionObject = GameEngine.getObjectPrefabByType (primaryType);
+		UnityEngine.GameObject prefab = GameEngine.getObjectPrefabByType (primaryType);
 		int secondaryType = 0;
 		int physicsType = GameEngine.m_designerSystem.getPhysicsTypeByObjectType(primaryType);
 
-		if (transitionObject == null) {
+		if (prefab == null) {
 			return;
 		}
 
-		if (transitionObject != null) {
+		if (prefab != null) {
 
 			UnityEngine.GameObject newObject;
-			newObject = (UnityEngine.GameObject)(UnityEngine.Object.Instantiate (transitionObject));
+			newObject = (UnityEngine.GameObject)(UnityEngine.Object.Instantiate (prefab));
 			newObject.transform.position = position;
 			newObject.transform.rotation = rotation;
 
-			UnityEngine.Vector3 debugRemap = UnityEngine.Vector3.zero;
-			newObject.GetComponent<PhysicsObject>().Init(primaryType, physicsType, secondaryType, debugRemap, 15, 0);
+			newObject.GetComponent<PhysicsObject>().Init(primaryType, physicsType, secondaryType, UnityEngine.Vector3.zero, 15, 0);
 			newObject.GetComponent<PhysicsObject>().setGridIndex(0, 0);
 			GameEngine.addColliderToObject(newObject, primaryType);
 

@@ -393,8 +393,8 @@ public partial class TutorialStateMachine
         l_storyText = GameEngine.m_languageSystem.getTutorialStoryText(l_stage, l_levelNumber, l_row);
         GameEngine.m_tutorialSystem.showInstructionWindow(l_storyText);
 
-        Transform l_controllerGUIrootTransform = GameObject.Find("MenuGUI").transform;
-        Vector3 l_buttonPosition = l_controllerGUIrootTransform.FindChild("Button_Destroy").position;
+        Transform l_menuGUIrootTransform = GameObject.Find("MenuGUI").transform;
+        Vector3 l_buttonPosition = l_menuGUIrootTransform.FindChild("Button_Destroy").position;
         l_buttonPosition = new Vector3(l_buttonPosition.x, l_buttonPosition.y, -100.0f);
         GameEngine.m_tutorialSystem.showActionGuideAt(l_buttonPosition);
         GameEngine.m_tutorialSystem.changeActionGuideDisplay(GUIActionGuide.GUI_ACTION_GUIDE_DISPLAY_FINGER_ONLY);
@@ -511,8 +511,8 @@ public partial class TutorialStateMachine
         l_storyText = GameEngine.m_languageSystem.getTutorialStoryText(l_stage, l_levelNumber, l_row);
         GameEngine.m_tutorialSystem.showInstructionWindow(l_storyText);
 
-        Transform l_controllerGUIrootTransform = GameObject.Find("MenuGUI").transform;
-        Vector3 l_buttonPosition = l_controllerGUIrootTransform.FindChild("Button_CustomDesignSave").position;
+        Transform l_menuGUIrootTransform = GameObject.Find("MenuGUI").transform;
+        Vector3 l_buttonPosition = l_menuGUIrootTransform.FindChild("Button_CustomDesignSave").position;
         l_buttonPosition = new Vector3(l_buttonPosition.x, l_buttonPosition.y, -100.0f);
         GameEngine.m_tutorialSystem.showActionGuideAt(l_buttonPosition);
         GameEngine.m_tutorialSystem.changeActionGuideDisplay(GUIActionGuide.GUI_ACTION_GUIDE_DISPLAY_FINGER_ONLY);

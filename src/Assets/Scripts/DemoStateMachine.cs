@@ -1040,11 +1040,11 @@ public class DemoStateMachine
 	{
 		GameEngine.m_demoSystem.m_transitionTimer++;
 
-		int PRIMARYTYPE_LIGHTBULB = 5750;
-		float MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB = 0.5f;
-		float MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB = 0.5f;
-		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB = 4.7f;
-		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB = 4.7f;
+		int PRIMARYTYPE_ROPE_LIFEBUOY = 5750;
+		float MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_LIFEBUOY = 0.5f;
+		float MAGIC_AIMOVEMENT_SPEED_VERTICAL_LIFEBUOY = 0.5f;
+		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_LIFEBUOY = 4.7f;
+		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_LIFEBUOY = 4.7f;
 		
 		GameObject ropeObject = null;
 		
@@ -1053,7 +1053,7 @@ public class DemoStateMachine
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
-			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_LIGHTBULB) 
+			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_ROPE_LIFEBUOY) 
 			{
 				ropeObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
@@ -1080,10 +1080,10 @@ public class DemoStateMachine
 		{
 			targetPosition += Vector3.up * 3;
 			if(AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                               MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                               MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                               MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_LIFEBUOY,
+			                                               MAGIC_AIMOVEMENT_SPEED_VERTICAL_LIFEBUOY, 
+			                                               MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_LIFEBUOY,
+			                                               MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_LIFEBUOY,
 			                                               "ControllerBtn2",
 			                                               "ControllerBtn3",
 			                                               "ControllerBtn0",
@@ -1095,10 +1095,10 @@ public class DemoStateMachine
 			GameEngine.m_tutorialSystem.m_promptControllerGuide.displayControllerButton(5004);
 			targetPosition += Vector3.up * 3;
 			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_LIFEBUOY,
+			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_LIFEBUOY, 
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_LIFEBUOY,
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_LIFEBUOY,
 			                                            "ControllerBtn2",
 			                                            "ControllerBtn3",
 			                                            "ControllerBtn0",
@@ -1111,10 +1111,10 @@ public class DemoStateMachine
 			}else{
 				targetPosition += Vector3.right*UnityEngine.Random.Range(-5,5);
 				AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-				                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-				                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-				                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-				                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+				                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_LIFEBUOY,
+				                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_LIFEBUOY, 
+				                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_LIFEBUOY,
+				                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_LIFEBUOY,
 				                                            "ControllerBtn2",
 				                                            "ControllerBtn3",
 				                                            "ControllerBtn0",
@@ -1130,10 +1130,10 @@ public class DemoStateMachine
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3600) {
 			targetPosition += Vector3.right*6;
 			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_LIFEBUOY,
+			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_LIFEBUOY, 
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_LIFEBUOY,
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_LIFEBUOY,
 			                                            "ControllerBtn2",
 			                                            "ControllerBtn3",
 			                                            "ControllerBtn0",
@@ -1165,11 +1165,11 @@ public class DemoStateMachine
 	{
 		GameEngine.m_demoSystem.m_transitionTimer++;
 
-		int PRIMARYTYPE_LIGHTBULB = 5710;
-		float MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB = 1;
-		float MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB = 1;
-		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB = 4;
-		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB = 4;
+		int PRIMARYTYPE_ROPE_HOOK = 5710;
+		float MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_HOOK = 1;
+		float MAGIC_AIMOVEMENT_SPEED_VERTICAL_HOOK = 1;
+		float MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_HOOK = 4;
+		float MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_HOOK = 4;
 		
 		GameObject ropeObject = null;
 		
@@ -1178,7 +1178,7 @@ public class DemoStateMachine
 		
 		for (int i = 0; i < GameEngine.m_designerSystem.m_designedObjects.Count; i++) 
 		{
-			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_LIGHTBULB) 
+			if (GameEngine.m_designerSystem.m_designedObjects[i].m_primaryType == PRIMARYTYPE_ROPE_HOOK) 
 			{
 				ropeObject = GameEngine.m_designerSystem.m_designedObjects[i].gameObject;
 				break;
@@ -1205,10 +1205,10 @@ public class DemoStateMachine
 		{
 			targetPosition += Vector3.up * 5;
 			if(AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                               MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                               MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                               MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                               MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_HOOK,
+			                                               MAGIC_AIMOVEMENT_SPEED_VERTICAL_HOOK, 
+			                                               MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_HOOK,
+			                                               MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_HOOK,
 			                                               "ControllerBtn2",
 			                                               "ControllerBtn3",
 			                                               "ControllerBtn0",
@@ -1230,10 +1230,10 @@ public class DemoStateMachine
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3000) {
 			targetPosition += Vector3.up * 5;
 			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_HOOK,
+			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_HOOK, 
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_HOOK,
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_HOOK,
 			                                            "ControllerBtn2",
 			                                            "ControllerBtn3",
 			                                            "ControllerBtn0",
@@ -1247,10 +1247,10 @@ public class DemoStateMachine
 		}else if (GameEngine.m_demoSystem.m_transitionTimer < 3100) {
 			targetPosition += Vector3.up * 5;
 			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_HOOK,
+			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_HOOK, 
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_HOOK,
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_HOOK,
 			                                            "ControllerBtn2",
 			                                            "ControllerBtn3",
 			                                            "ControllerBtn0",
@@ -1259,10 +1259,10 @@ public class DemoStateMachine
 			float randomMovement = UnityEngine.Random.Range(-2f,2f);
 			targetPosition = Vector3.up * 10 + Vector3.right*randomMovement;
 			AIControllerCentralSystem.MoveToDestination(ropeObject, targetPosition,
-			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_BULB, 
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_BULB,
-			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_BULB,
+			                                            MAGIC_AIMOVEMENT_SPEED_HORIZONTAL_HOOK,
+			                                            MAGIC_AIMOVEMENT_SPEED_VERTICAL_HOOK, 
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_HORIZONTAL_HOOK,
+			                                            MAGIC_AIMOVEMENT_MAXSPEED_VERTICAL_HOOK,
 			                                            "ControllerBtn2",
 			                                            "ControllerBtn3",
 			                                            "ControllerBtn0",

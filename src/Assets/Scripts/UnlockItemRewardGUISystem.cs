@@ -43,8 +43,8 @@ public class UnlockItemRewardGUISystem
 			t.FindChild ("RewardName").GetComponent<RectTransform>().localPosition = rewardNameLocPos;
 		
 			// Setup Button_Ok
-			Vector3 bottonCancelLocalPos = new Vector3(PixelPerfectCamera.nativeHalfResolution.x-guiWidth*0.5f, guiHeight*0.25f, 0f);
-			t.FindChild ("Button_Ok").GetComponent<RectTransform>().localPosition = bottonCancelLocalPos;
+			Vector3 bottonOkLocalPos = new Vector3(PixelPerfectCamera.nativeHalfResolution.x-guiWidth*0.5f, guiHeight*0.25f, 0f);
+			t.FindChild ("Button_Ok").GetComponent<RectTransform>().localPosition = bottonOkLocalPos;
 			
 			// Setup Background
 			Vector3 backgroundLocalPos = new Vector3(PixelPerfectCamera.nativeHalfResolution.x-guiWidth*0.5f, PixelPerfectCamera.nativeHalfResolution.y-guiHeight*0.5f, 0f);

@@ -53,9 +53,9 @@ public class UnlockItemRewardSystem
 		float iRange = 4;
 		
 		float highlightSize = 1;
-		float highlightRotationSpeed = 2.5f;
+		float highlightScale = 2.5f;
 		
-		float highlightScale = -2.0f;
+		float highlightRotationSpeed = -2.0f;
 		
 		float minScreenCoordinateY = 0f;
 		float maxScreenCoordinateY = 0f;
@@ -75,7 +75,7 @@ public class UnlockItemRewardSystem
 		Vector3 highlightPosition = displayPosition + Vector3.back*4f;
 		m_selectionSystem.Init(nTiles, iCategory, iRange, height, 
 								displayPosition, GameEngine.m_defaultItemDisplayOrientation, highlightPosition,
-								highlightSize, highlightRotationSpeed, highlightScale, 
+								highlightSize, highlightScale, highlightRotationSpeed, 
 								minScreenCoordinateY, maxScreenCoordinateY,
 								swipeDecayFactor);
 

@@ -3,17 +3,17 @@
 
 public static class GUIButtonType
 {
-    public const int PLATFORM_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_TERRAIN;
+    public const int TERRAIN_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_TERRAIN;
     public const int PEOPLE_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_PEOPLE;
-    public const int WATERING_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_RESCUE_POINT;
-    public const int CLEAN_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_PLATFORM;
+    public const int RESCUE_POINT_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_RESCUE_POINT;
+    public const int PLATFORM_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_PLATFORM;
 
     public const int DESTROY_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_DESTROY;
     public const int MOVE_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_MOVE;
     public const int ROTATE_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_ROTATE;
-    public const int NO_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_CURSOR;
+    public const int CURSOR_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_CURSOR;
 
-    public const int BACK_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_SIMULATION;
+    public const int SIMULATION_BUTTON = MapEditorGUISystem.DISPLAY_ACTIVE_SIMULATION;
 }
 
 public static class GUIGridSizeType

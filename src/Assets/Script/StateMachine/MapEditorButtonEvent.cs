@@ -21,7 +21,7 @@ public class MapEditorButtonEvent : MonoBehaviour
         GameEngine.m_mapEditorSystem.m_itemSelectionSystem.updateAllUnlockedItems();
         GameEngine.m_mapEditorSystem.m_itemSelectionSystem.updateGUIDisplay();
         GameEngine.m_mapEditorSystem.m_GUI.showItemFrame();
-        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.PLATFORM_BUTTON); 
+        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.TERRAIN_BUTTON); 
         
         GameEngine.m_audioSystem.playButtonClick();
 	}
@@ -67,7 +67,7 @@ public class MapEditorButtonEvent : MonoBehaviour
         GameEngine.m_mapEditorSystem.m_itemSelectionSystem.createItemDisplayList();
         GameEngine.m_mapEditorSystem.m_itemSelectionSystem.updateGUIDisplay();
         GameEngine.m_mapEditorSystem.m_GUI.showItemFrame();
-        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.WATERING_BUTTON);
+        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.RESCUE_POINT_BUTTON);
         
         GameEngine.m_audioSystem.playButtonClick();
 	}
@@ -90,7 +90,7 @@ public class MapEditorButtonEvent : MonoBehaviour
         GameEngine.m_mapEditorSystem.m_itemSelectionSystem.createItemDisplayList();	
         GameEngine.m_mapEditorSystem.m_itemSelectionSystem.updateGUIDisplay();
         GameEngine.m_mapEditorSystem.m_GUI.showItemFrame();
-        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.CLEAN_BUTTON);
+        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.PLATFORM_BUTTON);
 
         GameEngine.m_audioSystem.playButtonClick();
 	}
@@ -102,7 +102,7 @@ public class MapEditorButtonEvent : MonoBehaviour
 		GameEngine.m_mapEditorSystem.m_itemSelectionSystem.destroyItemDisplayList();
         GameEngine.m_mapEditorSystem.m_GUI.hideItemFrame();
         GameEngine.m_mapEditorSystem.m_stateMachine.changeState(GameEngine.m_mapEditorSystem.m_stateIdle);
-        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.NO_BUTTON);
+        GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.CURSOR_BUTTON);
         GameEngine.m_audioSystem.playButtonClick();
 	}
 	
@@ -193,7 +193,7 @@ public class MapEditorButtonEvent : MonoBehaviour
             int level =  GameEngine.m_worldLevelSystem.m_currentLevel;
             GameEngine.m_tutorialSystem.startTutorialAt(world,level);
            
-            GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.BACK_BUTTON);
+            GameEngine.m_mapEditorSystem.m_GUI.updateButtonDisplayActive(GUIButtonType.SIMULATION_BUTTON);
         }
         else
         {
