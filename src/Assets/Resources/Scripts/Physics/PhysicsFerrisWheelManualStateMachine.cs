@@ -8,14 +8,14 @@ public class PhysicsFerrisWheelManualStateMachine
 
   public static void state_idle_entry(Object buffer)
   {
-    PhysicsFerrisWheelManual ptr = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
-    ptr.m_transitionTimer = 0;
+    PhysicsFerrisWheelManual physicsObject = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
+    physicsObject.m_transitionTimer = 0;
   }
 
   public static void state_idle_exec(Object buffer)
   {
-    PhysicsFerrisWheelManual manual = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
-    manual.m_stateMachine.changeState((State) manual.m_stateActivate, buffer);
+    PhysicsFerrisWheelManual physicsObject = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
+    physicsObject.m_stateMachine.changeState(physicsObject.m_stateActivate, buffer);
   }
 
   public static void state_idle_exit(Object buffer)
@@ -24,17 +24,17 @@ public class PhysicsFerrisWheelManualStateMachine
 
   public static void state_activate_entry(Object buffer)
   {
-    PhysicsFerrisWheelManual manual = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
-    manual.m_transitionTimer = 5;
-    float num = (float) UnityEngine.Random.Range(0, 200);
-    float num1 = UnityEngine.Random.Range(100f, 500f);
-    if ((double) num == 0.0)
-      num1 = UnityEngine.Random.Range(1000f, 5000f);
+    PhysicsFerrisWheelManual physicsObject = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
+    physicsObject.m_transitionTimer = 5;
+    float _randTimer = (float) UnityEngine.Random.Range(0, 200);
+    float _randForce = UnityEngine.Random.Range(100f, 500f);
+    if ((double) _randTimer == 0.0)
+      _randForce = UnityEngine.Random.Range(1000f, 5000f);
     if (UnityEngine.Random.Range(0, 2) == 0)
-      num1 *= -1f;
-    Vector3 vector3 = num1 * Vector3.forward;
-    ((Behaviour) ((Component) manual.m_transformMotor).GetComponent<ConstantForce>()).enabled = true;
-    ((Component) manual.m_transformMotor).GetComponent<ConstantForce>().torque = vector3;
+      _randForce *= -1f;
+    Vector3 _force = _randForce * Vector3.forward;
+    physicsObject.m_transformMotor.GetComponent<ConstantForce>().enabled = true;
+    physicsObject.m_transformMotor.GetComponent<ConstantForce>().torque = _force;
   }
 
   public static void state_activate_exec(Object buffer)
@@ -47,20 +47,20 @@ public class PhysicsFerrisWheelManualStateMachine
 
   public static void state_deactivate_entry(Object buffer)
   {
-    PhysicsFerrisWheelManual ptr = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
-    ((Component) ptr.m_transformMotor).GetComponent<ConstantForce>().torque = Vector3.zero;
-    ptr.m_transitionTimer = UnityEngine.Random.Range(180, 600);
+    PhysicsFerrisWheelManual physicsObject = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
+    physicsObject.m_transformMotor.GetComponent<ConstantForce>().torque = Vector3.zero;
+    physicsObject.m_transitionTimer = UnityEngine.Random.Range(180, 600);
   }
 
   public static void state_deactivate_exec(Object buffer)
   {
-    PhysicsFerrisWheelManual manual = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
-    if (manual.m_transitionTimer <= 0)
+    PhysicsFerrisWheelManual physicsObject = ((GameObject) buffer).GetComponent<PhysicsFerrisWheelManual>();
+    if (physicsObject.m_transitionTimer <= 0)
       return;
-    --manual.m_transitionTimer;
-    if (manual.m_transitionTimer > 0)
+    --physicsObject.m_transitionTimer;
+    if (physicsObject.m_transitionTimer > 0)
       return;
-    manual.m_stateMachine.changeState((State) manual.m_stateActivate, buffer);
+    physicsObject.m_stateMachine.changeState(physicsObject.m_stateActivate, buffer);
   }
 
   public static void state_deactivate_exit(Object buffer)

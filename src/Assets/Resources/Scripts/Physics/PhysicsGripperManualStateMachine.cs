@@ -20,27 +20,27 @@ public class PhysicsGripperManualStateMachine
 
   public static void state_activate_entry(Object buffer)
   {
-    PhysicsGripperManual component = ((GameObject) buffer).GetComponent<PhysicsGripperManual>();
-    component.m_grabber.m_timerGrabbingAllowed = 0;
-    component.m_grabber.removeAllGrabberConnection();
-    component.m_grabber.setGrabbingEnabled(true);
-    component.m_animator.Play("Activate");
-    AudioGripperSystem component1 = ((Component) component).GetComponent<AudioGripperSystem>();
-    if ((Object) component1 == (Object) null)
+    PhysicsGripperManual gripper = ((GameObject) buffer).GetComponent<PhysicsGripperManual>();
+    gripper.m_grabber.m_timerGrabbingAllowed = 0;
+    gripper.m_grabber.removeAllGrabberConnection();
+    gripper.m_grabber.setGrabbingEnabled(true);
+    gripper.m_animator.Play("Activate");
+    AudioGripperSystem audioGripper = gripper.GetComponent<AudioGripperSystem>();
+    if (audioGripper == null)
       return;
-    component1.playGrab();
+    audioGripper.playGrab();
   }
 
   public static void state_activate_exec(Object buffer)
   {
-    PhysicsGripperManual component = ((GameObject) buffer).GetComponent<PhysicsGripperManual>();
-    if (component.m_grabber.m_timerGrabbingAllowed < component.m_grabber.m_durationGrabbingAllowed)
+    PhysicsGripperManual gripper = ((GameObject) buffer).GetComponent<PhysicsGripperManual>();
+    if (gripper.m_grabber.m_timerGrabbingAllowed < gripper.m_grabber.m_durationGrabbingAllowed)
     {
-      ++component.m_grabber.m_timerGrabbingAllowed;
+      ++gripper.m_grabber.m_timerGrabbingAllowed;
     }
     else
     {
-      component.m_grabber.setGrabbingEnabled(false);
+      gripper.m_grabber.setGrabbingEnabled(false);
     }
   }
 
@@ -50,13 +50,13 @@ public class PhysicsGripperManualStateMachine
 
   public static void state_deactivate_entry(Object buffer)
   {
-    PhysicsGripperManual component = ((GameObject) buffer).GetComponent<PhysicsGripperManual>();
-    component.m_grabber.m_timerGrabbingAllowed = 0;
-    component.m_grabber.removeAllGrabberConnection();
-    component.m_grabber.setGrabbingEnabled(false);
-    component.m_animator.Play("Deactivate");
-    AudioGripperSystem component1 = ((Component) component).GetComponent<AudioGripperSystem>();
-    component1.playRelease();
+    PhysicsGripperManual gripper = ((GameObject) buffer).GetComponent<PhysicsGripperManual>();
+    gripper.m_grabber.m_timerGrabbingAllowed = 0;
+    gripper.m_grabber.removeAllGrabberConnection();
+    gripper.m_grabber.setGrabbingEnabled(false);
+    gripper.m_animator.Play("Deactivate");
+    AudioGripperSystem audioGripper = gripper.GetComponent<AudioGripperSystem>();
+    audioGripper.playRelease();
   }
 
   public static void state_deactivate_exec(Object buffer)

@@ -20,41 +20,41 @@ public class PhysicsHingeManualStateMachine
 
   public static void state_activate_entry(Object buffer)
   {
-    PhysicsHingeManual component = ((GameObject) buffer).GetComponent<PhysicsHingeManual>();
-    ConfigurableJoint component1 = ((Component) ((Component) component).transform.FindChild("hinge")).GetComponent<ConfigurableJoint>();
-    if (component.m_operationID == 0)
+    PhysicsHingeManual hinge = ((GameObject) buffer).GetComponent<PhysicsHingeManual>();
+    ConfigurableJoint hingeJoint = hinge.transform.FindChild("hinge").GetComponent<ConfigurableJoint>();
+    if (hinge.m_operationID == 0)
     {
-      component.m_targetRotation = -2f;
-      component1.targetRotation *= Quaternion.Euler(component.m_targetRotation, 0.0f, 0.0f);
-      Vector3 eulerAngles = component1.targetRotation.eulerAngles;
-      float num = component1.lowAngularXLimit.limit;
-      if ((double) num < 0.0)
-        num += 360f;
+      hinge.m_targetRotation = -2f;
+      hingeJoint.targetRotation *= Quaternion.Euler(hinge.m_targetRotation, 0.0f, 0.0f);
+      Vector3 eulerAngles = hingeJoint.targetRotation.eulerAngles;
+      float limitAngle = hingeJoint.lowAngularXLimit.limit;
+      if ((double) limitAngle < 0.0)
+        limitAngle += 360f;
       if ((double) eulerAngles.y > 0.00999999977648258 && (double) eulerAngles.z > 0.00999999977648258)
-        component1.targetRotation = Quaternion.Euler(num, 0.0f, 0.0f);
+        hingeJoint.targetRotation = Quaternion.Euler(limitAngle, 0.0f, 0.0f);
     }
-    else if (component.m_operationID == 1)
+    else if (hinge.m_operationID == 1)
     {
-      component.m_targetRotation = 2f;
-      component1.targetRotation *= Quaternion.Euler(component.m_targetRotation, 0.0f, 0.0f);
-      Vector3 eulerAngles = component1.targetRotation.eulerAngles;
-      float num = component1.highAngularXLimit.limit;
-      if ((double) num < 0.0)
-        num += 360f;
+      hinge.m_targetRotation = 2f;
+      hingeJoint.targetRotation *= Quaternion.Euler(hinge.m_targetRotation, 0.0f, 0.0f);
+      Vector3 eulerAngles = hingeJoint.targetRotation.eulerAngles;
+      float limitAngle = hingeJoint.highAngularXLimit.limit;
+      if ((double) limitAngle < 0.0)
+        limitAngle += 360f;
       if ((double) eulerAngles.y > 0.00999999977648258 && (double) eulerAngles.z > 0.00999999977648258)
-        component1.targetRotation = Quaternion.Euler(num, 0.0f, 0.0f);
+        hingeJoint.targetRotation = Quaternion.Euler(limitAngle, 0.0f, 0.0f);
     }
-    ((Component) component).GetComponent<Rigidbody>().WakeUp();
-    AudioHingeSystem component2 = ((Component) ((Component) component).transform.root).GetComponent<AudioHingeSystem>();
-    if ((Object) component2 == (Object) null)
+    hinge.GetComponent<Rigidbody>().WakeUp();
+    AudioHingeSystem audioHinge = hinge.transform.root.GetComponent<AudioHingeSystem>();
+    if (audioHinge == null)
       return;
-    component2.speedUpMotor();
+    audioHinge.speedUpMotor();
   }
 
   public static void state_activate_exec(Object buffer)
   {
-    PhysicsObject component = ((GameObject) buffer).GetComponent<PhysicsObject>();
-    component.m_stateMachine.changeState((State) component.m_stateDeactivate, buffer);
+    PhysicsObject physicsObject = ((GameObject) buffer).GetComponent<PhysicsObject>();
+    physicsObject.m_stateMachine.changeState(physicsObject.m_stateDeactivate, buffer);
   }
 
   public static void state_activate_exit(Object buffer)
@@ -67,8 +67,8 @@ public class PhysicsHingeManualStateMachine
 
   public static void state_deactivate_exec(Object buffer)
   {
-    PhysicsObject component = ((GameObject) buffer).GetComponent<PhysicsObject>();
-    component.m_stateMachine.changeState((State) component.m_stateIdle, buffer);
+    PhysicsObject physicsObject = ((GameObject) buffer).GetComponent<PhysicsObject>();
+    physicsObject.m_stateMachine.changeState(physicsObject.m_stateIdle, buffer);
   }
 
   public static void state_deactivate_exit(Object buffer)

@@ -9,37 +9,37 @@ public class PhysicsHumanStateMachine
 
   public static void state_idle_entry(Object buffer)
   {
-    PhysicsHuman component = ((GameObject) buffer).GetComponent<PhysicsHuman>();
-    component.m_animator.Play("Help");
-    component.m_transitionDuration = 120;
-    component.m_transitionTimer = component.m_transitionDuration;
+    PhysicsHuman human = ((GameObject) buffer).GetComponent<PhysicsHuman>();
+    human.m_animator.Play("Help");
+    human.m_transitionDuration = 120;
+    human.m_transitionTimer = human.m_transitionDuration;
   }
 
   public static void state_idle_exec(Object buffer)
   {
-    PhysicsHuman component = ((GameObject) buffer).GetComponent<PhysicsHuman>();
+    PhysicsHuman human = ((GameObject) buffer).GetComponent<PhysicsHuman>();
     if (GameEngine.m_stateMachine.m_currentState != GameEngine.m_stateRunSimulation)
     {
-      component.hideHelpIcon();
+      human.hideHelpIcon();
     }
     else
     {
-      --component.m_transitionTimer;
-      if (component.m_transitionTimer == 100)
+      --human.m_transitionTimer;
+      if (human.m_transitionTimer == 100)
       {
-		component.showHelpIcon();
-		((Component) component.m_helpCanvas).GetComponentInChildren<Image>().sprite = component.m_sprite_help_0;
+		human.showHelpIcon();
+		human.m_helpCanvas.GetComponentInChildren<Image>().sprite = human.m_sprite_help_0;
       }
 
-      if (component.m_transitionTimer == 20)
-		component.hideHelpIcon();
+      if (human.m_transitionTimer == 20)
+		human.hideHelpIcon();
 
-      ((Component) component.m_helpCanvas).transform.rotation = Quaternion.identity;
+      human.m_helpCanvas.transform.rotation = Quaternion.identity;
     }
 
-    if (component.m_transitionTimer >= 0)
+    if (human.m_transitionTimer >= 0)
       return;
-    component.m_transitionTimer = component.m_transitionDuration;
+    human.m_transitionTimer = human.m_transitionDuration;
   }
 
   public static void state_idle_exit(Object buffer)
