@@ -209,6 +209,18 @@ public class ServicesTests
         Assert.DoesNotContain("SavingReminderGUI", s.run("screen"));
     }
 
+    // an AnimatedGIFDrawer that loads the file as it wakes: the textures it made
+    static System.Collections.Generic.List<Texture2D> loadGifFrames(string file)
+    {
+        GameObject holder = new GameObject("LoadingGif");
+        holder.SetActive(false);
+        AnimatedGIFDrawer drawer = holder.AddComponent<AnimatedGIFDrawer>();
+        drawer.loadingGifPath = file;
+        holder.SetActive(true);
+        return (System.Collections.Generic.List<Texture2D>)typeof(AnimatedGIFDrawer)
+            .GetField("gifFrames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(drawer);
+    }
+
     [Fact]
     public void animatedGifDrawerLoadsEveryFrameOfARecordedGif()
     {
@@ -216,14 +228,8 @@ public class ServicesTests
         string file = recordGif(s);
         try
         {
-            GameObject holder = new GameObject("LoadingGif");
-            holder.SetActive(false);
-            AnimatedGIFDrawer drawer = holder.AddComponent<AnimatedGIFDrawer>();
-            drawer.loadingGifPath = file;
-            holder.SetActive(true);
+            System.Collections.Generic.List<Texture2D> frames = loadGifFrames(file);
             s.run("frames 2");
-            System.Collections.Generic.List<Texture2D> frames = (System.Collections.Generic.List<Texture2D>)typeof(AnimatedGIFDrawer)
-                .GetField("gifFrames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(drawer);
             Assert.Equal(45, frames.Count);
             Assert.Equal(320, frames[0].width);
             Assert.Equal(Color.black, frames[0].GetPixel(0, 0));
@@ -234,12 +240,7 @@ public class ServicesTests
                 marked.SetPixel(0, 0, System.Drawing.Color.White);
                 marked.Save(file, System.Drawing.Imaging.ImageFormat.Gif);
             }
-            holder.SetActive(false);
-            drawer = holder.AddComponent<AnimatedGIFDrawer>();
-            drawer.loadingGifPath = file;
-            holder.SetActive(true);
-            frames = (System.Collections.Generic.List<Texture2D>)typeof(AnimatedGIFDrawer)
-                .GetField("gifFrames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(drawer);
+            frames = loadGifFrames(file);
             Assert.True(frames[0].GetPixel(0, 1).r > 0.9f);
         }
         finally
